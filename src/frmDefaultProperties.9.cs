@@ -1,0 +1,89 @@
+using System.Data.SqlClient;
+using System.Windows.Forms;
+
+using DevExpress.Utils;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraGrid.Views.BandedGrid;
+
+using DevExpress.Utils.Menu;
+
+using WSecurity;
+using DocumentManagement;
+using Utilities;
+using Search;
+using System.Security.Cryptography;
+using System.Data.Common;
+using System.IO.Packaging;
+using DevExpress.Utils.Win.Hook;
+using System.Windows.Interop;
+using System.IO.Compression;
+using System.Security.Cryptography;
+using NotificationClient;
+using NotificationClient.NotificationModels;
+using WritableProperties;
+using CustomProperties;
+using RevisionManagement;
+using System.Media;
+using DevExpress.Spreadsheet;
+using DevExpress.Pdf.Native;
+using WspecWriter;
+using Nucleus_GateWay;
+using System.Web.UI.WebControls;
+using DevExpress.Utils.Drawing;
+using DevExpress.Pdf;
+using Workflow;
+using LAMPWorkFlow;
+using Services;
+using WBizLogics;
+using Form = System.Windows.Forms.Form;
+using System.Net.Http;
+using System.Net.Http.Json;
+using static LevelManager.frmDefaultProperties;
+using WRENCH.Utilities.GlobalSettings;
+
+namespace LevelManager
+{
+    public partial class frmDefaultProperties : Form
+    {
+        /// <summary>
+        /// Column names shared by the default-properties grid and its data; each value must match
+        /// the column name in the bound data exactly, so changing a string here renames the column
+        /// everywhere it is looked up.
+        /// </summary>
+        public static class DefaultColumnsDocuments
+        {
+            public const string Section = "SECTION";
+            public const string PropertyName = "PROPERTY_NAME";
+            public const string ColumnValue = "COLUMN_VALUE";
+            /// <summary>
+            /// The member is spelled FiledName but its value is FIELD_NAME; code refers to the
+            /// member name, data to the value.
+            /// </summary>
+            public const string FiledName = "FIELD_NAME";
+            public const string IsLink = "IS_LINK";
+            public const string SelectedID = "SELECTED_ID";
+            public const string Visibile = "IS_VISIBLE";
+
+        }
+        /// <summary>
+        /// All views use negative values; the numbers are not in declaration order, so compare by
+        /// member rather than by ordering.
+        /// </summary>
+        public enum DefaultViews
+        {
+            /// <summary>
+            /// Modified (-2) sits between Advanced_View (-1) and Default_View (-3).
+            /// </summary>
+            Modified = -2,
+            Advanced_View = -1,
+            Default_View = -3,
+            Ramp_View = -4,
+            Thumbnail_View = -5, 
+        }
+    }
+}
