@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.IO;
 using Microsoft.Win32;
-using Shared.NucleusEnumerators.EventHandling.EventData;
 using Shared;
 
 namespace LevelManager

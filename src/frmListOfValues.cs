@@ -8,7 +8,6 @@ using WMsg;
 using WSecurity;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraExport;
 
 namespace LevelManager
 {
