@@ -37,8 +37,30 @@ namespace LevelManager
 		/// </summary>
 		public int ShowDefaultLevelProperties(Enumerators.Objects eObject, int iGenoKey, PropertyTabs eTab, ref string sErr)
 		{
-			sErr = "The property sheet is not yet in this build.";
-			return -1;
+			return ShowPropertySheet(eObject, iGenoKey, null, eTab, ref sErr);
+		}
+
+		/// <summary>
+		/// Opens the property sheet of one object (iObjectID) of the module on the given tab.
+		/// </summary>
+		public int ShowDefaultObjectProperties(Enumerators.Objects eObject, int iObjectID, PropertyTabs eTab, ref string sErr)
+		{
+			return ShowPropertySheet(eObject, -1, iObjectID, eTab, ref sErr);
+		}
+
+		private int ShowPropertySheet(Enumerators.Objects eObject, int iGenoKey, object oObjectID, PropertyTabs eTab, ref string sErr)
+		{
+			try
+			{
+				using (frmPropertySheet oSheet = new frmPropertySheet(ref oTools, eObject, iGenoKey, oObjectID, eTab))
+					oSheet.ShowDialog();
+				return 1;
+			}
+			catch (Exception ex)
+			{
+				sErr = ex.Message;
+				return -1;
+			}
 		}
 	}
 }
