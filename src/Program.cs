@@ -8,7 +8,8 @@ namespace LevelManager
 {
 	/// <summary>
 	/// The start: acts as the host program that opens the module's screens for a logged-in user.
-	/// Usage: LevelManager.exe [Document|Task|Part|Project] [login]
+	/// Usage: LevelManager.exe [Document|Task|Part|Project] [login], or a start word of a form the
+	/// host opens directly (see HostForm).
 	/// </summary>
 	public static class Program
 	{
@@ -17,6 +18,13 @@ namespace LevelManager
 		{
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
+
+			Form oHostForm = args.Length > 0 ? HostForm(args) : null;
+			if (oHostForm != null)
+			{
+				Application.Run(oHostForm);
+				return 0;
+			}
 
 			string sModule = args.Length > 0 ? args[0] : "Document";
 			string sLogin = args.Length > 1 ? args[1] : ConfigurationManager.AppSettings["LoginName"];
@@ -35,6 +43,19 @@ namespace LevelManager
 			Tools oTools = CreateTools(sLogin);
 			Application.Run(new frmLevelManager(ref oTools, ref iObj));
 			return 0;
+		}
+
+		/// <summary>
+		/// The forms the host opens directly: TaskGenealogy [login].
+		/// </summary>
+		private static Form HostForm(string[] args)
+		{
+			Tools oTools = CreateTools(args.Length > 1 ? args[1] : ConfigurationManager.AppSettings["LoginName"]);
+			switch (args[0].ToLowerInvariant())
+			{
+				case "taskgenealogy": return new frmTaskGenealogy(ref oTools);
+				default: return null;
+			}
 		}
 
 		/// <summary>

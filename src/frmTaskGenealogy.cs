@@ -176,6 +176,11 @@ namespace LevelManager
             oTools.ShowHelp_Event();
         }
 
+        private void tsbClose_Click(object sender, System.EventArgs e)
+        {
+            this.Close();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -237,6 +242,7 @@ namespace LevelManager
             // 
             resources.ApplyResources(this.tsbClose, "tsbClose");
             this.tsbClose.Name = "tsbClose";
+            this.tsbClose.Click += new System.EventHandler(this.tsbClose_Click);
             // 
             // tsbHelp
             // 

@@ -34,6 +34,7 @@ namespace Shared
 		{
 			Document = 0,
 			WBS = 1,
+			Tasks = 1,
 			Task = 1,
 			Part = 2,
 			Project = 5,

@@ -1,0 +1,32 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using Shared;
+using Xunit;
+
+namespace LevelManager.Tests
+{
+	public class HostFormTests
+	{
+		[Fact]
+		public void J17_TaskGenealogyOpensTheSheetOfATaskValue()
+		{
+			Tools oTools = Program.CreateTools("admin");
+			frmTaskGenealogy oGenealogy = new frmTaskGenealogy(ref oTools);
+			oGenealogy.Show();
+			Application.DoEvents();
+			TreeList oTree = Ui.Get<TreeList>(oGenealogy, "xtlGenealogy");
+			Assert.Equal(new[] { "Phase: CON (Construction)", "Phase: DES (Design)" }, oTree.Nodes.Select(n => n["GENEALOGY_COMBINATION"].ToString()).OrderBy(s => s));
+
+			oTree.FocusedNode = oTree.FindNodeByFieldValue("LEVEL_CODE", "BD");
+			Ui.Run(() => Ui.Click(oGenealogy, "tsbProperties_Click_1"), Ui.On<frmPropertySheet>(oSheet =>
+			{
+				Assert.Contains("BD (Basic Design)", oSheet.Text);
+				oSheet.Close();
+			}));
+			Ui.Click(oGenealogy, "tsbClose_Click");
+			Assert.True(oGenealogy.IsDisposed);
+		}
+	}
+}
