@@ -7,7 +7,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraEditors.Controls ;
-using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraGrid.Columns;
 
 namespace LevelManager

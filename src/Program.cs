@@ -46,7 +46,7 @@ namespace LevelManager
 		}
 
 		/// <summary>
-		/// The forms the host opens directly: TaskGenealogy [login].
+		/// The forms the host opens directly: TaskGenealogy [login], UICustomizationNew genoKey objType.
 		/// </summary>
 		private static Form HostForm(string[] args)
 		{
@@ -54,6 +54,10 @@ namespace LevelManager
 			switch (args[0].ToLowerInvariant())
 			{
 				case "taskgenealogy": return new frmTaskGenealogy(ref oTools);
+				case "test": return new frmTest(ref oTools);
+				case "uicustomizationnew":
+					oTools = CreateTools(ConfigurationManager.AppSettings["LoginName"]);
+					return new frmUICustomizationNew(ref oTools, int.Parse(args[1]), int.Parse(args[2]), -1);
 				default: return null;
 			}
 		}

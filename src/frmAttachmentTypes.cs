@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.XtraGrid.Views.Card;
 using DevExpress.XtraTreeList;
 using Shared;
 

@@ -237,9 +237,6 @@ namespace LevelManager
                     case Shared.Enumerators.Objects.Project:
                         txtObject.Text = "Enquiry/Project";
                         break;
-                    case Shared.Enumerators.Objects.WBS:
-                        txtObject.Text = "Work breakdown structure";
-                        break;
                     case Shared.Enumerators.Objects.ProductStructureMaster:
                         txtObject.Text = "Product Structure";
                         break;
@@ -282,9 +279,9 @@ namespace LevelManager
 
 				#endregion 
  
-				Utilities.frmGroupList oFrmGrpList = new Utilities.frmGroupList(ref oTools,true);//Here the parameter true is for  
+				global::Utilities.frmGroupList oFrmGrpList = new global::Utilities.frmGroupList(ref oTools,true);//Here the parameter true is for  
 				oFrmGrpList.oDsGroups = oTempDS;                             //Whether to return the datarow(s) to the calling control
-				oFrmGrpList.eCalledFor = Utilities.frmGroupList.eCalledForOperation.Browse;
+				oFrmGrpList.eCalledFor = global::Utilities.frmGroupList.eCalledForOperation.Browse;
 				oFrmGrpList.bFilterGrp = true;
 				oFrmGrpList.ShowDialog();
  

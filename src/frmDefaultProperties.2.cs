@@ -6,7 +6,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
-using LevelManager.DataSet;
 using Utilities;
 using WSecurity;
 using WBizLogics;
@@ -16,9 +15,6 @@ using RevisionManagement;
 using NumberGenerator;
 using FileManager;
 using Workflow;
-using LevelManager.Data_Service;
-using LevelManager.RelationshipDataService;
-using WrenchDrive;
 using System.Data.SqlClient;
 using WMsg;
 

@@ -5,9 +5,7 @@ using Nucleus_GateWay;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.Data;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using RevisionManagement;
@@ -70,7 +68,7 @@ namespace LevelManager
                                                         "DP_LEVEL_DOC.OUT_MAIL_ID," +
                                                         "ISNULL(DP_LEVEL_DOC.DOC_NUM_TMPL_ID,0) AS DOC_NUM_TMPL_ID ,"+
                                                         "ISNULL(DP_LEVEL_DOC.CAN_CHANGE_NUM_LOGIC,0) AS CAN_CHANGE_NUM_LOGIC,"+
-                                                        "NGEN_TEMPLATE_MASTER.TEMPLATE_DESC," +
+                                                        "NGEN_TEMPLATE_MASTER.TEMPLATE_DESC AS TMPL_DESC," +
                                                         "DP_LEVEL_DOC.START_WORKFLOW,"+
                                                         "DP_LEVEL_DOC.INITIATE_WF_AFTER_DOC_ADD,"+
                                                          "DP_LEVEL_DOC.INHERIT_CUSTOM_PROPERTY_ON_REPLY,"+
@@ -166,6 +164,7 @@ namespace LevelManager
                                                         ", DP_LEVEL_DOC.RESTRICT_DOC_NO_DUPLICATION, DP_LEVEL_DOC.AUTO_SPECTER_REQUIRED " +
                                                         ",DP_LEVEL_DOC.CAN_UPDATE_ASC_WITHOUT_RELEASE_TRANS " +
                                                         " FROM DP_OBJECT_DOC " +
+                                                        "INNER JOIN DOC_INFO ON DOC_INFO.IDOC_ID = DP_OBJECT_DOC.IDOC_ID LEFT OUTER JOIN DP_LEVEL_DOC ON DP_LEVEL_DOC.GENO_KEY = DOC_INFO.GENO_KEY " +
                                                         "LEFT OUTER JOIN DOC_APR_REQ_CODES_MSTR " +
                                                         "ON DP_OBJECT_DOC.APR_REQ_CODE = DOC_APR_REQ_CODES_MSTR.APR_REQ_CODE " +
                                                         "LEFT OUTER JOIN WF_TEAM_MST " +
@@ -256,7 +255,7 @@ namespace LevelManager
                                         "DP_LEVEL_PART.PART_TYPE_ID ," +
                                         "PART_TYPE_MASTER.PART_TYPE_CODE," +
                                         "DP_LEVEL_PART.PART_DESC,DP_LEVEL_PART.PART_LONG_DESC" +
-                                        " FROM DP_LEVEL_PART " +
+                                        " FROM DP_OBJECT_PART INNER JOIN PART_MASTER ON PART_MASTER.PART_ID = DP_OBJECT_PART.PART_ID LEFT OUTER JOIN DP_LEVEL_PART ON DP_LEVEL_PART.GENO_KEY = PART_MASTER.GENO_KEY " +
                                         "LEFT OUTER JOIN WF_TEAM_MST " +
                                         "ON DP_LEVEL_PART.WORK_FLOW_TEAM_ID = WF_TEAM_MST.WF_TEAM_ID " +
                                         "LEFT OUTER JOIN REV_SERIES_HDR_MST  " +
@@ -688,9 +687,6 @@ namespace LevelManager
 
                         else if (oDr["FIELD_NAME"].Equals("DOC_NUM_TMPL_ID"))
                         {
-                            // The document query aliases the template text as TEMPLATE_DESC, not
-                            // TMPL_DESC. Indexing a missing column throws, and the outer catch
-                            // then ends the load for the remaining rows.
                             oDr["SELECTED_ID"] = oDataSet.Tables[0].Rows[0]["DOC_NUM_TMPL_ID"].ToString();
                             oDr["COLUMN_VALUE"] = oDataSet.Tables[0].Rows[0]["TMPL_DESC"].ToString();
                             // Only an admin gets the change-template checkbox unlocked, and only

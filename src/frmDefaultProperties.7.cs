@@ -842,7 +842,7 @@ namespace LevelManager
         {
             try
             {
-                Utilities.frmDocGenealogy oDocGenealogy = new Utilities.frmDocGenealogy();
+                global::Utilities.frmDocGenealogy oDocGenealogy = new global::Utilities.frmDocGenealogy();
                 oDocGenealogy.iLinkObjectGenoKey = GenealogyID;
                 oDocGenealogy.iObject = 2;
                 oDocGenealogy.oTools = oTools;

@@ -2,49 +2,30 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 
 using DevExpress.Utils;
-using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.BandedGrid;
 
-using DevExpress.Utils.Menu;
 
 using WSecurity;
-using DocumentManagement;
 using Utilities;
 using Search;
 using System.Security.Cryptography;
 using System.Data.Common;
-using System.IO.Packaging;
-using DevExpress.Utils.Win.Hook;
-using System.Windows.Interop;
 using System.IO.Compression;
 using System.Security.Cryptography;
-using NotificationClient;
-using NotificationClient.NotificationModels;
-using WritableProperties;
 using CustomProperties;
 using RevisionManagement;
 using System.Media;
-using DevExpress.Spreadsheet;
-using DevExpress.Pdf.Native;
-using WspecWriter;
 using Nucleus_GateWay;
 using System.Web.UI.WebControls;
-using DevExpress.Utils.Drawing;
-using DevExpress.Pdf;
 using Workflow;
-using LAMPWorkFlow;
-using Services;
 using WBizLogics;
 using Form = System.Windows.Forms.Form;
 using System.Net.Http;
-using System.Net.Http.Json;
 using static LevelManager.frmDefaultProperties;
-using WRENCH.Utilities.GlobalSettings;
 
 namespace LevelManager
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using nucleus;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
@@ -10,8 +9,6 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Mask;
-using BizLogic.Utilities;
-using BizLogic.Search;
 using DevExpress.XtraGrid.Views.Grid;
 
 // Namespace Declaration

@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 
 
 using DevExpress.Utils;
-using STRUCT_LEVEL_MANAGEMENT;
 
 namespace LevelManager
 {

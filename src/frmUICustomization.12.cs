@@ -11,8 +11,6 @@ using DevExpress.XtraEditors.Repository;
 using System.Text;
 
 using Utilities;
-using Nucleus.Types;
-using LevelManager.UIControls;
 #endregion
 
 namespace LevelManager

@@ -26,13 +26,13 @@ using RevisionManagement;
 using Workflow;
 using LevelManager;
 using FileManager;
-using Services;
 using DocGen;
 using WBizLogics;
 using Nucleus_GateWay;
 
 using WMsg;
 using System.Windows.Forms.Layout;
+using NucleusEnumerators = Shared.NucleusEnumerators;
 
 
 

@@ -3,15 +3,12 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Windows.Forms;
-using Nucleus;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using Services;
 using DocGen;
 using System.ComponentModel;
 using System.Text;
 using Utilities;
-using PropertySettings;
 using DevExpress.XtraEditors;
 
 namespace LevelManager

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Services;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
@@ -36,7 +35,7 @@ namespace LevelManager
             try
             {
                 // A new helper is created on each call. It takes oTools by ref.
-                Utilities.DocumentTools oDocTools = new Utilities.DocumentTools(ref oTools);
+                global::Utilities.DocumentTools oDocTools = new global::Utilities.DocumentTools(ref oTools);
 
                 // && binds tighter than ||, so this block runs when the field name is none of the
                 // listed names, or when it is AGEING_DAYS_PRIORITY. Rows that fail the test keep

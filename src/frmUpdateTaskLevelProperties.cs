@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraNavBar;
 using Shared;
-using WSecurity;
 using Utilities;
 using WBizLogics;
 using CustomProperties;

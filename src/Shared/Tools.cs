@@ -10,7 +10,7 @@ namespace Shared
 	/// The session of one logged-in user: database access through the connection named by
 	/// Native, messages, logs and the requests the module hands to its host.
 	/// </summary>
-	public class Tools
+	public partial class Tools
 	{
 		private string sLoginName;
 		private string sNative;
@@ -18,6 +18,7 @@ namespace Shared
 		private int iIntegratePart = -1;
 		private int iServerIDOfLoginURL = 0;
 		private string sExplorerLevelName = string.Empty;
+		private string sWebToken = string.Empty;
 
 		/// <summary>
 		/// Raised when a screen asks for help; the host shows it.
@@ -36,6 +37,14 @@ namespace Shared
 
 		#region Properties
 		public string LoginName
+		{
+			get { return sLoginName; }
+		}
+
+		/// <summary>
+		/// The user that records are stamped with (CREATED_BY): the login name.
+		/// </summary>
+		public string UserId
 		{
 			get { return sLoginName; }
 		}
@@ -85,6 +94,14 @@ namespace Shared
 		{
 			get { return sExplorerLevelName; }
 			set { sExplorerLevelName = value; }
+		}
+
+		/// <summary>
+		/// The login's web API token; empty until Relogin has signed in.
+		/// </summary>
+		public string sToken
+		{
+			get { return sWebToken; }
 		}
 		#endregion
 
@@ -188,6 +205,18 @@ namespace Shared
 		}
 
 		/// <summary>
+		/// The database server's current date and time in sDate. Returns 1, or -1 with sErr.
+		/// </summary>
+		public int GetDate(ref string sDate, ref string sErr)
+		{
+			DataSet oDs = null;
+			if (GetData(sNative, new string[] { "*, SELECT GETDATE() AS SERVER_DATE" }, ref oDs, ref sErr) != 1)
+				return -1;
+			sDate = oDs.Tables[0].Rows[0]["SERVER_DATE"].ToString();
+			return 1;
+		}
+
+		/// <summary>
 		/// Looks the login server up in SERVER_MST by the web address in the settings.
 		/// </summary>
 		public void GetLoginServerIDUsingURL(ref string sErr)
@@ -257,6 +286,34 @@ namespace Shared
 			return oTable;
 		}
 		#endregion
+
+		/// <summary>
+		/// Signs the login in to the web API (api/Login under the WebApiUrl setting) for a new
+		/// sToken. Returns 1, or -1 with sMsg.
+		/// </summary>
+		public int Relogin(ref string sMsg)
+		{
+			try
+			{
+				System.Web.Script.Serialization.JavaScriptSerializer oJson = new System.Web.Script.Serialization.JavaScriptSerializer();
+				using (System.Net.WebClient oClient = new System.Net.WebClient())
+				{
+					oClient.Headers[System.Net.HttpRequestHeader.ContentType] = "application/json";
+					string sAnswer = oClient.UploadString((ConfigurationManager.AppSettings["WebApiUrl"] ?? string.Empty).TrimEnd('/') + "/api/Login",
+						oJson.Serialize(new { LoginName = sLoginName }));
+					sWebToken = Convert.ToString(oJson.Deserialize<System.Collections.Generic.Dictionary<string, object>>(sAnswer)["Token"]);
+				}
+				if (sWebToken.Length > 0)
+					return 1;
+				sMsg = "The web API did not sign in " + sLoginName + ".";
+				return -1;
+			}
+			catch (Exception ex)
+			{
+				sMsg = ex.Message;
+				return -1;
+			}
+		}
 
 		#region Messages and logs
 		/// <summary>

@@ -13,10 +13,11 @@ namespace WSecurity
 
 		public enum SecurityAccess
 		{
-			MANAGE = 0
+			MANAGE = 0,
+			CanAssignSecurity = 1
 		}
 
-		private static readonly string[] SecurityColumns = { "CAN_MANAGE" };
+		private static readonly string[] SecurityColumns = { "CAN_MANAGE", "CAN_ASSIGN_SECURITY" };
 
 		public CSecurity(ref Shared.Tools roTools)
 		{

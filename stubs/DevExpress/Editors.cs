@@ -157,7 +157,7 @@ namespace DevExpress.XtraEditors.Controls
 
         public bool Enabled { get => enabled; set { enabled = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public int Index { get; internal set; }
-        public object Tag { get; }
+        public object Tag { get; set; }
 
         internal string GlyphText
         {

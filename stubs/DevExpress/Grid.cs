@@ -310,7 +310,8 @@ namespace DevExpress.XtraGrid.Columns
                 Changed();
             }
         }
-        public RepositoryItem ColumnEdit { get => columnEdit; set { columnEdit = value; Changed(); } }
+        /// <summary>Cells take their editor when painted or edited, so a new one needs no rebuild of the columns.</summary>
+        public RepositoryItem ColumnEdit { get => columnEdit; set { if (columnEdit == value) return; columnEdit = value; View?.Grid?.Invalidate(); } }
         public AppearanceObjectEx AppearanceCell { get; } = new AppearanceObjectEx();
         public ColumnFilterMode FilterMode { get; set; }
         public DevExpress.XtraGrid.Columns.OptionsColumn OptionsColumn { get; } = new DevExpress.XtraGrid.Columns.OptionsColumn();
@@ -441,7 +442,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumnCollection Columns { get; }
         public GridColumnSortInfoCollection SortInfo { get; }
         public virtual BaseEdit ActiveEditor => null;
-        public int FocusedRowHandle => focusedHandle;
+        public int FocusedRowHandle { get => focusedHandle; set => FocusRowHandle(value); }
         public int RowCount => Data?.Count ?? 0;
         public int SelectedRowsCount => GetSelectedRows().Length;
 
@@ -504,6 +505,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal virtual void OnColumnsChanged() { }
         internal virtual void CloseEditor(bool post) { }
         internal virtual void SyncFocus() { }
+        internal virtual void FocusRowHandle(int h) { }
 
         internal bool RaiseShowingEditor()
         {
@@ -710,6 +712,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (g?.CurrentCell != null && g.CurrentCell.RowIndex >= RowCount) now = InvalidRowHandle;
             SetFocus(now, g?.CurrentCell?.OwningColumn?.Tag as GridColumn);
         }
+
+        internal override void FocusRowHandle(int h) => FocusRow(h);
 
         void FocusRow(int h)
         {

@@ -28,5 +28,20 @@ namespace LevelManager.Tests
 			Ui.Click(oGenealogy, "tsbClose_Click");
 			Assert.True(oGenealogy.IsDisposed);
 		}
+
+		[Fact]
+		public void J19_TestScreenOpensTheStoragesLevelSheet()
+		{
+			Tools oTools = Program.CreateTools("admin");
+			frmTest oTest = new frmTest(ref oTools);
+			oTest.Show();
+			Ui.Get<TextBox>(oTest, "textBox1").Text = "11";
+			Ui.Run(() => Ui.Click(oTest, "button1_Click"), Ui.On<frmPropertySheet>(oSheet =>
+			{
+				Assert.Equal("Group Security", Ui.Get<TabControl>(oSheet, "tabPages").SelectedTab.Text);
+				oSheet.Close();
+			}));
+			oTest.Close();
+		}
 	}
 }

@@ -1,0 +1,336 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Shared;
+using Xunit;
+
+namespace LevelManager.Tests
+{
+	/// <summary>
+	/// The sub-dialogs of a level's default properties (J5-J11).
+	/// </summary>
+	public class SubDialogTests
+	{
+		const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		static readonly string sFolder = Path.GetTempPath().TrimEnd(Path.DirectorySeparatorChar);
+
+		static T Open<T>(T oForm) where T : Form
+		{
+			oForm.Show();
+			Application.DoEvents();
+			return oForm;
+		}
+
+		static Tools Admin()
+		{
+			return Program.CreateTools("admin");
+		}
+
+		/// <summary>
+		/// Ticks exactly the listed members in the user or group selection and presses OK.
+		/// </summary>
+		static Ui.Answer Tick(params string[] sMembers)
+		{
+			return Ui.On<Search.frmSelectResources>(oSelect =>
+			{
+				CheckedListBox chkList = Ui.Get<CheckedListBox>(oSelect, "chkList");
+				for (int i = 0; i < chkList.Items.Count; i++)
+					chkList.SetItemChecked(i, sMembers.Contains(chkList.Items[i].ToString()));
+				oSelect.DialogResult = DialogResult.OK;
+			});
+		}
+
+		/// <summary>
+		/// A row as the grid's new-item row leaves it after validation.
+		/// </summary>
+		static DataRow AddPath(frmCommonChkoutPathConfiguration oPaths, string sPath, int iProject = -2, string sProject = null)
+		{
+			DataTable oTable = Ui.Get<DataSet>(oPaths, "oDs").Tables[0];
+			DataRow oRow = oTable.Rows.Add();
+			oRow["GENO_KEY"] = oPaths.GenealogyID;
+			oRow["CHKOUT_PATH"] = sPath;
+			oRow["PROJECT_ID"] = iProject;
+			oRow["IS_OVERRIDE_PATH"] = 0;
+			oRow["ORDER_DESCRIPTION"] = (object)sProject ?? DBNull.Value;
+			return oRow;
+		}
+
+		static string Save(Form oForm, string sHandler)
+		{
+			return string.Join("|", Ui.Run(() => Ui.Click(oForm, sHandler)));
+		}
+
+		/// <summary>
+		/// Opens the property sheet of a level on its Default Properties page and runs oAct there.
+		/// </summary>
+		static void Sheet(Enumerators.Objects eObject, int iGenoKey, Action<frmPropertySheet, frmDefaultProperties> oAct)
+		{
+			Tools oTools = Admin();
+			string sErr = string.Empty;
+			Ui.Run(() => new LevelTools(ref oTools).ShowDefaultLevelProperties(eObject, iGenoKey, LevelTools.PropertyTabs.DefaultProperties, ref sErr),
+				Ui.On<frmPropertySheet>(oSheet => oAct(oSheet, Ui.Get<frmDefaultProperties>(oSheet, "oDefaultProperties"))));
+		}
+
+		/// <summary>
+		/// Focuses the property's row and opens its editor as the key does (Space ticks a check box).
+		/// </summary>
+		static DataRow Focus(frmDefaultProperties oPage, string sField, Keys eKey = Keys.None)
+		{
+			GridView oView = Ui.Get<GridView>(oPage, "gridViewDefaultProperties");
+			DataGridView oGrid = (DataGridView)typeof(GridControl).GetField("Grid", All).GetValue(Ui.Get<GridControl>(oPage, "gridControlDefaultProperties"));
+			DataView oRows = (DataView)oView.DataSource;
+			int iRow = Enumerable.Range(0, oRows.Count).First(i => oRows[i]["FIELD_NAME"].ToString() == sField);
+			oGrid.CurrentCell = oGrid.Rows[iRow].Cells[oGrid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == "Value").Index];
+			if (eKey != Keys.None)
+				typeof(GridView).GetMethod("OnKey", All).Invoke(oView, new object[] { eKey });
+			return oRows[iRow].Row;
+		}
+
+		/// <summary>
+		/// Clicks the property's link (or button) and answers the dialog it opens.
+		/// </summary>
+		static void Link(frmDefaultProperties oPage, string sField, string sHandler, Ui.Answer oAnswer)
+		{
+			Focus(oPage, sField);
+			Ui.Run(() => Ui.Click(oPage, sHandler), oAnswer);
+		}
+
+		[Fact]
+		public void J5_ResourcePoolTakesUsersAndGroupsAndSavesThemToEveryLevelWithTheCode()
+		{
+			Sheet(Enumerators.Objects.Document, 12, (oSheet, oPage) =>
+			{
+				Ui.Get<CheckBox>(oPage, "chkApplyDefault").Checked = true;
+				Link(oPage, "RESOURSE_POOL", "rihlResourePool_Click", Ui.On<frmDefaultPropertiesResourcePool>(oPool =>
+				{
+					Ui.Run(() => Ui.Click(oPool, "btnSelectResource_Click"), Tick("User One (user1)"));
+					Ui.Run(() => Ui.Click(oPool, "btnSelectUserGroup_Click"), Tick("Administrators"));
+					DataRow oUser = Ui.Get<DataSet>(oPool, "oDsResourcePool").Tables[0].Rows[0];
+					Assert.Equal(new object[] { "user1", 0, 2 }, new[] { oUser["LOGIN_NAME"], oUser["DURATION"], oUser["USER_TYPE"] });
+					oUser["DURATION"] = 4;
+					Ui.Click(oPool, "btnOk_Click");
+				}));
+				oSheet.Close();
+			});
+
+			DataTable oStored = Ui.Query("SELECT P.GENO_KEY, P.DURATION FROM DP_LEVEL_DOC_RESOURCE_POOL P JOIN GENEALOGY G ON G.GENO_KEY = P.GENO_KEY" +
+				" WHERE G.LEVEL_CODE = 'SPC' AND P.LOGIN_NAME = 'user1'");
+			Assert.Equal(2, oStored.Rows.Count);
+			Assert.All(oStored.Rows.Cast<DataRow>(), r => Assert.Equal(4, r["DURATION"]));
+			Assert.Equal(2, Ui.Query("SELECT * FROM DP_LEVEL_DOC_GRP_RESOURCE_POOL P JOIN GENEALOGY G ON G.GENO_KEY = P.GENO_KEY" +
+				" WHERE G.LEVEL_CODE = 'SPC' AND P.GROUP_CODE = 1").Rows.Count);
+		}
+
+		[Fact]
+		public void ResourcePoolRowsDroppedInTheSearchAreHiddenAndDeletedOnOk()
+		{
+			Tools oTools = Admin();
+			frmDefaultPropertiesResourcePool oPool = Open(new frmDefaultPropertiesResourcePool(ref oTools) { IsAdminUser = true, GenealogyID = 11,
+				eObject = Enumerators.Objects.Document, LevelCode = "DRW" });
+			DataTable oUsers = Ui.Get<DataSet>(oPool, "oDsResourcePool").Tables[0];
+			Func<string> States = () => string.Join(",", oUsers.Rows.Cast<DataRow>().Select(r => r["LOGIN_NAME"] + ":" + r["ROW_STATUS"]));
+			Assert.Equal("admin:O,user1:O", States());
+
+			Ui.Run(() => Ui.Click(oPool, "btnSelectResource_Click"), Tick("User One (user1)"));
+			Assert.Equal("admin:D,user1:O", States());
+			Assert.Single(oUsers.DefaultView.Cast<DataRowView>());
+			Ui.Run(() => Ui.Click(oPool, "btnSelectResource_Click"), Tick("Administrator (admin)", "User One (user1)"));
+			Assert.Equal("admin:O,user1:O", States());
+			Ui.Run(() => Ui.Click(oPool, "btnSelectResource_Click"), Tick("Administrator (admin)"));
+			Ui.Run(() => Ui.Click(oPool, "btnSelectUserGroup_Click"), Tick("Administrators"));
+			Assert.Equal("2:D,1:N", string.Join(",", Ui.Get<DataSet>(oPool, "oDsUserGrpPool").Tables[0].Rows.Cast<DataRow>()
+				.Select(r => r["GROUP_CODE"] + ":" + r["ROW_STATUS"])));
+			Ui.Click(oPool, "btnOk_Click");
+
+			Assert.Equal("admin", Ui.Query("SELECT LOGIN_NAME FROM DP_LEVEL_DOC_RESOURCE_POOL WHERE GENO_KEY = 11").Rows.Cast<DataRow>().Single()[0].ToString());
+			Assert.Equal(1, Ui.Query("SELECT GROUP_CODE FROM DP_LEVEL_DOC_GRP_RESOURCE_POOL WHERE GENO_KEY = 11").Rows.Cast<DataRow>().Single()[0]);
+		}
+
+		[Fact]
+		public void J6_CheckOutAndCopyOutFoldersAreSavedAndDeleted()
+		{
+			Sheet(Enumerators.Objects.Document, 12, (oSheet, oPage) =>
+			{
+				Focus(oPage, "ENABLE_COMMN_CHKOUT_PATH")["COLUMN_VALUE"] = "1";
+				Ui.Click(oPage, "rpiEnableCommnCkoutPath_CheckStateChanged");
+				Link(oPage, "COMMN_CHKOUT_PATH", "rpiCommnChkoutPath_Click", Ui.On<frmCommonChkoutPathConfiguration>(oPaths =>
+				{
+					AddPath(oPaths, sFolder);
+					Assert.Equal("Common check out paths saved.", Save(oPaths, "btnOkSave_Click"));
+				}));
+				DataRow oProject = Ui.Query("SELECT ORDER_ID, ORDER_DESCRIPTION FROM ORDER_MASTER ORDER BY ORDER_NO").Rows[0];
+				Link(oPage, "COMMN_COPYOUT_PATH", "rpiCommonCopyOutPath_Click", Ui.On<frmCommonChkoutPathConfiguration>(oPaths =>
+				{
+					AddPath(oPaths, sFolder, (int)oProject[0], oProject[1].ToString());
+					Assert.Equal("Common copy out paths saved.", Save(oPaths, "btnOkSave_Click"));
+				}));
+				Assert.Equal(oProject[0], Ui.Query("SELECT PROJECT_ID FROM DOC_COPYOUT_PATH_CONFIG WHERE GENO_KEY = 12").Rows[0][0]);
+				Link(oPage, "COMMN_COPYOUT_PATH", "rpiCommonCopyOutPath_Click", Ui.On<frmCommonChkoutPathConfiguration>(oPaths =>
+				{
+					Ui.Get<GridView>(oPaths, "gridView1").FocusedRowHandle = 0;
+					Assert.Equal(new[] { "Are you sure you want to delete the selected items?", "Deleted successfully." },
+						Ui.Run(() => Ui.Click(oPaths, "btnDelete_Click"), Ui.Press(DialogResult.Yes)));
+					oPaths.Close();
+				}));
+				oSheet.Close();
+			});
+			Assert.Equal(sFolder, Ui.Query("SELECT CHKOUT_PATH FROM DOC_CHECKOUT_PATH_CONFIG WHERE GENO_KEY = 12 AND PROJECT_ID = -2").Rows[0][0]);
+			Assert.Equal(1, Ui.Query("SELECT ENABLE_COMMN_CHKOUT_PATH FROM DP_LEVEL_DOC WHERE GENO_KEY = 12").Rows[0][0]);
+			Assert.Equal(0, Ui.Query("SELECT * FROM DOC_COPYOUT_PATH_CONFIG WHERE GENO_KEY = 12").Rows.Count);
+		}
+
+		[Fact]
+		public void PathChecksOnSave()
+		{
+			Tools oTools = Admin();
+			frmCommonChkoutPathConfiguration oPaths = Open(new frmCommonChkoutPathConfiguration(ref oTools) { GenealogyID = 13 });
+			Assert.Equal("Specify a check out path.", Save(oPaths, "btnOkSave_Click"));
+			DataRow oRow = AddPath(oPaths, " ");
+			Assert.Equal("Please specify check out path.", Save(oPaths, "btnOkSave_Click"));
+			oRow["CHKOUT_PATH"] = sFolder + Path.DirectorySeparatorChar + new string('x', 255);
+			Assert.Equal("Check Out path exceeds 255 characters.", Save(oPaths, "btnOkSave_Click"));
+			oRow["CHKOUT_PATH"] = Path.Combine(sFolder, Guid.NewGuid().ToString());
+			Assert.Equal("Selected check out path does not exist.", Save(oPaths, "btnOkSave_Click"));
+			oRow["CHKOUT_PATH"] = sFolder;
+			AddPath(oPaths, sFolder);
+			Assert.Equal("Only one check out path can be specified without a project.", Save(oPaths, "btnOkSave_Click"));
+			oRow["PROJECT_ID"] = 7;
+			oRow["ORDER_DESCRIPTION"] = "Project 7";
+			AddPath(oPaths, sFolder, 7, "Project 7");
+			Assert.Equal(" More than one check out path specified for the same project.", Save(oPaths, "btnOkSave_Click"));
+			Assert.Equal(0, Ui.Query("SELECT * FROM DOC_CHECKOUT_PATH_CONFIG WHERE GENO_KEY = 13").Rows.Count);
+			oPaths.Close();
+		}
+
+		[Fact]
+		public void J7_TheChosenDistributionListGoesIntoItsRow()
+		{
+			Sheet(Enumerators.Objects.Document, 12, (oSheet, oPage) =>
+			{
+				Link(oPage, "DISTRIBUTION_LIST", "rpiDisttrinutionList_Click", Ui.On<frmSelectDistributionList>(oLists =>
+				{
+					Ui.Get<GridView>(oLists, "gridView1").FocusedRowHandle = 1;
+					Ui.Click(oLists, "btnOk_Click");
+				}));
+				Assert.Equal(new object[] { "QA-TEAM", "2" }, new[] { Focus(oPage, "DISTRIBUTION_LIST")["COLUMN_VALUE"], Focus(oPage, "DISTRIBUTION_LIST")["SELECTED_ID"] });
+				oSheet.Close();
+			});
+		}
+
+		[Fact]
+		public void J8_TheTransmittalAccessGoesIntoItsRowsAndIsSaved()
+		{
+			Sheet(Enumerators.Objects.Document, 12, (oSheet, oPage) =>
+			{
+				Link(oPage, "DOC_ACCESS_ON_TRANSMITTAL_RELEASE", "rpDocAccessOnTransmittalRelease_ButtonClick", Ui.On<frmDocAccessUntilTransRelease>(oAccess =>
+				{
+					Assert.False(Ui.Get<ComboBox>(oAccess, "cboTransCategory").Enabled);
+					Ui.Get<CheckBox>(oAccess, "chkRestrictDocUntilTransRelease").Checked = true;
+					Ui.Get<ComboBox>(oAccess, "cboTransCategory").SelectedIndex = 3;
+					Ui.Click(oAccess, "btnOk_Click");
+				}));
+				Assert.Equal(new object[] { "Final Release", "3", "1" }, new[] { Focus(oPage, "DOC_ACCESS_ON_TRANSMITTAL_RELEASE")["COLUMN_VALUE"],
+					Focus(oPage, "DOC_ACCESS_ON_TRANSMITTAL_RELEASE")["SELECTED_ID"], Focus(oPage, "RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER")["COLUMN_VALUE"] });
+				Ui.Click(oSheet, "btnOk_Click");
+			});
+			Assert.Equal(1, Ui.Query("SELECT RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER FROM DP_LEVEL_DOC WHERE GENO_KEY = 12").Rows[0][0]);
+		}
+
+		[Fact]
+		public void J9_FileNameStructureIsAListOfPropertiesAndSeparatorsOrOneBasicProperty()
+		{
+			Sheet(Enumerators.Objects.Document, 14, (oSheet, oPage) =>
+			{
+				Link(oPage, "FILE_NAME_STRUCTURE", "rpiFileStructOption_Click", Ui.On<frmAdvanceFileNameStruct_ManualSelection>(oManual =>
+				{
+					Ui.Get<RadioButton>(oManual, "rdbAdvance").Checked = true;
+					ComboBox cboProperties = Ui.Get<ComboBox>(oManual, "cboDoc_Properties");
+					cboProperties.Text = "Document Number";
+					Ui.Click(oManual, "btnDocProp_Add_Click");
+					Ui.Get<TextBox>(oManual, "txtSeparator").Text = "-";
+					Ui.Click(oManual, "btnSeprator_Add_Click");
+					cboProperties.Text = "Revision";
+					Ui.Click(oManual, "btnDocProp_Add_Click");
+					Ui.Click(oManual, "btnOkClose_Click_1");
+				}));
+				Assert.Equal("1:1:,-1:0:-,3:1:", string.Join(",", Ui.Query("SELECT * FROM DP_LEVEL_DOC_FILENAME_STRUCTURE WHERE GENO_KEY = 14 ORDER BY SL_NO")
+					.Rows.Cast<DataRow>().Select(r => r["PROPERTY_ID"] + ":" + r["PROPERTY_TYPE"] + ":" + r["SEPARATOR"])));
+				Assert.Equal(-2, Ui.Query("SELECT FILENAME_STRUCT FROM DP_LEVEL_DOC WHERE GENO_KEY = 14").Rows[0][0]);
+				Link(oPage, "FILE_NAME_STRUCTURE", "rpiFileStructOption_Click", Ui.On<frmAdvanceFileNameStruct_ManualSelection>(oManual =>
+				{
+					Assert.Equal("Sample: Document Number-Revision", Ui.Get<TextBox>(oManual, "txtlbl").Text);
+					oManual.Close();
+				}));
+
+				Link(oPage, "FILE_NAME_STRUCTURE", "rpiFileStructOption_ButtonClick", Ui.On<frmAdvanceFileNameStruct>(oStructure =>
+				{
+					Ui.Get<RadioButton>(oStructure, "rdbBasic").Checked = true;
+					Ui.Get<ComboBox>(oStructure, "cboBasicProp").Text = "Title";
+					Ui.Click(oStructure, "btnOkClose_Click_1");
+				}));
+				oSheet.Close();
+			});
+			Assert.Equal(3, Ui.Query("SELECT FILENAME_STRUCT FROM DP_LEVEL_DOC WHERE GENO_KEY = 14").Rows[0][0]);
+		}
+
+		[Fact]
+		public void FileNameStructureMistakes()
+		{
+			Tools oTools = Admin();
+			frmAdvanceFileNameStruct_ManualSelection oManual = Open(new frmAdvanceFileNameStruct_ManualSelection(ref oTools, 13));
+			TextBox txtSeparator = Ui.Get<TextBox>(oManual, "txtSeparator");
+			Assert.Equal("Enter a separator.", Save(oManual, "btnSeprator_Add_Click"));
+			txtSeparator.Text = "a/b";
+			Assert.Equal("A separator cannot contain any of these characters: / \\ : * ? \" < > |", Save(oManual, "btnSeprator_Add_Click"));
+			Ui.Get<RadioButton>(oManual, "rdbAdvance").Checked = true;
+			Assert.Equal("Add the document properties and separators of the file name structure.", Save(oManual, "btnOKClose_Click"));
+			txtSeparator.Text = "_";
+			Ui.Click(oManual, "btnSeprator_Add_Click");
+			Assert.Equal("The file name structure needs at least one document property.", Save(oManual, "btnOKClose_Click"));
+			Ui.Get<RadioButton>(oManual, "rdbBasic").Checked = true;
+			Ui.Get<ComboBox>(oManual, "cboBasicProp").SelectedIndex = -1;
+			Assert.Equal("Select a basic property.", Save(oManual, "btnOkClose_Click_1"));
+			Assert.Equal(0, Ui.Query("SELECT * FROM DP_LEVEL_DOC_FILENAME_STRUCTURE WHERE GENO_KEY = 13").Rows.Count);
+			oManual.Close();
+		}
+
+		[Fact]
+		public void J10_TaskLinkedPropertiesReplaceTheTaskLevelsInheritRows()
+		{
+			Sheet(Enumerators.Objects.Task, 22, (oSheet, oPage) =>
+			{
+				Link(oPage, "UPDATE_LINKED_DOC_PROPERTIES", "rpiHyperUpdateTasklinkedProperties_Click", Ui.On<frmUpdateTaskLevelProperties>(oTask =>
+				{
+					Ui.Get<CheckBox>(oTask, "chkSelectAll").Checked = true;
+					Ui.Click(oTask, "chkSelectAll_Click");
+					Ui.Click(oTask, "btnOkClose_Click_1");
+				}));
+				oSheet.Close();
+			});
+			DataTable oStored = Ui.Query("SELECT * FROM OBJECT_PROPERTIES_INHERIT WHERE OBJECT_TYPE = 10 AND OBJECT_ID = 22");
+			Assert.Equal(3, oStored.Rows.Count);
+			Assert.All(oStored.Rows.Cast<DataRow>(), r => Assert.Equal("admin", r["CREATED_BY"]));
+			Assert.Equal(DateTime.Today, ((DateTime)oStored.Rows[0]["CREATED_ON"]).Date);
+		}
+
+		[Fact]
+		public void J11_TickingFirstStageResourcesChoosesTheAttachmentTypes()
+		{
+			Sheet(Enumerators.Objects.Document, 12, (oSheet, oPage) =>
+			{
+				Ui.Run(() => Focus(oPage, "ADD_AS_FIRST_STAGE_RES", Keys.Space), Ui.On<frmAttachmentTypes>(oTypes =>
+				{
+					Ui.Get<CheckBox>(oTypes, "chkAll").Checked = true;
+					Ui.Click(oTypes, "btnOkClose_Click");
+				}));
+				oSheet.Close();
+			});
+			Assert.Equal(4, Ui.Query("SELECT * FROM DP_LEVEL_STAGE_RES_DOC_TYPES WHERE GENO_KEY = 12").Rows.Count);
+		}
+	}
+}
