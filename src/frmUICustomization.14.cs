@@ -69,6 +69,7 @@ namespace LevelManager
         private string sNumClientDocNo = string.Empty;
         private string sNumVenderDocNo = string.Empty;
         private string sLoadedProjects = string.Empty;
+        private object oViewChosen = null;
         private Form ofrmUi = null;
 
         private DataSet oDsCommon = null;
@@ -194,6 +195,21 @@ namespace LevelManager
                 showTaskAddProperties(iGenoKey, iView);
             bIsPropertyEdited = false;
             sLoadedProjects = txtProject.Text;
+            if (cboViews.SelectedValue is int)
+                iViewID = (int)cboViews.SelectedValue;
+            oViewChosen = cboViews.SelectedValue;
+            if (oDsCommon != null && oDsCommon.Tables.Count > 4)
+                oDsCommon.Tables[4].DefaultView.ListChanged += new System.ComponentModel.ListChangedEventHandler(KeepView);
+        }
+
+        /// <summary>
+        /// The view list loses its selection when its data set accepts changes (as GetDBChanges
+        /// does on Mono); the chosen view is selected again.
+        /// </summary>
+        private void KeepView(object sender, System.ComponentModel.ListChangedEventArgs e)
+        {
+            if (cboViews.SelectedIndex == -1 && oViewChosen != null && sender == cboViews.DataSource)
+                cboViews.SelectedValue = oViewChosen;
         }
 
         /// <summary>
@@ -225,9 +241,14 @@ namespace LevelManager
             try
             {
                 // The separator row (-1) is no view; saving with it selected is refused.
-                if (!(cboViews.SelectedValue is int) || (int)cboViews.SelectedValue == -1)
+                // The list also reports its value again when it is refreshed, without a change of view.
+                if (cboViews.SelectedValue is int)
+                    oViewChosen = cboViews.SelectedValue;
+                if (!(cboViews.SelectedValue is int) || (int)cboViews.SelectedValue == iViewID)
                     return;
                 bEdited = true;
+                if ((int)cboViews.SelectedValue == -1)
+                    return;
                 LoadCustomization((int)cboViews.SelectedValue);
             }
             catch (Exception ex)

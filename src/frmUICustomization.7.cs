@@ -145,9 +145,9 @@ namespace LevelManager
 
                 sbSql.Append(" UNION ALL");
 
-                // The separator row supplies fewer columns than the other branches of the UNION
-                // ALL, so the column count has to match the other SELECTs for the batch to run.
-                sbSql.Append(" SELECT -1 AS VIEW_ID,'-------------Public Views-------------','-------------Public Views-------------','-------------Public Views-------------',1 AS IS_BASIC,0 AS IS_PUBLIC,200 AS SORT_ORDER ");
+                // The separator row has a heading in each name column, so its column count matches
+                // the other SELECTs of the UNION ALL.
+                sbSql.Append(" SELECT -1 AS VIEW_ID,'-------------Public Views-------------','-------------Public Views-------------','-------------Public Views-------------','-------------Public Views-------------','-------------Public Views-------------','-------------Public Views-------------','-------------Public Views-------------','-------------Public Views-------------','-------------Public Views-------------',1 AS IS_BASIC,0 AS IS_PUBLIC,200 AS SORT_ORDER ");
 
                 sbSql.Append(" UNION ALL");
                 sbSql.Append(" SELECT VIEW_ID,VIEW_NAME,VIEW_NAME_ES,VIEW_NAME_ZH_CN,VIEW_NAME_JA,VIEW_NAME_RU,VIEW_NAME_PT,VIEW_NAME_DE,VIEW_NAME_FR,VIEW_NAME_HI,IS_BASIC, 1 AS IS_PUBLIC,300 AS SORT_ORDER  FROM OBJECT_GENO_VIEWS WHERE CUSTOMIZE_VIEW ="

@@ -34,7 +34,7 @@ namespace LevelManager
 				if(iViewID==0)
 				{
 					sReqFldNames=new string[2];
-					sbSql.Append("*, SELECT DISTINCT VIEW_ID  FROM OBJECT_GENO_VIEW_LINK  WHERE GENO_KEY="+iGenoKey+"AND IS_SELECTED_VIEW=1 AND CUSTOMIZE_OBJECT =1");
+					sbSql.Append("*, SELECT DISTINCT VIEW_ID  FROM OBJECT_GENO_VIEW_LINK  WHERE GENO_KEY="+iGenoKey+"AND IS_SELECTED_VIEW=1 AND CUSTOMIZE_OBJECT ="+iCustomizeObj);
 					sReqFldNames[0]=sbSql.ToString();
 					//the following procedure is refering the latest selectedview_id 
 					if(oTools.GetData(oTools.Native,sReqFldNames,ref oDsPageLoad,ref sErrMsg)==1)
@@ -54,7 +54,7 @@ namespace LevelManager
                 //extra field to handle string columns
                 sbSql.Append(",OFM.DATA_TYPE ");
 
-				sbSql.Append(" FROM OBJECT_FIELD_MSTR OFM LEFT JOIN OBJECT_GENO_GROUP OGD ON OFM.GROUP_ID=OGD.GROUP_ID WHERE CUSTOMIZE_OBJECT="+ 1 +" and CORR_SOURCE="+iSourceValue+" ORDER BY GROUP_ID ;");
+				sbSql.Append(" FROM OBJECT_FIELD_MSTR OFM LEFT JOIN OBJECT_GENO_GROUP OGD ON OFM.GROUP_ID=OGD.GROUP_ID WHERE CUSTOMIZE_OBJECT="+ iCustomizeObj +" and CORR_SOURCE="+iSourceValue+" ORDER BY GROUP_ID ;");
                 // IS_PUBLIC is read from table 4 of the previous load, before GetData below
                 // replaces oDsCommon. On the first load oDsCommon is still null, so at stays 0 and
                 // the per-key query is used.
@@ -68,13 +68,13 @@ namespace LevelManager
                 }
 				if((iCalledFrom==1 || iCalledFrom==2) && bCalledForPersonalize)
                 {
-					sbSql.Append(" SELECT * FROM OBJECT_GENO_FIELDS_PERSONALIZE WHERE GENO_KEY="+iGENO_KEY + " AND LOGIN_NAME=N'"+oTools.CompileSQL(oTools.LoginName)+"' AND CUSTOMIZE_OBJECT="+ 1 + ";");
+					sbSql.Append(" SELECT * FROM OBJECT_GENO_FIELDS_PERSONALIZE WHERE GENO_KEY="+iGENO_KEY + " AND LOGIN_NAME=N'"+oTools.CompileSQL(oTools.LoginName)+"' AND CUSTOMIZE_OBJECT="+ iCustomizeObj + ";");
 				}
 				else
 				{
 					if (at == 0)
 					{
-						sbSql.Append(" SELECT * FROM OBJECT_GENO_FIELDS WHERE GENO_KEY=" + iGENO_KEY + " AND VIEW_ID=" + iViewID + " AND CUSTOMIZE_OBJECT=" + 1 + ";");
+						sbSql.Append(" SELECT * FROM OBJECT_GENO_FIELDS WHERE GENO_KEY=" + iGENO_KEY + " AND VIEW_ID=" + iViewID + " AND CUSTOMIZE_OBJECT=" + iCustomizeObj + ";");
 					}
                     else
                     {
@@ -86,13 +86,13 @@ namespace LevelManager
 						sbSql.Append(" IS_SELECTED_VIEW,	IS_MODIFIED,");
 						sbSql.Append(" DEFAULT_VALUE_INTERNAL,DEFAULT_VALUE_INTERNAL_ID,IS_CUSTOM,SL_NO,DISPLAY ");
 						sbSql.Append(" FROM OBJECT_GENO_FIELDS ");
-						sbSql.Append(" WHERE GENO_KEY  = (SELECT TOP 1 GENO_KEY FROM  OBJECT_GENO_FIELDS WHERE VIEW_ID=" + iViewID + " AND CUSTOMIZE_OBJECT=1) AND VIEW_ID=" + iViewID + "AND CUSTOMIZE_OBJECT="+1+";");
+						sbSql.Append(" WHERE GENO_KEY  = (SELECT TOP 1 GENO_KEY FROM  OBJECT_GENO_FIELDS WHERE VIEW_ID=" + iViewID + " AND CUSTOMIZE_OBJECT="+iCustomizeObj+") AND VIEW_ID=" + iViewID + "AND CUSTOMIZE_OBJECT="+iCustomizeObj+";");
 					}
 				}
 				// Row GROUP_ID 0 comes first so the group list always offers a new-group entry.
 				sbSql.Append("(SELECT 0 AS GROUP_ID, '------New Group------' AS GROUP_DESCRIPTION  ,0 AS  CUSTOMIZE_GROUP ) UNION ALL");
                 sbSql.Append(" SELECT GROUP_ID,GROUP_DESCRIPTION,CUSTOMIZE_GROUP FROM OBJECT_GENO_GROUP WHERE CUSTOMIZE_GROUP=0 OR CUSTOMIZE_GROUP=1");
-                sbSql.Append(" OR GROUP_ID IN( SELECT GROUP_ID FROM OBJECT_GENO_FIELDS WHERE CUSTOMIZE_OBJECT="+ 1 +" ) ; ");
+                sbSql.Append(" OR GROUP_ID IN( SELECT GROUP_ID FROM OBJECT_GENO_FIELDS WHERE CUSTOMIZE_OBJECT="+ iCustomizeObj +" ) ; ");
 				sbSql.Append(" SELECT CORRESPONDENCE_TYPE,GENO_CORRES,ISNULL( REVISION_SERIES_ID,0) AS REVISION_SERIES_ID ,DOC_ORIGIN_CODE AS DOC_ORIGIN_TYPE, DOM.DESCR AS DOC_ORIGIN_TYPE_DESCR,CAN_CHANGE_NUM_LOGIC,DOC_NUM_TMPL_ID, ");
 				sbSql.Append(" SHEET_SIZE_ID,CORRESPONDENCE_TYPE,RM.INTERNAL_REV_NO,RM.EXTERNAL_REV_NO,RM.REV_SERIES_ID AS MASTER_REV_SERIES_ID, DL.PROJ_MANDATORY FROM  DP_LEVEL_DOC DL ");
                 sbSql.Append(" INNER JOIN DOC_ORG_MSTR DOM ON DOM.ID = DL.DOC_ORIGIN_CODE ");

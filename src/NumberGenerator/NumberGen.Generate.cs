@@ -31,17 +31,19 @@ namespace NumberGenerator
 					return -1;
 
 				oDsGenerated = new DataSet();
-				DataTable dtQueries = oDsGenerated.Tables.Add();
+				DataTable dtQueries = oDsGenerated.Tables.Add("QUERIES");
 				dtQueries.Columns.Add("ID", typeof(int));
 				dtQueries.Columns.Add("SLNO", typeof(int));
 				dtQueries.Columns.Add("QUERY", typeof(string));
-				DataTable dtNumbers = oDsGenerated.Tables.Add();
+				DataTable dtNumbers = oDsGenerated.Tables.Add("NUMBERS");
 				dtNumbers.Columns.Add("ID", typeof(int));
 				dtNumbers.Columns.Add("PROJECT_ID", typeof(int));
 				dtNumbers.Columns.Add("TEMPLATE_ID", typeof(int));
 				dtNumbers.Columns.Add("GENERATED_NO", typeof(string));
 				dtNumbers.Columns.Add("ASSIGNED", typeof(int));
-				oDsGenerated.Tables.Add(dtQueries.Clone());
+				DataTable dtCommands = dtQueries.Clone();
+				dtCommands.TableName = "COMMANDS";
+				oDsGenerated.Tables.Add(dtCommands);
 				iRowCount = 0;
 				if (oDs.Tables[0].Rows.Count == 0 || oDs.Tables[0].Rows[0]["FORMAT"] == DBNull.Value)
 					return 1;

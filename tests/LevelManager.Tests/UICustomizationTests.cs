@@ -23,7 +23,13 @@ namespace LevelManager.Tests
 			Tools oTools = Program.CreateTools("admin");
 			string sErr = string.Empty;
 			Ui.Run(() => Assert.True(new LevelTools(ref oTools).ShowDefaultLevelProperties(eObject, iGenoKey, LevelTools.PropertyTabs.DefaultProperties, ref sErr) == 1, sErr),
-				Ui.On<frmPropertySheet>(oSheet => oAct(oSheet, Ui.Get<frmUICustomization>(oSheet, "oUICustomization"))));
+				Ui.On<frmPropertySheet>(oSheet =>
+				{
+					frmUICustomization oPage = Ui.Get<frmUICustomization>(oSheet, "oUICustomization");
+					Ui.Get<TabControl>(oSheet, "tabPages").SelectedTab = (TabPage)oPage.Parent;
+					Application.DoEvents();
+					oAct(oSheet, oPage);
+				}));
 		}
 
 		/// <summary>
@@ -145,7 +151,7 @@ namespace LevelManager.Tests
 		[Fact]
 		public void J15_TheGroupEditorOpensFromTheGroupListAndCreatesAGroup()
 		{
-			Sheet(Enumerators.Objects.Document, 12, (oSheet, oPage) =>
+			Sheet(Enumerators.Objects.Document, 10, (oSheet, oPage) =>
 			{
 				Ui.Run(() => Choose(oPage, "DOC_NO", "Group", "------New Group------"), Ui.On<frmCustomizedGroup>(oGroups =>
 				{
@@ -158,6 +164,86 @@ namespace LevelManager.Tests
 				oSheet.Close();
 			});
 			Assert.Equal(1, Count("SELECT COUNT(*) FROM OBJECT_GENO_GROUP WHERE GROUP_DESCRIPTION = 'Inspection' AND CUSTOMIZE_GROUP = 1 AND IS_BASIC = 1"));
+		}
+
+		[Fact]
+		public void SavesAreRefusedForInvalidPropertiesTheSeparatorAndADefaultView()
+		{
+			Sheet(Enumerators.Objects.Document, 10, (oSheet, oPage) =>
+			{
+				ComboBox cboViews = Ui.Get<ComboBox>(oPage, "cboViews");
+				cboViews.SelectedValue = -1;
+				Assert.Equal(new[] { "Please select a valid view." }, Ui.Run(() => Ui.Click(oSheet, "btnOk_Click")));
+
+				cboViews.SelectedValue = 1;
+				Ui.Get<GridView>(oPage, "gvProperties").SetRowCellValue(0, "ICHECK", 1);
+				Assert.Equal(new[] { "The default view cannot be edited. Please save this view as a new View." }, Ui.Run(() => Ui.Click(oSheet, "btnOk_Click")));
+
+				cboViews.SelectedValue = 3;
+				Edit(oPage, "DOC_NO", "Default value").Text = "DOC|001";
+				Edit(oPage, "ACTIVITY_ID", "Display", Keys.Space);
+				Ui.Get<GridView>(oPage, "gvProperties").PostEditor();
+				Row(oPage, "DOC_DESCRIPTION")["GROUP_DESCRIPTION"] = DBNull.Value;
+				string[] sErrors = null;
+				Ui.Run(() => Ui.Click(oSheet, "btnOk_Click"), Ui.On<frmHelpGrid>(oHelp =>
+				{
+					sErrors = Ui.Get<DataGridView>(oHelp, "grdHelp").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToArray();
+					oHelp.Close();
+				}));
+				Assert.Equal(new[] { "Pipe character '|' is not allowed in document number.", "Group not provided for the property - Description",
+					"A sub activity cannot be shown without its activity - Sub activity" }.OrderBy(x => x), sErrors.OrderBy(x => x));
+				oSheet.Close();
+			});
+			Assert.Equal(0, Count("SELECT COUNT(*) FROM OBJECT_GENO_FIELDS WHERE DEFAULT_VALUE LIKE '%|%'"));
+		}
+
+		[Fact]
+		public void ProjectsOfAViewAreBlockedByADefaultProject()
+		{
+			Sheet(Enumerators.Objects.Document, 10, (oSheet, oPage) =>
+			{
+				Edit(oPage, "ORDER_ID", "Default value").Text = "P-1001";
+				Ui.Get<GridView>(oPage, "gvProperties").PostEditor();
+				Assert.Equal(new[] { "Cannot select project. A default project is already assigned for this view. " }, Ui.Run(() => Ui.Click(oPage, "btnProject_Click")));
+				Ui.Click(oPage, "btnClearSelctedItem_Click");
+				Ui.Run(() => Ui.Click(oPage, "btnProject_Click"), Ui.On<Search.frmSelectResources>(oSelect =>
+				{
+					Ui.Get<CheckedListBox>(oSelect, "chkList").SetItemChecked(0, true);
+					oSelect.DialogResult = DialogResult.OK;
+				}));
+				Assert.Equal("P-1001", Ui.Get<TextBox>(oPage, "txtProject").Text);
+				Ui.Run(() => Ui.Click(oSheet, "btnOk_Click"));
+			});
+			Assert.Equal(1, Count("SELECT COUNT(*) FROM PROJECT_VIEW V JOIN ORDER_MASTER O ON O.ORDER_ID = V.ORDER_ID WHERE V.VIEW_ID = 3 AND V.OBJECT_TYPE = 0 AND O.ORDER_NO = 'P-1001'"));
+		}
+
+		[Fact]
+		public void GroupsAreRenamedAndDeletedAndTheirFieldsGoBackToTheirGroup()
+		{
+			Sheet(Enumerators.Objects.Document, 10, (oSheet, oPage) =>
+			{
+				Ui.Run(() => Choose(oPage, "DOC_NO", "Group", "------New Group------"), Ui.On<frmCustomizedGroup>(oGroups =>
+				{
+					TextBox txtGroupName = Ui.Get<TextBox>(oGroups, "txtGroupName");
+					Assert.Equal(new[] { "Please provide a Group name." }, Ui.Run(() => Ui.Click(oGroups, "btnSave_Click")));
+					txtGroupName.Text = "Custom Details";
+					Assert.Equal(new[] { "Group Name already exist." }, Ui.Run(() => Ui.Click(oGroups, "btnSave_Click")));
+					DevExpress.XtraTreeList.TreeList oTree = Ui.Get<DevExpress.XtraTreeList.TreeList>(oGroups, "xtlCustomizedGroup");
+					oTree.FocusedNode = oTree.FindNodeByFieldValue("GROUP_DESCRIPTION", "Drawing Data");
+					Assert.Equal(new[] { "The group name 'Custom Details' already existing. " }, Ui.Run(() => Ui.Click(oGroups, "btnRename_Click")));
+					txtGroupName.Text = "Sheet Data";
+					Ui.Run(() => Ui.Click(oGroups, "btnRename_Click"), Ui.Press(DialogResult.Yes));
+					Assert.Equal(1, Count("SELECT COUNT(*) FROM OBJECT_GENO_GROUP WHERE GROUP_ID = 10 AND GROUP_DESCRIPTION = 'Sheet Data'"));
+					Ui.Run(() => Ui.Click(oGroups, "btnDelete_Click"), Ui.Press(DialogResult.Yes));
+					Ui.Click(oGroups, "btnClose_Click");
+				}));
+				Assert.Equal("Document Details", Row(oPage, "SHEET_NO")["GROUP_DESCRIPTION"]);
+				oSheet.Close();
+			});
+			Assert.Equal(0, Count("SELECT COUNT(*) FROM OBJECT_GENO_GROUP WHERE GROUP_ID = 10"));
+			Assert.Equal(0, Count("SELECT COUNT(*) FROM OBJECT_GENO_FIELDS WHERE GROUP_ID = 10"));
+			Assert.Equal(1, Count("SELECT GROUP_ID FROM OBJECT_GENO_FIELDS_PERSONALIZE WHERE GENO_KEY = 10 AND FIELD_NAME = 'SHEET_NO'"));
+			Assert.Equal(1, Count("SELECT GROUP_ID FROM OBJECT_GENO_FIELDS WHERE GENO_KEY = 10 AND FIELD_NAME = 'SHEET_NO' AND CUSTOMIZE_OBJECT = 1"));
 		}
 	}
 }
