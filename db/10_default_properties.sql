@@ -202,7 +202,7 @@ INSERT INTO OBJECT_DEFAULTPROPERTIES (OBJECT_ID, OBJECT_TYPE, SECTION, FIELD_NAM
     (0, 'LVL', 'Transmittal', 'TRANSMITTAL_NEEDED', 'Transmittal needed', 0),
     (0, 'LVL', 'Transmittal', 'RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER', 'Only transmittal released versions visible', 0),
     (0, 'LVL', 'Transmittal', 'DOC_ACCESS_ON_TRANSMITTAL_RELEASE', 'Access until transmittal release', 1),
-    (0, 'LVL', 'Transmittal', 'DISTRIBUTION_LIST', 'Distribution list', 1),
+    (0, 'LVL', 'Transmittal', 'DIST_LIST_ID', 'Distribution list', 1),
     (0, 'LVL', 'Correspondence', 'GENO_CORRES', 'Correspondence genealogy', 0),
     (0, 'LVL', 'Correspondence', 'CORRESPONDENCE_TYPE', 'Correspondence type', 0),
     (0, 'LVL', 'Correspondence', 'INHERIT_CUSTOM_PROPERTY_ON_REPLY', 'Inherit custom properties on reply', 0),

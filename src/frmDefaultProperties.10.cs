@@ -154,7 +154,7 @@ namespace LevelManager
                 case "FILE_MODIFY_MAIL_TO_REF_DOC_USERS": return richkNotifyRefDocChange;
                 case "RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER": return rpiRestrictDocAccessToTransRelVersion;
                 case "DOC_ACCESS_ON_TRANSMITTAL_RELEASE": return rpDocAccessOnTransmittalRelease;
-                case "DISTRIBUTION_LIST": return rpiDisttrinutionList;
+                case "DIST_LIST_ID": return rpiDisttrinutionList;
                 case "TRANSMITTAL_DISTRIBUTION_OPTION": return rpiTransmittalDistributionOption;
                 case "GENO_CORRES": return richCorrespondance;
                 case "CORRESPONDENCE_TYPE": return riicboCorrespondanceOption;
@@ -725,7 +725,7 @@ namespace LevelManager
                 foreach (DataRow oRow in oDsDefaultProperties.Tables[0].Rows)
                 {
                     string sField = oRow["FIELD_NAME"].ToString();
-                    string sStatus = GetStatus(sField);
+                    string sStatus = sField == "DIST_LIST_ID" ? iDistListId.ToString() : GetStatus(sField);
                     if (sStatus == string.Empty || oColumns.Contains(sField))
                         continue;
                     oColumns.Add(sField);

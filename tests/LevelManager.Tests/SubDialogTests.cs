@@ -208,18 +208,19 @@ namespace LevelManager.Tests
 		}
 
 		[Fact]
-		public void J7_TheChosenDistributionListGoesIntoItsRow()
+		public void J7_TheChosenDistributionListIsSavedForTheLevel()
 		{
 			Sheet(Enumerators.Objects.Document, 12, (oSheet, oPage) =>
 			{
-				Link(oPage, "DISTRIBUTION_LIST", "rpiDisttrinutionList_Click", Ui.On<frmSelectDistributionList>(oLists =>
+				Link(oPage, "DIST_LIST_ID", "rpiDisttrinutionList_Click", Ui.On<frmSelectDistributionList>(oLists =>
 				{
 					Ui.Get<GridView>(oLists, "gridView1").FocusedRowHandle = 1;
 					Ui.Click(oLists, "btnOk_Click");
 				}));
-				Assert.Equal(new object[] { "QA-TEAM", "2" }, new[] { Focus(oPage, "DISTRIBUTION_LIST")["COLUMN_VALUE"], Focus(oPage, "DISTRIBUTION_LIST")["SELECTED_ID"] });
-				oSheet.Close();
+				Assert.Equal(new object[] { "QA-TEAM", "2" }, new[] { Focus(oPage, "DIST_LIST_ID")["COLUMN_VALUE"], Focus(oPage, "DIST_LIST_ID")["SELECTED_ID"] });
+				Ui.Click(oSheet, "btnOk_Click");
 			});
+			Assert.Equal(2, Ui.Query("SELECT DIST_LIST_ID FROM DP_LEVEL_DOC WHERE GENO_KEY = 12").Rows[0][0]);
 		}
 
 		[Fact]
