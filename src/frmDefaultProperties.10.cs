@@ -489,6 +489,16 @@ namespace LevelManager
             PostFocusedRow();
         }
 
+        /// <summary>
+        /// Posts the focused row's editor and returns its value as a number, or iCurrent when no
+        /// row is focused.
+        /// </summary>
+        private int PostedValue(int iCurrent)
+        {
+            DataRow oRow = PostFocusedRow();
+            return oRow == null ? iCurrent : oTools.ConvertToInt(oRow["COLUMN_VALUE"].ToString());
+        }
+
         private void rpiAutoTskLinkBasedOn_SelectedIndexChanged(object sender, EventArgs e)
         {
             PostFocusedRow();
@@ -501,16 +511,12 @@ namespace LevelManager
 
         private void rpiEnableCommnCkoutPath_CheckStateChanged(object sender, EventArgs e)
         {
-            DataRow oRow = PostFocusedRow();
-            if (oRow != null)
-                iEnable = oTools.ConvertToInt(oRow["COLUMN_VALUE"].ToString());
+            iEnable = PostedValue(iEnable);
         }
 
         private void rpiEnableCommonCopyOutPath_CheckStateChanged(object sender, EventArgs e)
         {
-            DataRow oRow = PostFocusedRow();
-            if (oRow != null)
-                iCopyOutEnable = oTools.ConvertToInt(oRow["COLUMN_VALUE"].ToString());
+            iCopyOutEnable = PostedValue(iCopyOutEnable);
         }
 
         private void rpAddResFirstStage_CheckStateChanged(object sender, EventArgs e)
@@ -525,23 +531,17 @@ namespace LevelManager
 
         private void rpiSkipFirstStage_CheckStateChanged(object sender, EventArgs e)
         {
-            DataRow oRow = PostFocusedRow();
-            if (oRow != null)
-                iSkipFirstStage = oTools.ConvertToInt(oRow["COLUMN_VALUE"].ToString());
+            iSkipFirstStage = PostedValue(iSkipFirstStage);
         }
 
         private void rpiRestrictDocAccessToTransRelVersion_CheckStateChanged(object sender, EventArgs e)
         {
-            DataRow oRow = PostFocusedRow();
-            if (oRow != null)
-                iDocAccessOnTransmittalRelease = oTools.ConvertToInt(oRow["COLUMN_VALUE"].ToString());
+            iDocAccessOnTransmittalRelease = PostedValue(iDocAccessOnTransmittalRelease);
         }
 
         private void rpiDefaultExplorerView_SelectedValueChanged(object sender, EventArgs e)
         {
-            DataRow oRow = PostFocusedRow();
-            if (oRow != null)
-                iNewGenViews = oTools.ConvertToInt(oRow["COLUMN_VALUE"].ToString());
+            iNewGenViews = PostedValue(iNewGenViews);
         }
 
         /// <summary>
