@@ -70,7 +70,7 @@ namespace LevelManager
         private string sNumVenderDocNo = string.Empty;
         private string sLoadedProjects = string.Empty;
         private object oViewChosen = null;
-        private Form ofrmUi = null;
+        private frmUIProgress ofrmUi = null;
 
         private DataSet oDsCommon = null;
         private DataSet oDsCommonCopy = null;

@@ -10,8 +10,13 @@ namespace LevelManager
 	/// </summary>
 	public class frmUIProgress : Form
 	{
+		private Timer tmrDone = new Timer();
+		private bool bDone;
+
 		public frmUIProgress()
 		{
+			tmrDone.Interval = 100;
+			tmrDone.Tick += new EventHandler(tmrDone_Tick);
 			Label lblWait = new Label();
 			ProgressBar pbWait = new ProgressBar();
 			lblWait.Text = "Saving the view in the genealogies that use it. Please wait...";
@@ -29,6 +34,35 @@ namespace LevelManager
 			StartPosition = FormStartPosition.CenterParent;
 			Controls.Add(lblWait);
 			Controls.Add(pbWait);
+		}
+
+		/// <summary>
+		/// Shows the form until Close is called. The work may end while the form is still opening,
+		/// so the form is closed from its own message loop, once it is shown.
+		/// </summary>
+		public new DialogResult ShowDialog()
+		{
+			bDone = false;
+			tmrDone.Start();
+			try
+			{
+				return base.ShowDialog();
+			}
+			finally
+			{
+				tmrDone.Stop();
+			}
+		}
+
+		public new void Close()
+		{
+			bDone = true;
+		}
+
+		private void tmrDone_Tick(object sender, EventArgs e)
+		{
+			if (bDone && Visible)
+				base.Close();
 		}
 	}
 }
