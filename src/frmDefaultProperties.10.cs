@@ -710,7 +710,9 @@ namespace LevelManager
         /// DP_LEVEL_* row (or the object's DP_OBJECT_* row). As the check boxes ask, the level first
         /// takes its parent's properties (inherit), the changes also go to every level of the module
         /// with this level code, and the levels below then take this level's properties (extend);
-        /// selected properties only after Inherit/extend selectively. Returns 1, or -1 with sErrMsg.
+        /// selected properties only after Inherit/extend selectively. A user who is not an
+        /// administrator changes no level, a root has no parent to inherit from and a mail ID must
+        /// be well formed: these are refused with sErrMsg. Returns 1, or -1 with sErrMsg.
         /// </summary>
         public int SaveDefaultProperties(ref string sErrMsg)
         {
@@ -729,8 +731,11 @@ namespace LevelManager
                     if (sStatus == string.Empty || oColumns.Contains(sField))
                         continue;
                     oColumns.Add(sField);
-                    if (oRow.RowState == DataRowState.Modified)
-                        oChanges.Add(sField + " = " + sStatus);
+                    if (oRow.RowState != DataRowState.Modified)
+                        continue;
+                    if ((sField == "IN_MAIL_ID" || sField == "OUT_MAIL_ID") && ValidateEmailID(oRow["COLUMN_VALUE"].ToString(), sField, ref sErrMsg) != (int)Constants.FunctionReturn.SUCCESS)
+                        return -1;
+                    oChanges.Add(sField + " = " + sStatus);
                 }
                 if (SelectedPropsDataSet_To_InheritExtend != null && SelectedPropsDataSet_To_InheritExtend.Tables.Count > 0)
                     oColumns = oColumns.FindAll(s => SelectedPropsDataSet_To_InheritExtend.Tables[0].Select("FIELD_NAME = '" + s + "'").Length > 0);
@@ -738,6 +743,22 @@ namespace LevelManager
                 bool bExtend = !bObject && chkExtendtochildDeflt.Checked && oColumns.Count > 0;
                 if (!bInherit && !bExtend && oChanges.Count == 0)
                     return 1;
+                if (!bObject && !IsAdminUser)
+                {
+                    sErrMsg = "You are not permitted to update level properties, Please contact your administrator";
+                    return -1;
+                }
+                if (bInherit)
+                {
+                    DataSet oDsParent = null;
+                    if (oTools.GetData(oTools.Native, new string[] { "SELECT PARENT_GENO_KEY FROM GENEALOGY WHERE GENO_KEY = @p0" }, new object[] { GenealogyID }, ref oDsParent, ref sErrMsg) != 1)
+                        return -1;
+                    if (oDsParent.Tables[0].Rows.Count == 0 || oDsParent.Tables[0].Rows[0][0] == DBNull.Value)
+                    {
+                        sErrMsg = "The root of the list of values has no parent to inherit from.";
+                        return -1;
+                    }
+                }
 
                 string sTable = DefaultPropertiesTable(bObject);
                 string sKey = !bObject ? "GENO_KEY" : eObject == Enumerators.Objects.Part ? "PART_ID" : "IDOC_ID";
