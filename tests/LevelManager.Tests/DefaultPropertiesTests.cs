@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -155,25 +156,28 @@ namespace LevelManager.Tests
 		public void TheSaveRefusesAPlainUserAnInheritOnTheRootAndAMalformedMailID()
 		{
 			object oSeries = Stored("DP_LEVEL_DOC", 10, "REVISION_SERIES_ID"), oMail = Stored("DP_LEVEL_DOC", 14, "IN_MAIL_ID");
+			List<string> oMessages = new List<string>();
 			Sheet("user1", Enumerators.Objects.Document, 10, (oSheet, oPage) =>
 			{
 				Ui.Get<CheckBox>(oPage, "chkInheritParentDeflt").Checked = true;
-				Assert.Equal("You are not permitted to update level properties, Please contact your administrator", string.Join("|", Ui.Run(() => Ui.Click(oSheet, "btnApply_Click"))));
+				oMessages.AddRange(Ui.Run(() => Ui.Click(oSheet, "btnApply_Click")));
 				oSheet.Close();
 			});
 			Sheet("admin", Enumerators.Objects.Document, 1, (oSheet, oPage) =>
 			{
 				Type(oPage, "NUMBER_OF_VERSIONS", "4");
 				Ui.Get<CheckBox>(oPage, "chkInheritParentDeflt").Checked = true;
-				Assert.Equal("The root of the list of values has no parent to inherit from.", string.Join("|", Ui.Run(() => Ui.Click(oSheet, "btnApply_Click"))));
+				oMessages.AddRange(Ui.Run(() => Ui.Click(oSheet, "btnApply_Click")));
 				oSheet.Close();
 			});
 			Sheet("admin", Enumerators.Objects.Document, 14, (oSheet, oPage) =>
 			{
 				Type(oPage, "IN_MAIL_ID", "notanemail");
-				Assert.Equal("Enter a valid incoming mail ID, such as name@example.com.", string.Join("|", Ui.Run(() => Ui.Click(oSheet, "btnApply_Click"))));
+				oMessages.AddRange(Ui.Run(() => Ui.Click(oSheet, "btnApply_Click")));
 				oSheet.Close();
 			});
+			Assert.Equal(new[] { "You are not permitted to update level properties, Please contact your administrator",
+				"The root of the list of values has no parent to inherit from.", "Enter a valid incoming mail ID, such as name@example.com." }, oMessages);
 			Assert.Equal(new[] { oSeries, DBNull.Value, oMail }, new[] { Stored("DP_LEVEL_DOC", 10, "REVISION_SERIES_ID"), Stored("DP_LEVEL_DOC", 1, "NUMBER_OF_VERSIONS"), Stored("DP_LEVEL_DOC", 14, "IN_MAIL_ID") });
 		}
 
