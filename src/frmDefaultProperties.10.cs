@@ -51,6 +51,12 @@ namespace LevelManager
         private void LoadValues()
         {
             GetDefaultPropertyData();
+            // A document level keeps its distribution list, shown by its code.
+            DataSet oDsStored = null;
+            string sErrMsg = string.Empty;
+            if (eObject == Enumerators.Objects.Docs && !LevelTools.IsObjectLevel(ObjectID) && oTools.GetData(oTools.Native, new string[] { "SELECT L.DIST_LIST_CODE FROM DP_LEVEL_DOC D" +
+                " INNER JOIN DISTRIBUTION_LIST_MSTR L ON L.DIST_LIST_ID = D.DIST_LIST_ID WHERE D.GENO_KEY = @p0" }, new object[] { GenealogyID }, ref oDsStored, ref sErrMsg) != 1)
+                throw new Exception(sErrMsg);
             foreach (DataRow oRow in oDsDefaultProperties.Tables[0].Rows)
             {
                 // GetStatus takes a value only from a row whose SELECTED_ID is set, lookups or not.
@@ -59,6 +65,11 @@ namespace LevelManager
                 // A link shows a text to click; what it opens keeps its own data.
                 if (oRow["IS_LINK"].ToString() == "1")
                     oRow["COLUMN_VALUE"] = "Click here";
+                if (oRow["FIELD_NAME"].ToString() == "DIST_LIST_ID" && oDsStored != null && oDsStored.Tables[0].Rows.Count > 0)
+                {
+                    oRow["SELECTED_ID"] = iDistListId.ToString();
+                    oRow["COLUMN_VALUE"] = oDsStored.Tables[0].Rows[0]["DIST_LIST_CODE"].ToString();
+                }
             }
         }
 

@@ -208,8 +208,9 @@ namespace LevelManager.Tests
 		}
 
 		[Fact]
-		public void J7_TheChosenDistributionListIsSavedForTheLevel()
+		public void J7_TheChosenDistributionListIsSavedAndShownAsStored()
 		{
+			string sShown = null;
 			Sheet(Enumerators.Objects.Document, 12, (oSheet, oPage) =>
 			{
 				Link(oPage, "DIST_LIST_ID", "rpiDisttrinutionList_Click", Ui.On<frmSelectDistributionList>(oLists =>
@@ -217,9 +218,11 @@ namespace LevelManager.Tests
 					Ui.Get<GridView>(oLists, "gridView1").FocusedRowHandle = 1;
 					Ui.Click(oLists, "btnOk_Click");
 				}));
-				Assert.Equal(new object[] { "QA-TEAM", "2" }, new[] { Focus(oPage, "DIST_LIST_ID")["COLUMN_VALUE"], Focus(oPage, "DIST_LIST_ID")["SELECTED_ID"] });
-				Ui.Click(oSheet, "btnOk_Click");
+				Ui.Click(oSheet, "btnApply_Click");
+				sShown = Focus(oPage, "DIST_LIST_ID")["COLUMN_VALUE"] + ":" + Focus(oPage, "DIST_LIST_ID")["SELECTED_ID"];
+				oSheet.Close();
 			});
+			Assert.Equal("QA-TEAM:2", sShown);
 			Assert.Equal(2, Ui.Query("SELECT DIST_LIST_ID FROM DP_LEVEL_DOC WHERE GENO_KEY = 12").Rows[0][0]);
 		}
 
