@@ -51,12 +51,15 @@ namespace LevelManager
         private void LoadValues()
         {
             GetDefaultPropertyData();
-            // A document level keeps its distribution list, shown by its code.
+            // A document level keeps its distribution list, shown by its code, and the transmittal
+            // category of its access restriction.
             DataSet oDsStored = null;
             string sErrMsg = string.Empty;
-            if (eObject == Enumerators.Objects.Docs && !LevelTools.IsObjectLevel(ObjectID) && oTools.GetData(oTools.Native, new string[] { "SELECT L.DIST_LIST_CODE FROM DP_LEVEL_DOC D" +
-                " INNER JOIN DISTRIBUTION_LIST_MSTR L ON L.DIST_LIST_ID = D.DIST_LIST_ID WHERE D.GENO_KEY = @p0" }, new object[] { GenealogyID }, ref oDsStored, ref sErrMsg) != 1)
+            if (eObject == Enumerators.Objects.Docs && !LevelTools.IsObjectLevel(ObjectID) && oTools.GetData(oTools.Native, new string[] { "SELECT L.DIST_LIST_CODE," +
+                " D.DOC_ACCESS_ON_TRANSMITTAL_RELEASE, D.RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER FROM DP_LEVEL_DOC D LEFT JOIN DISTRIBUTION_LIST_MSTR L" +
+                " ON L.DIST_LIST_ID = D.DIST_LIST_ID WHERE D.GENO_KEY = @p0" }, new object[] { GenealogyID }, ref oDsStored, ref sErrMsg) != 1)
                 throw new Exception(sErrMsg);
+            DataRow oStored = oDsStored != null && oDsStored.Tables[0].Rows.Count > 0 ? oDsStored.Tables[0].Rows[0] : null;
             foreach (DataRow oRow in oDsDefaultProperties.Tables[0].Rows)
             {
                 // GetStatus takes a value only from a row whose SELECTED_ID is set, lookups or not.
@@ -65,10 +68,16 @@ namespace LevelManager
                 // A link shows a text to click; what it opens keeps its own data.
                 if (oRow["IS_LINK"].ToString() == "1")
                     oRow["COLUMN_VALUE"] = "Click here";
-                if (oRow["FIELD_NAME"].ToString() == "DIST_LIST_ID" && oDsStored != null && oDsStored.Tables[0].Rows.Count > 0)
+                if (oRow["FIELD_NAME"].ToString() == "DIST_LIST_ID" && oStored != null && oStored["DIST_LIST_CODE"] != DBNull.Value)
                 {
                     oRow["SELECTED_ID"] = iDistListId.ToString();
-                    oRow["COLUMN_VALUE"] = oDsStored.Tables[0].Rows[0]["DIST_LIST_CODE"].ToString();
+                    oRow["COLUMN_VALUE"] = oStored["DIST_LIST_CODE"].ToString();
+                }
+                if (oRow["FIELD_NAME"].ToString() == "DOC_ACCESS_ON_TRANSMITTAL_RELEASE" && oStored != null && oStored["DOC_ACCESS_ON_TRANSMITTAL_RELEASE"] != DBNull.Value)
+                {
+                    oRow["SELECTED_ID"] = oStored["DOC_ACCESS_ON_TRANSMITTAL_RELEASE"].ToString();
+                    oRow["COLUMN_VALUE"] = oStored["RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER"].ToString() == "1"
+                        ? new string[] { "Any", "General", "Release", "Final Release" }[Convert.ToInt32(oStored["DOC_ACCESS_ON_TRANSMITTAL_RELEASE"])] : "Not restricted";
                 }
             }
         }
@@ -738,7 +747,8 @@ namespace LevelManager
                 foreach (DataRow oRow in oDsDefaultProperties.Tables[0].Rows)
                 {
                     string sField = oRow["FIELD_NAME"].ToString();
-                    string sStatus = sField == "DIST_LIST_ID" ? iDistListId.ToString() : GetStatus(sField);
+                    string sStatus = sField == "DIST_LIST_ID" ? iDistListId.ToString() : sField == "DOC_ACCESS_ON_TRANSMITTAL_RELEASE"
+                        ? oTools.ConvertToInt(oRow["SELECTED_ID"].ToString()).ToString() : GetStatus(sField);
                     if (sStatus == string.Empty || oColumns.Contains(sField))
                         continue;
                     oColumns.Add(sField);

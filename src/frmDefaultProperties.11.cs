@@ -114,7 +114,8 @@ namespace LevelManager
         /// <summary>
         /// Restricts document access until the transmittal release. The restriction is the
         /// RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER row's value; the category is kept in this row's
-        /// SELECTED_ID and shown as its value. Rows change only when the dialog changed a value.
+        /// SELECTED_ID, shown as its value and saved with the sheet. Rows change only when the
+        /// dialog changed a value.
         /// </summary>
         private void rpDocAccessOnTransmittalRelease_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {

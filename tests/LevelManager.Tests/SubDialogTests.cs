@@ -227,8 +227,9 @@ namespace LevelManager.Tests
 		}
 
 		[Fact]
-		public void J8_TheTransmittalAccessGoesIntoItsRowsAndIsSaved()
+		public void J8_TheTransmittalAccessAndItsCategoryAreSavedAndShownAsStored()
 		{
+			string sShown = null;
 			Sheet(Enumerators.Objects.Document, 12, (oSheet, oPage) =>
 			{
 				Link(oPage, "DOC_ACCESS_ON_TRANSMITTAL_RELEASE", "rpDocAccessOnTransmittalRelease_ButtonClick", Ui.On<frmDocAccessUntilTransRelease>(oAccess =>
@@ -238,11 +239,13 @@ namespace LevelManager.Tests
 					Ui.Get<ComboBox>(oAccess, "cboTransCategory").SelectedIndex = 3;
 					Ui.Click(oAccess, "btnOk_Click");
 				}));
-				Assert.Equal(new object[] { "Final Release", "3", "1" }, new[] { Focus(oPage, "DOC_ACCESS_ON_TRANSMITTAL_RELEASE")["COLUMN_VALUE"],
-					Focus(oPage, "DOC_ACCESS_ON_TRANSMITTAL_RELEASE")["SELECTED_ID"], Focus(oPage, "RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER")["COLUMN_VALUE"] });
-				Ui.Click(oSheet, "btnOk_Click");
+				Ui.Click(oSheet, "btnApply_Click");
+				sShown = string.Join(":", Focus(oPage, "DOC_ACCESS_ON_TRANSMITTAL_RELEASE")["COLUMN_VALUE"],
+					Focus(oPage, "DOC_ACCESS_ON_TRANSMITTAL_RELEASE")["SELECTED_ID"], Focus(oPage, "RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER")["COLUMN_VALUE"]);
+				oSheet.Close();
 			});
-			Assert.Equal(1, Ui.Query("SELECT RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER FROM DP_LEVEL_DOC WHERE GENO_KEY = 12").Rows[0][0]);
+			Assert.Equal("Final Release:3:1", sShown);
+			Assert.Equal(new object[] { 1, 3 }, Ui.Query("SELECT RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER, DOC_ACCESS_ON_TRANSMITTAL_RELEASE FROM DP_LEVEL_DOC WHERE GENO_KEY = 12").Rows[0].ItemArray);
 		}
 
 		[Fact]
