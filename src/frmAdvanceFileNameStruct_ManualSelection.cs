@@ -395,7 +395,7 @@ namespace LevelManager
                         // rows in the database are left as they are, and only FILENAME_STRUCT
                         // changes.
                         oDsFileNameStruct.Tables[2].Rows.Clear();
-                        oDsFileNameStruct.AcceptChanges();
+                        oDsFileNameStruct.Tables[2].AcceptChanges();
                         iReturnValue = oTools.ExecuteSQL(oTools.Native, saPrimarySelectionStrings, ref sSecondarySelectionStrings, ref sErrorMessage);
 
                     }

@@ -286,6 +286,17 @@ namespace LevelManager.Tests
 		}
 
 		[Fact]
+		public void FileNameStructureBasicModeApplyThenOk()
+		{
+			Tools oTools = Admin();
+			frmAdvanceFileNameStruct_ManualSelection oManual = Open(new frmAdvanceFileNameStruct_ManualSelection(ref oTools, 13));
+			Ui.Get<ComboBox>(oManual, "cboBasicProp").SelectedIndex = 3;
+			Assert.Equal("|", Save(oManual, "btnOKClose_Click") + "|" + Save(oManual, "btnOkClose_Click_1"));
+			Assert.False(oManual.Visible);
+			Assert.Equal(3, Ui.Query("SELECT FILENAME_STRUCT FROM DP_LEVEL_DOC WHERE GENO_KEY = 13").Rows[0][0]);
+		}
+
+		[Fact]
 		public void FileNameStructureMistakes()
 		{
 			Tools oTools = Admin();
