@@ -51,6 +51,15 @@ namespace LevelManager
         private void LoadValues()
         {
             GetDefaultPropertyData();
+            // A document level keeps its distribution list, shown by its code, and the transmittal
+            // category of its access restriction.
+            DataSet oDsStored = null;
+            string sErrMsg = string.Empty;
+            if (eObject == Enumerators.Objects.Docs && !LevelTools.IsObjectLevel(ObjectID) && oTools.GetData(oTools.Native, new string[] { "SELECT L.DIST_LIST_CODE," +
+                " D.DOC_ACCESS_ON_TRANSMITTAL_RELEASE, D.RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER FROM DP_LEVEL_DOC D LEFT JOIN DISTRIBUTION_LIST_MSTR L" +
+                " ON L.DIST_LIST_ID = D.DIST_LIST_ID WHERE D.GENO_KEY = @p0" }, new object[] { GenealogyID }, ref oDsStored, ref sErrMsg) != 1)
+                throw new Exception(sErrMsg);
+            DataRow oStored = oDsStored != null && oDsStored.Tables[0].Rows.Count > 0 ? oDsStored.Tables[0].Rows[0] : null;
             foreach (DataRow oRow in oDsDefaultProperties.Tables[0].Rows)
             {
                 // GetStatus takes a value only from a row whose SELECTED_ID is set, lookups or not.
@@ -59,6 +68,17 @@ namespace LevelManager
                 // A link shows a text to click; what it opens keeps its own data.
                 if (oRow["IS_LINK"].ToString() == "1")
                     oRow["COLUMN_VALUE"] = "Click here";
+                if (oRow["FIELD_NAME"].ToString() == "DIST_LIST_ID" && oStored != null && oStored["DIST_LIST_CODE"] != DBNull.Value)
+                {
+                    oRow["SELECTED_ID"] = iDistListId.ToString();
+                    oRow["COLUMN_VALUE"] = oStored["DIST_LIST_CODE"].ToString();
+                }
+                if (oRow["FIELD_NAME"].ToString() == "DOC_ACCESS_ON_TRANSMITTAL_RELEASE" && oStored != null && oStored["DOC_ACCESS_ON_TRANSMITTAL_RELEASE"] != DBNull.Value)
+                {
+                    oRow["SELECTED_ID"] = oStored["DOC_ACCESS_ON_TRANSMITTAL_RELEASE"].ToString();
+                    oRow["COLUMN_VALUE"] = oStored["RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER"].ToString() == "1"
+                        ? new string[] { "Any", "General", "Release", "Final Release" }[Convert.ToInt32(oStored["DOC_ACCESS_ON_TRANSMITTAL_RELEASE"])] : "Not restricted";
+                }
             }
         }
 
@@ -710,7 +730,9 @@ namespace LevelManager
         /// DP_LEVEL_* row (or the object's DP_OBJECT_* row). As the check boxes ask, the level first
         /// takes its parent's properties (inherit), the changes also go to every level of the module
         /// with this level code, and the levels below then take this level's properties (extend);
-        /// selected properties only after Inherit/extend selectively. Returns 1, or -1 with sErrMsg.
+        /// selected properties only after Inherit/extend selectively. A user who is not an
+        /// administrator changes no level, a root has no parent to inherit from and a mail ID must
+        /// be well formed: these are refused with sErrMsg. Returns 1, or -1 with sErrMsg.
         /// </summary>
         public int SaveDefaultProperties(ref string sErrMsg)
         {
@@ -725,12 +747,16 @@ namespace LevelManager
                 foreach (DataRow oRow in oDsDefaultProperties.Tables[0].Rows)
                 {
                     string sField = oRow["FIELD_NAME"].ToString();
-                    string sStatus = sField == "DIST_LIST_ID" ? iDistListId.ToString() : GetStatus(sField);
+                    string sStatus = sField == "DIST_LIST_ID" ? iDistListId.ToString() : sField == "DOC_ACCESS_ON_TRANSMITTAL_RELEASE"
+                        ? oTools.ConvertToInt(oRow["SELECTED_ID"].ToString()).ToString() : GetStatus(sField);
                     if (sStatus == string.Empty || oColumns.Contains(sField))
                         continue;
                     oColumns.Add(sField);
-                    if (oRow.RowState == DataRowState.Modified)
-                        oChanges.Add(sField + " = " + sStatus);
+                    if (oRow.RowState != DataRowState.Modified)
+                        continue;
+                    if ((sField == "IN_MAIL_ID" || sField == "OUT_MAIL_ID") && ValidateEmailID(oRow["COLUMN_VALUE"].ToString(), sField, ref sErrMsg) != (int)Constants.FunctionReturn.SUCCESS)
+                        return -1;
+                    oChanges.Add(sField + " = " + sStatus);
                 }
                 if (SelectedPropsDataSet_To_InheritExtend != null && SelectedPropsDataSet_To_InheritExtend.Tables.Count > 0)
                     oColumns = oColumns.FindAll(s => SelectedPropsDataSet_To_InheritExtend.Tables[0].Select("FIELD_NAME = '" + s + "'").Length > 0);
@@ -738,6 +764,22 @@ namespace LevelManager
                 bool bExtend = !bObject && chkExtendtochildDeflt.Checked && oColumns.Count > 0;
                 if (!bInherit && !bExtend && oChanges.Count == 0)
                     return 1;
+                if (!bObject && !IsAdminUser)
+                {
+                    sErrMsg = "You are not permitted to update level properties, Please contact your administrator";
+                    return -1;
+                }
+                if (bInherit)
+                {
+                    DataSet oDsParent = null;
+                    if (oTools.GetData(oTools.Native, new string[] { "SELECT PARENT_GENO_KEY FROM GENEALOGY WHERE GENO_KEY = @p0" }, new object[] { GenealogyID }, ref oDsParent, ref sErrMsg) != 1)
+                        return -1;
+                    if (oDsParent.Tables[0].Rows.Count == 0 || oDsParent.Tables[0].Rows[0][0] == DBNull.Value)
+                    {
+                        sErrMsg = "The root of the list of values has no parent to inherit from.";
+                        return -1;
+                    }
+                }
 
                 string sTable = DefaultPropertiesTable(bObject);
                 string sKey = !bObject ? "GENO_KEY" : eObject == Enumerators.Objects.Part ? "PART_ID" : "IDOC_ID";

@@ -208,8 +208,9 @@ namespace LevelManager.Tests
 		}
 
 		[Fact]
-		public void J7_TheChosenDistributionListIsSavedForTheLevel()
+		public void J7_TheChosenDistributionListIsSavedAndShownAsStored()
 		{
+			string sShown = null;
 			Sheet(Enumerators.Objects.Document, 12, (oSheet, oPage) =>
 			{
 				Link(oPage, "DIST_LIST_ID", "rpiDisttrinutionList_Click", Ui.On<frmSelectDistributionList>(oLists =>
@@ -217,15 +218,18 @@ namespace LevelManager.Tests
 					Ui.Get<GridView>(oLists, "gridView1").FocusedRowHandle = 1;
 					Ui.Click(oLists, "btnOk_Click");
 				}));
-				Assert.Equal(new object[] { "QA-TEAM", "2" }, new[] { Focus(oPage, "DIST_LIST_ID")["COLUMN_VALUE"], Focus(oPage, "DIST_LIST_ID")["SELECTED_ID"] });
-				Ui.Click(oSheet, "btnOk_Click");
+				Ui.Click(oSheet, "btnApply_Click");
+				sShown = Focus(oPage, "DIST_LIST_ID")["COLUMN_VALUE"] + ":" + Focus(oPage, "DIST_LIST_ID")["SELECTED_ID"];
+				oSheet.Close();
 			});
+			Assert.Equal("QA-TEAM:2", sShown);
 			Assert.Equal(2, Ui.Query("SELECT DIST_LIST_ID FROM DP_LEVEL_DOC WHERE GENO_KEY = 12").Rows[0][0]);
 		}
 
 		[Fact]
-		public void J8_TheTransmittalAccessGoesIntoItsRowsAndIsSaved()
+		public void J8_TheTransmittalAccessAndItsCategoryAreSavedAndShownAsStored()
 		{
+			string sShown = null;
 			Sheet(Enumerators.Objects.Document, 12, (oSheet, oPage) =>
 			{
 				Link(oPage, "DOC_ACCESS_ON_TRANSMITTAL_RELEASE", "rpDocAccessOnTransmittalRelease_ButtonClick", Ui.On<frmDocAccessUntilTransRelease>(oAccess =>
@@ -235,11 +239,13 @@ namespace LevelManager.Tests
 					Ui.Get<ComboBox>(oAccess, "cboTransCategory").SelectedIndex = 3;
 					Ui.Click(oAccess, "btnOk_Click");
 				}));
-				Assert.Equal(new object[] { "Final Release", "3", "1" }, new[] { Focus(oPage, "DOC_ACCESS_ON_TRANSMITTAL_RELEASE")["COLUMN_VALUE"],
-					Focus(oPage, "DOC_ACCESS_ON_TRANSMITTAL_RELEASE")["SELECTED_ID"], Focus(oPage, "RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER")["COLUMN_VALUE"] });
-				Ui.Click(oSheet, "btnOk_Click");
+				Ui.Click(oSheet, "btnApply_Click");
+				sShown = string.Join(":", Focus(oPage, "DOC_ACCESS_ON_TRANSMITTAL_RELEASE")["COLUMN_VALUE"],
+					Focus(oPage, "DOC_ACCESS_ON_TRANSMITTAL_RELEASE")["SELECTED_ID"], Focus(oPage, "RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER")["COLUMN_VALUE"]);
+				oSheet.Close();
 			});
-			Assert.Equal(1, Ui.Query("SELECT RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER FROM DP_LEVEL_DOC WHERE GENO_KEY = 12").Rows[0][0]);
+			Assert.Equal("Final Release:3:1", sShown);
+			Assert.Equal(new object[] { 1, 3 }, Ui.Query("SELECT RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER, DOC_ACCESS_ON_TRANSMITTAL_RELEASE FROM DP_LEVEL_DOC WHERE GENO_KEY = 12").Rows[0].ItemArray);
 		}
 
 		[Fact]
@@ -277,6 +283,17 @@ namespace LevelManager.Tests
 				oSheet.Close();
 			});
 			Assert.Equal(3, Ui.Query("SELECT FILENAME_STRUCT FROM DP_LEVEL_DOC WHERE GENO_KEY = 14").Rows[0][0]);
+		}
+
+		[Fact]
+		public void FileNameStructureBasicModeApplyThenOk()
+		{
+			Tools oTools = Admin();
+			frmAdvanceFileNameStruct_ManualSelection oManual = Open(new frmAdvanceFileNameStruct_ManualSelection(ref oTools, 13));
+			Ui.Get<ComboBox>(oManual, "cboBasicProp").SelectedIndex = 3;
+			Assert.Equal("|", Save(oManual, "btnOKClose_Click") + "|" + Save(oManual, "btnOkClose_Click_1"));
+			Assert.False(oManual.Visible);
+			Assert.Equal(3, Ui.Query("SELECT FILENAME_STRUCT FROM DP_LEVEL_DOC WHERE GENO_KEY = 13").Rows[0][0]);
 		}
 
 		[Fact]
