@@ -139,15 +139,19 @@ namespace LevelManager.Tests
 		[Fact]
 		public void J16_UserRightsOnALevelAreExtendedToItsChildren()
 		{
+			frmPropertySheet oShown = null;
 			OnSheet("ENG", oSheet =>
 			{
-				frmBulkAssignSecurity oPage = Ui.Get<System.Collections.Generic.Dictionary<LevelTools.PropertyTabs, TabPage>>(oSheet, "oTabs")
-					[LevelTools.PropertyTabs.UserSecurity].Controls.OfType<frmBulkAssignSecurity>().Single();
+				oShown = oSheet;
+				TabPage oTab = Ui.Get<System.Collections.Generic.Dictionary<LevelTools.PropertyTabs, TabPage>>(oSheet, "oTabs")[LevelTools.PropertyTabs.UserSecurity];
+				Ui.Get<TabControl>(oSheet, "tabPages").SelectedTab = oTab;
+				Application.DoEvents();
+				frmBulkAssignSecurity oPage = oTab.Controls.OfType<frmBulkAssignSecurity>().Single();
 				Pick(oPage, "user1", "View", "Add");
 				Ui.Get<CheckBox>(oPage, "chkSelectAll").CheckState = CheckState.Checked;
 				Ui.Run(() => Ui.Click(oPage, "btnOk_Click"));
-				Assert.True(oSheet.IsDisposed || !oSheet.Visible);
 			});
+			Assert.True(oShown.IsDisposed || !oShown.Visible);
 			DataTable oRights = Ui.Query("SELECT CAN_VIEW, CAN_ADD, CAN_EDIT FROM SEC_GENEALOGY_USER WHERE LOGIN_NAME = 'user1' AND GENO_KEY IN (@p0, @p1, @p2)", Key("ENG"), Key("DRW"), Key("SPC"));
 			Assert.Equal(3, oRights.Rows.Count);
 			Assert.All(oRights.Rows.Cast<DataRow>(), r => Assert.Equal(new object[] { 1, 1, DBNull.Value }, r.ItemArray));

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -50,6 +51,7 @@ namespace LevelManager.Tests
 			List<string> oMessages = new List<string>();
 			Queue<Answer> oPending = new Queue<Answer>(oAnswers);
 			HashSet<Form> oSeen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+			Exception oFailure = null;
 			Timer oTimer = new Timer { Interval = 50 };
 			oTimer.Tick += (s, e) =>
 			{
@@ -64,7 +66,15 @@ namespace LevelManager.Tests
 						if (bMessage)
 							oMessages.Add(MessageText(oForm));
 						oTimer.Stop();
-						oPending.Dequeue().Act(oForm);
+						try
+						{
+							oPending.Dequeue().Act(oForm);
+						}
+						catch (Exception ex)
+						{
+							oFailure = oFailure ?? ex;
+							oForm.Close();
+						}
 						oTimer.Start();
 					}
 					else if (bMessage)
@@ -84,6 +94,8 @@ namespace LevelManager.Tests
 			{
 				oTimer.Stop();
 			}
+			if (oFailure != null)
+				ExceptionDispatchInfo.Capture(oFailure).Throw();
 			Assert.Empty(oPending);
 			return oMessages;
 		}
