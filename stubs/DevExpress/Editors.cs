@@ -43,6 +43,8 @@ namespace DevExpress.XtraEditors
         protected virtual void ShowValue(object v) { this.value = v; }
         protected virtual string ReadText() => Convert.ToString(ReadValue() is DBNull ? null : ReadValue());
         internal virtual void FocusInner() { Focus(); }
+        /// <summary>Takes in text typed but not yet parsed into the value (before it is posted).</summary>
+        internal virtual void TakeText() { }
 
         /// <summary>Sets the value without marking the editor as changed (used when it is opened).</summary>
         internal void Load(object v) { Loading++; try { value = v; ShowValue(v); Modified = false; } finally { Loading--; } }
@@ -95,6 +97,23 @@ namespace DevExpress.XtraEditors
         }
 
         internal virtual bool DroppedDown => false;
+
+        /// <summary>Types a character pressed on the cell before the editor opened into its text box.</summary>
+        internal void Type(char c)
+        {
+            var box = TextBoxOf(this);
+            if (box == null || box.ReadOnly) return;
+            var e = new KeyPressEventArgs(c);
+            if (Item is RepositoryItemTextEdit t) Raise(() => t.RaiseKeyPress(this, e));
+            if (!e.Handled) box.SelectedText = c.ToString();
+        }
+
+        static TextBoxBase TextBoxOf(Control c)
+        {
+            if (c is TextBoxBase t && t.Visible && t.Enabled) return t;
+            foreach (Control x in c.Controls) { var b = TextBoxOf(x); if (b != null) return b; }
+            return null;
+        }
 
         protected override void OnControlAdded(ControlEventArgs e)
         {

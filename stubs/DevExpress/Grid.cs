@@ -66,6 +66,7 @@ namespace DevExpress.XtraGrid
     {
         internal Action<DataGridView.HitTestInfo, bool, Point> CellDown;
         internal Action<Keys> Key;
+        internal Action<char> Char;
 
         internal GridControl Owner;
 
@@ -93,8 +94,15 @@ namespace DevExpress.XtraGrid
 
         protected override bool ProcessDialogKey(Keys keyData)
         {
-            if (keyData == Keys.F2 || keyData == Keys.Space) { Key?.Invoke(keyData); return true; }
+            // Keys typed into an open editor pass through here too; they belong to the editor.
+            if ((keyData == Keys.F2 || keyData == Keys.Space) && Focused) { Key?.Invoke(keyData); return true; }
             return base.ProcessDialogKey(keyData);
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (!e.Handled && !char.IsControl(e.KeyChar)) Char?.Invoke(e.KeyChar);
         }
     }
 
@@ -132,6 +140,9 @@ namespace DevExpress.XtraGrid
             Grid.RowValidating += (s, e) => Current?.OnRowValidating(e);
             Grid.Scroll += (s, e) => Current?.CloseEditor(true);
             Grid.DataError += (s, e) => e.ThrowException = false;
+            // Mono's DataGridView begins its own edit on a click or key even in EditProgrammatically
+            // mode; its text box would keep what is typed from the data. Cells use the columns' editors.
+            Grid.CellBeginEdit += (s, e) => e.Cancel = true;
             Grid.Click += (s, e) => { OnClick(e); Current?.RaiseClick(); };
             Grid.DoubleClick += (s, e) => OnDoubleClick(e);
             Grid.MouseDown += (s, e) => OnMouseDown(e);
@@ -140,6 +151,7 @@ namespace DevExpress.XtraGrid
             Grid.Leave += (s, e) => BeginInvokeIfCreated(() => { if (!Grid.ContainsFocus) Current?.RaiseLostFocus(); });
             Grid.CellDown = (hit, wasCurrent, screen) => Current?.OnCellDown(hit.RowIndex, hit.ColumnIndex, wasCurrent, screen);
             Grid.Key = k => Current?.OnKey(k);
+            Grid.Char = ch => Current?.OnChar(ch);
             Controls.Add(Grid);
         }
 
@@ -866,7 +878,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void OnCellDown(int rowIndex, int colIndex, bool wasCurrent, Point screen)
         {
             var g = Grid;
-            if (g?.CurrentCell == null || g.CurrentCell.RowIndex != rowIndex || g.CurrentCell.ColumnIndex != colIndex || rowIndex >= RowCount) return;
+            if (g?.CurrentCell == null || g.CurrentCell.RowIndex != rowIndex || g.CurrentCell.ColumnIndex != colIndex) return;
+            // The "new item" row may be focused already (as when the data was empty); a click adds the row.
+            if (rowIndex >= RowCount) { if (wasCurrent && HasNewItemRow) AddNewRow(colIndex); return; }
             var c = g.Columns[colIndex].Tag as GridColumn;
             if (c == null) return;
             var item = ItemFor(rowIndex, c, CellValue(rowIndex, c)) ?? new RepositoryItemTextEdit();
@@ -880,6 +894,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             var item = ItemFor(focusedHandle, c, CellValue(focusedHandle, c)) ?? new RepositoryItemTextEdit();
             if (k == Keys.F2 || item.IsCheck) ShowEditor(focusedHandle, c, item, null);
             if (k == Keys.Space && host?.Editor is CheckEditor ce) { ce.Toggle(); }
+        }
+
+        /// <summary>A character typed on the focused cell opens its editor and goes into it.</summary>
+        internal void OnChar(char ch)
+        {
+            var g = Grid;
+            if (g?.CurrentCell == null || focusedHandle < 0 || !(g.CurrentCell.OwningColumn.Tag is GridColumn c)) return;
+            ShowEditor(focusedHandle, c, ItemFor(focusedHandle, c, CellValue(focusedHandle, c)) ?? new RepositoryItemTextEdit(), null);
+            host?.Editor?.Type(ch);
         }
 
         void ShowEditor(int h, GridColumn c, RepositoryItem item, Point? click)

@@ -287,7 +287,8 @@ namespace DevExpress.XtraEditors.Repository
             post = postValue;
             Editor = ed;
             ed.EndEdit += ok => surface.BeginInvoke((Action)(() => { if (Editor == ed) { Close(ok); surface.Focus(); } }));
-            ed.Leave += (s, e) => { if (surface.IsHandleCreated) surface.BeginInvoke((Action)(() => CheckFocus(ed))); };
+            // The value is posted when focus leaves (before a button clicked outside handles its click).
+            ed.Leave += (s, e) => { if (Editor == ed && ed.Busy == 0) Post(); if (surface.IsHandleCreated) surface.BeginInvoke((Action)(() => CheckFocus(ed))); };
             surface.Controls.Add(ed);
             ed.BringToFront();
             ed.FocusInner();
@@ -302,7 +303,9 @@ namespace DevExpress.XtraEditors.Repository
         public void Post()
         {
             var ed = Editor;
-            if (ed == null || !ed.Modified) return;
+            if (ed == null) return;
+            ed.TakeText();
+            if (!ed.Modified) return;
             ed.Modified = false;
             try { post(ed.EditValue); }
             catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException || ex is ArgumentException)
@@ -529,7 +532,12 @@ namespace DevExpress.XtraEditors.Repository
             base.ShowValue(v);
             if (decimal.TryParse(ValueUtil.Text(v), out var d)) spin.Value = Math.Max(spin.Minimum, Math.Min(spin.Maximum, d));
         }
-        internal override void FocusInner() => spin.Focus();
+        // Digits typed into the box reach Value only when parsed; ValueChanged above then takes them in.
+        internal override void TakeText()
+        {
+            if (decimal.TryParse(spin.Text, out var d)) spin.Value = Math.Max(spin.Minimum, Math.Min(spin.Maximum, d));
+        }
+        internal override void FocusInner() { spin.Focus(); spin.Select(0, spin.Text.Length); }
     }
 
     internal sealed class CheckEditor : BaseEdit
