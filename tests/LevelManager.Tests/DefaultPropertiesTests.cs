@@ -238,5 +238,16 @@ namespace LevelManager.Tests
 			});
 			Assert.Equal(new object[] { "EU project", 2 }, new[] { "ORDER_NAME", "PROJECT_TYPE_ID" }.Select(s => Stored("DP_LEVEL_PROJECT", 40, s)));
 		}
+
+		[Fact]
+		public void DigitsTypedIntoASpinCellAreSaved()
+		{
+			Sheet("admin", Enumerators.Objects.Part, 31, (oSheet, oPage) =>
+			{
+				Edit(oPage, "PART_LENGTH").Controls.OfType<NumericUpDown>().Single().Text = "12";
+				Ui.Click(oSheet, "btnOk_Click");
+			});
+			Assert.Equal(12m, Stored("DP_LEVEL_PART", 31, "PART_LENGTH"));
+		}
 	}
 }
