@@ -17,6 +17,7 @@ namespace LevelManager
 		/// <summary>
 		/// Set by the caller before the dialog is shown. It decides what Load displays and whether
 		/// saving creates or updates the level.
+		/// Once the level is created, it becomes Edit, so a later save updates it.
 		/// </summary>
 		public Shared.Enumerators.Actions oLevelOperation = Shared.Enumerators.Actions.AddNew;
 		private int iObject=0;
@@ -339,6 +340,7 @@ namespace LevelManager
 
 					oTools.Msg("Create new level...");					
 					CreateNewLevel();
+					oLevelOperation=Shared.Enumerators.Actions.Edit;
 
 				}
 				else if(oLevelOperation==Shared.Enumerators.Actions.Edit)

@@ -98,7 +98,7 @@ namespace LevelManager.Tests
 		}
 
 		[Fact]
-		public void ANewLevelNeedsANameAndBothIconsOrNone()
+		public void ANewLevelNeedsANameAndBothIconsOrNoneAndOKAfterApplyUpdatesIt()
 		{
 			Tools oTools = Program.CreateTools("admin");
 			frmLevelDetails oDetails = new frmLevelDetails(ref oTools) { oLevelOperation = Enumerators.Actions.Add, ObjectValue = 1, LevelNumber = 2 };
@@ -118,7 +118,12 @@ namespace LevelManager.Tests
 			var oRow = Ui.Query("SELECT LEVEL_NAME, LARGE_ICON_FILE_ID, SMALL_ICON_FILE_ID FROM LEVEL_MASTER WHERE OBJECT = 1 AND LEVEL_NUMBER = 2").Rows[0];
 			Assert.Equal("Step", oRow[0]);
 			Assert.NotEqual(oRow[1], oRow[2]);
-			oDetails.Close();
+
+			// OK after Apply updates the level that Apply created.
+			Ui.Get<TextBox>(oDetails, "txtRemarks").Text = "Applied first";
+			Assert.Empty(Ui.Run(() => Ui.Click(oDetails, "btnOk_Click")));
+			Assert.Equal("Applied first", Ui.Query("SELECT REMARKS FROM LEVEL_MASTER WHERE OBJECT = 1 AND LEVEL_NUMBER = 2").Rows[0][0]);
+			Assert.True(oDetails.IsDisposed);
 		}
 
 		[Fact]
