@@ -8,8 +8,9 @@ namespace LevelManager
 {
 	/// <summary>
 	/// The start: acts as the host program that opens the module's screens for a logged-in user.
-	/// Usage: LevelManager.exe [Document|Task|Part|Project] [login], or a start word of a form the
-	/// host opens directly (see HostForm).
+	/// Usage: LevelManager.exe [Document|Task|Part|Project] [login] [level], or a start word of a
+	/// form the host opens directly (see HostForm). With a level (as numbered on screen, from 1),
+	/// only that level's details open, and the program ends when they close.
 	/// </summary>
 	public static class Program
 	{
@@ -36,12 +37,13 @@ namespace LevelManager
 				case "part": iObj = (int)Enumerators.Objects.Part; break;
 				case "project": iObj = (int)Enumerators.Objects.Project; break;
 				default:
-					Console.Error.WriteLine("Usage: LevelManager.exe [Document|Task|Part|Project] [login]");
+					Console.Error.WriteLine("Usage: LevelManager.exe [Document|Task|Part|Project] [login] [level]");
 					return 2;
 			}
 
 			Tools oTools = CreateTools(sLogin);
-			Application.Run(new frmLevelManager(ref oTools, ref iObj));
+			int iLevel = args.Length > 2 ? int.Parse(args[2]) - 1 : -3;
+			Application.Run(iLevel == -3 ? new frmLevelManager(ref oTools, ref iObj) : new frmLevelManager(ref oTools, ref iObj, ref iLevel));
 			return 0;
 		}
 

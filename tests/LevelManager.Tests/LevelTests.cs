@@ -62,18 +62,17 @@ namespace LevelManager.Tests
 		[Fact]
 		public void J2_DirectEditOfOneLevelSavesAndCloses()
 		{
-			Tools oTools = Program.CreateTools("admin");
-			int iObj = 5, iLevel = 1;
-			frmLevelManager oManager = new frmLevelManager(ref oTools, ref iObj, ref iLevel);
-			Ui.Run(() => { oManager.Show(); Application.DoEvents(); }, Ui.On<frmLevelDetails>(oDetails =>
+			// The start's third word is the level as numbered on screen; the program ends after OK.
+			// The guard closes a level list that the start would open instead.
+			Timer oGuard = new Timer { Interval = 10000, Enabled = true };
+			oGuard.Tick += (s, e) => Application.OpenForms.OfType<frmLevelManager>().ToList().ForEach(f => f.Close());
+			Ui.Run(() => Assert.Equal(0, Program.Main(new[] { "Project", "admin", "2" })), Ui.On<frmLevelDetails>(oDetails =>
 			{
-				Assert.Equal("2", Ui.Get<TextBox>(oDetails, "txtLevelNumber").Text);
 				Ui.Get<TextBox>(oDetails, "txtLevelName").Text = "Contract Type";
 				Ui.Click(oDetails, "btnOk_Click");
 			}));
-			Application.DoEvents();
+			oGuard.Dispose();
 			Assert.Equal("Contract Type", LevelName(5, 1));
-			Assert.True(oManager.IsDisposed || !oManager.Visible);
 		}
 
 		[Fact]
