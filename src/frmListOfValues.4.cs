@@ -291,8 +291,8 @@ namespace LevelManager
 		}
 
 		/// <summary>
-		/// Creates the values of a filled template (a .csv file, or the first sheet of an Excel
-		/// workbook) in the chosen genealogy, each under its parent code.
+		/// Creates the values of a filled template (a .csv file; a quoted field may hold commas) in
+		/// the chosen genealogy, each under its parent code.
 		/// </summary>
 		private void ImportGenealogy()
 		{
@@ -303,30 +303,21 @@ namespace LevelManager
 				iGenealogyType = AskGenealogyType();
 				if (iGenealogyType == -1)
 					return;
-				OpenFileDialogExcel.Filter = "Templates (*.csv;*.xls;*.xlsx)|*.csv;*.xls;*.xlsx";
+				OpenFileDialogExcel.Filter = "Templates (*.csv)|*.csv";
 				OpenFileDialogExcel.FileName = string.Empty;
 				if (OpenFileDialogExcel.ShowDialog() != DialogResult.OK)
 					return;
 				sFilePath = OpenFileDialogExcel.FileName;
+				if (Path.GetExtension(sFilePath).ToLowerInvariant() != ".csv")
+					throw new Exception("Only .csv templates can be imported.");
 
 				DataTable oRows = new DataTable();
-				if (Path.GetExtension(sFilePath).ToLowerInvariant() == ".csv")
+				using (Microsoft.VisualBasic.FileIO.TextFieldParser oParser = new Microsoft.VisualBasic.FileIO.TextFieldParser(sFilePath) { Delimiters = new string[] { "," } })
 				{
-					string[] sLines = File.ReadAllLines(sFilePath);
-					foreach (string sColumn in sLines[0].Split(','))
+					foreach (string sColumn in oParser.ReadFields())
 						oRows.Columns.Add(sColumn.Trim());
-					for (int i = 1; i < sLines.Length; i++)
-						if (sLines[i].Trim() != string.Empty)
-							oRows.Rows.Add(sLines[i].Split(','));
-				}
-				else
-				{
-					oOledbExcelConnection = new System.Data.OleDb.OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + sFilePath + ";Extended Properties=\"Excel 12.0;HDR=YES\"");
-					oOledbExcelConnection.Open();
-					string[] sSheets = GetExcelSheetNameusingOledb(ref oOledbExcelConnection);
-					oOledbExelAdapter = new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM [" + sSheets[0] + "]", oOledbExcelConnection);
-					oOledbExelAdapter.Fill(oRows);
-					oOledbExcelConnection.Close();
+					while (!oParser.EndOfData)
+						oRows.Rows.Add(oParser.ReadFields());
 				}
 
 				GetDisplayStyle(ref iGenDispStyle, iGenealogyType);

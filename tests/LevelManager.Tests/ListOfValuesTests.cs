@@ -91,6 +91,29 @@ namespace LevelManager.Tests
 		}
 
 		[Fact]
+		public void ImportReadsACsvTemplateWithQuotedCommas()
+		{
+			string sFile = System.IO.Path.GetTempFileName() + ".csv";
+			System.IO.File.WriteAllText(sFile, "PARENT_CODE,LEVEL_CODE,LEVEL_DESCRIPTION\n,CIV,\"Civil, \"\"site\"\" works\"\nCIV,CAL,Calculations\n");
+			frmListOfValues oValues = OpenValues("admin");
+			string sFilter = null;
+			var oMessages = Ui.Run(() => Ui.Click(oValues, "nbiSelectFile_LinkClicked"), Ui.On<frmGenealogyType>(f => Ui.Click(f, "btnOk_Click")),
+				new Ui.Answer { Fits = f => f.GetType().Name == "DialogForm", Act = f =>
+				{
+					FileDialog oDialog = Ui.Get<FileDialog>(f, "owner");
+					sFilter = oDialog.Filter;
+					System.Reflection.BindingFlags eAll = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+					((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", eAll).GetValue(oDialog)).Text = sFile;
+					typeof(FileDialog).GetMethod("OnClickOpenSaveButton", eAll).Invoke(oDialog, new object[] { null, EventArgs.Empty });
+				} }, Ui.Press(DialogResult.OK));
+			Assert.Equal("Templates (*.csv)|*.csv", sFilter);
+			Assert.Equal("2 values were imported.", oMessages.Single());
+			Assert.Equal("Civil, \"site\" works", Value("CIV")["LEVEL_DESCRIPTION"]);
+			Assert.Equal(Value("CIV")["GENO_KEY"], Value("CAL")["PARENT_GENO_KEY"]);
+			oValues.Close();
+		}
+
+		[Fact]
 		public void CutAndPasteMovesAValueWithItsKey()
 		{
 			frmListOfValues oValues = OpenValues("admin");
