@@ -92,9 +92,9 @@ namespace LevelManager
 					+ "FROM CUSTOM_CLASS_MSTR C LEFT JOIN CUSTOM_OBJ_TYPE_CLASS_LINK L ON L.CLASS_ID = C.CLASS_ID AND L.OBJ_TYPE_ID = @p0 AND L.OBJ_TYPE = @p1 "
 					+ "ORDER BY C.CLASS_NAME" }, new object[] { iGenoKey, (int)eObject }, ref oDs, ref sErrMsg) != 1)
 					throw new Exception(sErrMsg);
-				oDtClasses = oDs.Tables[0];
-				foreach (DataRow oRow in oDtClasses.Rows)
+				foreach (DataRow oRow in oDs.Tables[0].Rows)
 					chkClasses.Items.Add(oRow["CLASS_NAME"].ToString(), Linked(oRow));
+				oDtClasses = oDs.Tables[0];
 				btnOk.Enabled = bManage;
 			}
 			catch (Exception ex)
@@ -112,7 +112,8 @@ namespace LevelManager
 
 		private void chkClasses_ItemCheck(object sender, ItemCheckEventArgs e)
 		{
-			// A linked class stays ticked, and without bCanManage nothing changes.
+			// A linked class stays ticked, and without bCanManage nothing changes. While the list
+			// fills (oDtClasses not yet set), the ticks of linked classes are taken as given.
 			if (oDtClasses != null && (!bManage || Linked(oDtClasses.Rows[e.Index])))
 				e.NewValue = e.CurrentValue;
 		}

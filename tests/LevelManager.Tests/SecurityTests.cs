@@ -157,7 +157,7 @@ namespace LevelManager.Tests
 		}
 
 		[Fact]
-		public void AClassWithValuesOrMailUseIsNotRemoved()
+		public void LinkedClassesShowTickedAndAClassWithValuesOrMailUseIsNotRemoved()
 		{
 			Tools oTools = Program.CreateTools("admin");
 			frmCustomProperties oPage = new frmCustomProperties(ref oTools) { GenealogyID = Key("PRC"), eObject = Enumerators.Objects.Document, IsAdminUser = true };
@@ -171,6 +171,17 @@ namespace LevelManager.Tests
 				Assert.Contains(bMail ? "used for configuring mail" : "values are already assigned", oMessages.Last());
 			}
 			Assert.Equal(2, Ui.Query("SELECT * FROM CUSTOM_OBJ_TYPE_CLASS_LINK WHERE OBJ_TYPE_ID = @p0", Key("PRC")).Rows.Count);
+
+			// The class list shows the linked classes ticked, and they cannot be unticked there.
+			string[] sTicked = null;
+			Ui.Run(() => Ui.Click(oPage, "button1_Click"), Ui.On<frmClassList>(f =>
+			{
+				CheckedListBox oClasses = Ui.Get<CheckedListBox>(f, "chkClasses");
+				oClasses.SetItemChecked(0, false);
+				sTicked = oClasses.CheckedItems.Cast<string>().ToArray();
+				f.Close();
+			}));
+			Assert.Equal(new[] { "Approval", "Dimensions" }, sTicked);
 			oPage.Close();
 		}
 
