@@ -1,6 +1,6 @@
 -- LevelManager seed data: levels, list-of-values trees, view settings, server, system configuration, users and groups, a usage row.
 
--- Objects: 0 Document, 1 Task/WBS, 2 Part, 5 Project/Order.
+-- Objects: 0 Document, 1 Task/WBS, 2 Part, 5 Project/Order, 116 Storages (opened only by the test screen).
 
 -- Levels (LEVEL_FIELD_NAME comes from its default). Document level 3 holds no values, so it can be removed.
 INSERT INTO LEVEL_MASTER (OBJECT, LEVEL_NUMBER, LEVEL_NAME, REMARKS) VALUES
@@ -12,7 +12,8 @@ INSERT INTO LEVEL_MASTER (OBJECT, LEVEL_NUMBER, LEVEL_NAME, REMARKS) VALUES
     (2, 0, 'Category',      'Part category'),
     (2, 1, 'Sub Category',  ''),
     (5, 0, 'Region',        'Sales region'),
-    (5, 1, 'Project Type',  '');
+    (5, 1, 'Project Type',  ''),
+    (116, 0, 'Location',    'Storage location');
 
 -- Roots (LEVEL_NUMBER -1) and values. Path columns are filled below from codes and descriptions.
 INSERT INTO GENEALOGY (GENO_KEY, PARENT_GENO_KEY, OBJECT, LEVEL_NUMBER, LEVEL_CODE, LEVEL_DESCRIPTION) VALUES
@@ -20,6 +21,7 @@ INSERT INTO GENEALOGY (GENO_KEY, PARENT_GENO_KEY, OBJECT, LEVEL_NUMBER, LEVEL_CO
     (2,  NULL, 1, -1, 'Task',            'Task'),
     (3,  NULL, 2, -1, 'Part',            'Part'),
     (4,  NULL, 5, -1, 'Enquiry/Project', 'Enquiry/Project'),
+    (5,  NULL, 116, -1, 'Storages',      'Storages'),
     (10, 1,    0,  0, 'ENG', 'Engineering'),
     (11, 10,   0,  1, 'DRW', 'Drawings'),          -- in use: DOC_INFO row below
     (12, 10,   0,  1, 'SPC', 'Specifications'),
@@ -34,11 +36,12 @@ INSERT INTO GENEALOGY (GENO_KEY, PARENT_GENO_KEY, OBJECT, LEVEL_NUMBER, LEVEL_CO
     (33, 3,    2,  0, 'ELE', 'Electrical'),
     (40, 4,    5,  0, 'EU',  'Europe'),
     (41, 40,   5,  1, 'EPC', 'EPC Projects'),
-    (42, 4,    5,  0, 'AS',  'Asia');
+    (42, 4,    5,  0, 'AS',  'Asia'),
+    (50, 5,  116,  0, 'WH1', 'Main Warehouse');
 SELECT setval(pg_get_serial_sequence('genealogy', 'geno_key'), (SELECT max(GENO_KEY) FROM GENEALOGY));
 
 -- Genealogy view style per object: 2 = code (description).
-INSERT INTO GENEALOGY_VIEW_SETTINGS (OBJECT, VIEW_TYPE) VALUES (0, 2), (1, 2), (2, 2), (5, 2);
+INSERT INTO GENEALOGY_VIEW_SETTINGS (OBJECT, VIEW_TYPE) VALUES (0, 2), (1, 2), (2, 2), (5, 2), (116, 2);
 
 -- Paths as the client builds them: the root label, then " --> " and the value in each style.
 WITH RECURSIVE P AS (

@@ -35,12 +35,16 @@ namespace LevelManager.Tests
 			Tools oTools = Program.CreateTools("admin");
 			frmTest oTest = new frmTest(ref oTools);
 			oTest.Show();
-			Ui.Get<TextBox>(oTest, "textBox1").Text = "11";
+			Ui.Get<TextBox>(oTest, "textBox1").Text = Ui.Query("SELECT GENO_KEY FROM GENEALOGY WHERE OBJECT = 116 AND LEVEL_CODE = 'WH1'").Rows[0][0].ToString();
+			string sTitle = null, sTab = null;
 			Ui.Run(() => Ui.Click(oTest, "button1_Click"), Ui.On<frmPropertySheet>(oSheet =>
 			{
-				Assert.Equal("Group Security", Ui.Get<TabControl>(oSheet, "tabPages").SelectedTab.Text);
+				sTitle = oSheet.Text;
+				sTab = Ui.Get<TabControl>(oSheet, "tabPages").SelectedTab.Text;
 				oSheet.Close();
 			}));
+			Assert.Equal("Properties - Storages --> WH1 (Main Warehouse)", sTitle);
+			Assert.Equal("Group Security", sTab);
 			oTest.Close();
 		}
 	}
