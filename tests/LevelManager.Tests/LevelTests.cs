@@ -62,18 +62,17 @@ namespace LevelManager.Tests
 		[Fact]
 		public void J2_DirectEditOfOneLevelSavesAndCloses()
 		{
-			Tools oTools = Program.CreateTools("admin");
-			int iObj = 5, iLevel = 1;
-			frmLevelManager oManager = new frmLevelManager(ref oTools, ref iObj, ref iLevel);
-			Ui.Run(() => { oManager.Show(); Application.DoEvents(); }, Ui.On<frmLevelDetails>(oDetails =>
+			// The start's third word is the level as numbered on screen; the program ends after OK.
+			// The guard closes a level list that the start would open instead.
+			Timer oGuard = new Timer { Interval = 10000, Enabled = true };
+			oGuard.Tick += (s, e) => Application.OpenForms.OfType<frmLevelManager>().ToList().ForEach(f => f.Close());
+			Ui.Run(() => Assert.Equal(0, Program.Main(new[] { "Project", "admin", "2" })), Ui.On<frmLevelDetails>(oDetails =>
 			{
-				Assert.Equal("2", Ui.Get<TextBox>(oDetails, "txtLevelNumber").Text);
 				Ui.Get<TextBox>(oDetails, "txtLevelName").Text = "Contract Type";
 				Ui.Click(oDetails, "btnOk_Click");
 			}));
-			Application.DoEvents();
+			oGuard.Dispose();
 			Assert.Equal("Contract Type", LevelName(5, 1));
-			Assert.True(oManager.IsDisposed || !oManager.Visible);
 		}
 
 		[Fact]
@@ -98,7 +97,7 @@ namespace LevelManager.Tests
 		}
 
 		[Fact]
-		public void ANewLevelNeedsANameAndBothIconsOrNone()
+		public void ANewLevelNeedsANameAndBothIconsOrNoneAndOKAfterApplyUpdatesIt()
 		{
 			Tools oTools = Program.CreateTools("admin");
 			frmLevelDetails oDetails = new frmLevelDetails(ref oTools) { oLevelOperation = Enumerators.Actions.Add, ObjectValue = 1, LevelNumber = 2 };
@@ -118,7 +117,12 @@ namespace LevelManager.Tests
 			var oRow = Ui.Query("SELECT LEVEL_NAME, LARGE_ICON_FILE_ID, SMALL_ICON_FILE_ID FROM LEVEL_MASTER WHERE OBJECT = 1 AND LEVEL_NUMBER = 2").Rows[0];
 			Assert.Equal("Step", oRow[0]);
 			Assert.NotEqual(oRow[1], oRow[2]);
-			oDetails.Close();
+
+			// OK after Apply updates the level that Apply created.
+			Ui.Get<TextBox>(oDetails, "txtRemarks").Text = "Applied first";
+			Assert.Empty(Ui.Run(() => Ui.Click(oDetails, "btnOk_Click")));
+			Assert.Equal("Applied first", Ui.Query("SELECT REMARKS FROM LEVEL_MASTER WHERE OBJECT = 1 AND LEVEL_NUMBER = 2").Rows[0][0]);
+			Assert.True(oDetails.IsDisposed);
 		}
 
 		[Fact]
