@@ -96,6 +96,7 @@ namespace LevelManager.Tests
 			string sFile = System.IO.Path.GetTempFileName() + ".csv";
 			System.IO.File.WriteAllText(sFile, "PARENT_CODE,LEVEL_CODE,LEVEL_DESCRIPTION\n,CIV,\"Civil, \"\"site\"\" works\"\nCIV,CAL,Calculations\n");
 			frmListOfValues oValues = OpenValues("admin");
+			Ui.Get<OpenFileDialog>(oValues, "OpenFileDialogExcel").InitialDirectory = System.IO.Path.GetDirectoryName(sFile);
 			string sFilter = null;
 			var oMessages = Ui.Run(() => Ui.Click(oValues, "nbiSelectFile_LinkClicked"), Ui.On<frmGenealogyType>(f => Ui.Click(f, "btnOk_Click")),
 				new Ui.Answer { Fits = f => f.GetType().Name == "DialogForm", Act = f =>
