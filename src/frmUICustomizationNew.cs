@@ -527,6 +527,20 @@ namespace LevelManager
                     iView_ID = oTools.ConvertToInt(cboViews.SelectedValue.ToString());
 
                 FillProperty(iView_ID);
+
+                // The chosen layout's stored projects become the selection; the default or system
+                // layout has none.
+                string sMessage = string.Empty;
+                oDsSelectedProjects = new DataSet();
+                txtProject.Text = string.Empty;
+                if (iView_ID > 0)
+                {
+                    if (oTools.GetData(oTools.Native, new string[] { "*, SELECT O.ORDER_ID, O.ORDER_NO FROM CUST_UI_VIEW_PROJECT P INNER JOIN ORDER_MASTER O ON O.ORDER_ID = P.ORDER_ID WHERE P.CUST_UI_VIEW_ID = @p0 ORDER BY O.ORDER_NO" },
+                        new object[] { iView_ID }, ref oDsSelectedProjects, ref sMessage) != 1)
+                        throw new Exception(sMessage);
+                    foreach (DataRow dr in oDsSelectedProjects.Tables[0].Rows)
+                        txtProject.Text += (txtProject.Text.Length > 0 ? "," : string.Empty) + dr["ORDER_NO"].ToString();
+                }
             }
             catch (Exception ex)
             {

@@ -96,12 +96,27 @@ namespace SqlServer
         }
         protected override DbParameter CreateDbParameter() => inner.CreateParameter();
         private NpgsqlCommand Ready() { inner.CommandText = TranslatedText; return inner; }
-        public override int ExecuteNonQuery() => Ready().ExecuteNonQuery();
-        public override object ExecuteScalar() => Ready().ExecuteScalar();
-        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => Ready().ExecuteReader(behavior);
+        /// <summary>
+        /// Runs a call on Npgsql. A server error is handed on with its message alone, as SQL Server
+        /// reports it, without PostgreSQL's code in front ("P0001: ").
+        /// </summary>
+        private static T Run<T>(Func<T> call)
+        {
+            try { return call(); }
+            catch (PostgresException ex) { throw new SqlServerException(ex); }
+        }
+        public override int ExecuteNonQuery() => Run(() => Ready().ExecuteNonQuery());
+        public override object ExecuteScalar() => Run(() => Ready().ExecuteScalar());
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => Run(() => Ready().ExecuteReader(behavior));
         public override void Prepare() => Ready().Prepare();
         public override void Cancel() => inner.Cancel();
         protected override void Dispose(bool disposing) { if (disposing) inner.Dispose(); base.Dispose(disposing); }
+    }
+
+    /// <summary>A server error, with the PostgreSQL error as its inner exception.</summary>
+    public sealed class SqlServerException : DbException
+    {
+        public SqlServerException(PostgresException error) : base(error.MessageText, error) { }
     }
 
     /// <summary>Fills DataSets through SqlServerCommand; every result set becomes one table.</summary>

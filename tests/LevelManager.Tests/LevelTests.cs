@@ -56,6 +56,12 @@ namespace LevelManager.Tests
 			Ui.Run(() => Ui.Click(oManager, "tsmRemove_Click"), Ui.Press(DialogResult.Yes));
 			Assert.Null(LevelName(2, 2));
 			Assert.Equal(2, oTree.Nodes.Count);
+
+			// A level with values is refused with the procedure's message alone.
+			oTree.FocusedNode = oTree.FindNodeByFieldValue("LEVEL_NUMBER", 1);
+			Assert.Contains("Level 2 cannot be removed: the list of values has values at this level. Remove them first.",
+				Ui.Run(() => Ui.Click(oManager, "tsmRemove_Click"), Ui.Press(DialogResult.Yes)));
+			Assert.NotNull(LevelName(2, 1));
 			oManager.Close();
 		}
 

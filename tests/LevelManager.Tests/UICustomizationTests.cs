@@ -134,6 +134,12 @@ namespace LevelManager.Tests
 			Assert.Equal(2, Ui.Get<DataSet>(oForm, "oDsPropertySet").Tables[0].Rows.Count);
 			Assert.Equal(2, Count("SELECT COUNT(*) FROM CUST_UI_PROPERTY_SET_DTL D JOIN CUST_UI_PROPERTY_SET S ON S.PROPERTY_SET_ID = D.PROPERTY_SET_ID"
 				+ " WHERE S.PROPERTY_SET_NAME = 'Review set'"));
+			Ui.Run(() => Ui.Click(oForm, "btnProject_Click"), Ui.On<Search.frmSelectResources>(oSelect =>
+			{
+				Ui.Get<CheckedListBox>(oSelect, "chkList").SetItemChecked(1, true);
+				oSelect.DialogResult = DialogResult.OK;
+			}));
+			Ui.Run(() => Ui.Click(oForm, "btnSave_Click"), Ui.On<Utilities.frmSaveViews>(oSave => Ui.Click(oSave, "btnOk_Click")));
 
 			Ui.Run(() => Ui.Click(oForm, "btnCustomView_Click"), Ui.On<Utilities.frmSaveViews>(oSave =>
 			{
@@ -145,6 +151,15 @@ namespace LevelManager.Tests
 			Assert.Equal(3, cboViews.Items.Count);
 			Assert.Equal(6, Count("SELECT COUNT(*) FROM CUST_UI_VIEW_PROPERTY P JOIN CUST_UI_VIEW V ON V.CUST_UI_VIEW_ID = P.CUST_UI_VIEW_ID"
 				+ " WHERE V.CUST_UI_VIEW_NAME = 'Checker view'"));
+			oForm.Close();
+
+			// Reopened, the layout shows its stored project, and saving it again keeps it.
+			oForm = new frmUICustomizationNew(ref oTools, 11, 2, -1);
+			oForm.Show();
+			Application.DoEvents();
+			Assert.Equal("P-1002", Ui.Get<TextBox>(oForm, "txtProject").Text);
+			Ui.Run(() => Ui.Click(oForm, "btnSave_Click"), Ui.On<Utilities.frmSaveViews>(oSave => Ui.Click(oSave, "btnOk_Click")));
+			Assert.Equal(1, Count("SELECT COUNT(*) FROM CUST_UI_VIEW_PROJECT P JOIN ORDER_MASTER O ON O.ORDER_ID = P.ORDER_ID WHERE P.CUST_UI_VIEW_ID = 1 AND O.ORDER_NO = 'P-1002'"));
 			oForm.Close();
 		}
 
