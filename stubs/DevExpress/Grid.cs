@@ -61,7 +61,7 @@ namespace DevExpress.XtraGrid
         IEnumerator IEnumerable.GetEnumerator() => list.GetEnumerator();
     }
 
-    /// <summary>The DataGridView that GridControl shows; it reports clicks on cells to the view.</summary>
+    /// <summary>The DataGridView that GridControl shows; it takes the focus on a click on a cell and reports the click to the view.</summary>
     internal sealed class DxDataGridView : DataGridView
     {
         internal Action<DataGridView.HitTestInfo, bool, Point> CellDown;
@@ -88,6 +88,7 @@ namespace DevExpress.XtraGrid
         {
             var hit = HitTest(e.X, e.Y);
             bool wasCurrent = CurrentCell != null && hit.RowIndex == CurrentCell.RowIndex && hit.ColumnIndex == CurrentCell.ColumnIndex;
+            if (hit.Type == DataGridViewHitTestType.Cell) Focus();
             base.OnMouseDown(e);
             if (e.Button == MouseButtons.Left && hit.Type == DataGridViewHitTestType.Cell) CellDown?.Invoke(hit, wasCurrent, PointToScreen(e.Location));
         }
@@ -893,7 +894,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (g?.CurrentCell == null || focusedHandle < 0 || !(g.CurrentCell.OwningColumn.Tag is GridColumn c)) return;
             var item = ItemFor(focusedHandle, c, CellValue(focusedHandle, c)) ?? new RepositoryItemTextEdit();
             if (k == Keys.F2 || item.IsCheck) ShowEditor(focusedHandle, c, item, null);
-            if (k == Keys.Space && host?.Editor is CheckEditor ce) { ce.Toggle(); }
+            // Space ticks at once; the grid takes the focus back (the editor posts and closes), as the
+            // box would take the key's release for a click and untick it again.
+            if (k == Keys.Space && host?.Editor is CheckEditor ce) { ce.Toggle(); g.Focus(); }
         }
 
         /// <summary>A character typed on the focused cell opens its editor and goes into it.</summary>

@@ -31,7 +31,7 @@ namespace DevExpress.XtraEditors.Repository
         internal virtual string GetEditText(object value) => ValueUtil.Text(value);
         internal virtual bool IsCheck => false;
         internal virtual bool ShowsButtons => false;
-        /// <summary>True when one click on a cell opens the editor and passes the click to it.</summary>
+        /// <summary>True when one click on a grid cell opens the editor and passes the click to it (a tree list opens any editable cell on a click).</summary>
         internal virtual bool ActivatesOnClick => IsCheck || ShowsButtons;
 
         internal void RaiseClick(object sender) => Click?.Invoke(sender, EventArgs.Empty);

@@ -1,11 +1,14 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList;
 using Shared;
 using Xunit;
 
@@ -149,6 +152,26 @@ namespace LevelManager.Tests
 
 			Assert.Equal("admin", Ui.Query("SELECT LOGIN_NAME FROM DP_LEVEL_DOC_RESOURCE_POOL WHERE GENO_KEY = 11").Rows.Cast<DataRow>().Single()[0].ToString());
 			Assert.Equal(1, Ui.Query("SELECT GROUP_CODE FROM DP_LEVEL_DOC_GRP_RESOURCE_POOL WHERE GENO_KEY = 11").Rows.Cast<DataRow>().Single()[0]);
+		}
+
+		[Fact]
+		public void ResourcePoolDurationTypedInAUserRowIsPostedByReturnAndSaved()
+		{
+			Tools oTools = Admin();
+			frmDefaultPropertiesResourcePool oPool = Open(new frmDefaultPropertiesResourcePool(ref oTools) { IsAdminUser = true, GenealogyID = 11,
+				eObject = Enumerators.Objects.Document, LevelCode = "DRW" });
+			TreeList xtlResourcePool = Ui.Get<TreeList>(oPool, "xtlResourcePool");
+			xtlResourcePool.FocusedNode = null;
+			int iWidth = xtlResourcePool.Width;
+			Point oAdmin = Enumerable.Range(0, iWidth * xtlResourcePool.Height).Select(i => new Point(i % iWidth, i / iWidth))
+				.First(p => xtlResourcePool.CalcHitInfo(p).Node?["LOGIN_NAME"].ToString() == "admin" && xtlResourcePool.CalcHitInfo(p).Column.FieldName == "DURATION");
+			Ui.Call(xtlResourcePool, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, oAdmin.X, oAdmin.Y, 0));
+			BaseEdit oEditor = xtlResourcePool.Controls.OfType<BaseEdit>().Single();
+			oEditor.Controls.OfType<NumericUpDown>().Single().Text = "9";
+			Assert.True((bool)Ui.Call(oEditor, "ProcessCmdKey", new Message(), Keys.Enter));
+			Application.DoEvents();
+			Ui.Click(oPool, "btnOk_Click");
+			Assert.Equal(9, Ui.Query("SELECT DURATION FROM DP_LEVEL_DOC_RESOURCE_POOL WHERE GENO_KEY = 11 AND LOGIN_NAME = 'admin'").Rows[0][0]);
 		}
 
 		[Fact]
