@@ -468,18 +468,7 @@ namespace LevelManager
                     this.oDsSelectedProjects = oDsProjects;
                 }
 
-                // Rebuilt from ORDER_NO, e.g. "P-1" and "P-2" give "P-1,P-2". It stays empty when
-                // the selection has no rows.
-                txtProject.Text = string.Empty;
-                if (this.oDsSelectedProjects == null || this.oDsSelectedProjects.Tables.Count == 0)
-                    return;
-                for (int i = 0; i < this.oDsSelectedProjects.Tables[0].Rows.Count; i++)
-                {
-                    if (this.txtProject.Text == string.Empty)
-                        this.txtProject.Text = this.oDsSelectedProjects.Tables[0].Rows[i]["ORDER_NO"].ToString();
-                    else
-                        this.txtProject.Text = this.txtProject.Text + "," + this.oDsSelectedProjects.Tables[0].Rows[i]["ORDER_NO"].ToString();
-                }
+                ShowSelectedProjects();
             }
             catch (Exception ex)
             {
@@ -492,6 +481,25 @@ namespace LevelManager
                 }
                 if (ex.Message.ToString().Trim().Length > 0)
                     MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>
+        /// Shows the selection's project numbers in txtProject.
+        /// </summary>
+        private void ShowSelectedProjects()
+        {
+            // Rebuilt from ORDER_NO, e.g. "P-1" and "P-2" give "P-1,P-2". It stays empty when
+            // the selection has no rows.
+            txtProject.Text = string.Empty;
+            if (this.oDsSelectedProjects == null || this.oDsSelectedProjects.Tables.Count == 0)
+                return;
+            for (int i = 0; i < this.oDsSelectedProjects.Tables[0].Rows.Count; i++)
+            {
+                if (this.txtProject.Text == string.Empty)
+                    this.txtProject.Text = this.oDsSelectedProjects.Tables[0].Rows[i]["ORDER_NO"].ToString();
+                else
+                    this.txtProject.Text = this.txtProject.Text + "," + this.oDsSelectedProjects.Tables[0].Rows[i]["ORDER_NO"].ToString();
             }
         }
 
@@ -529,18 +537,14 @@ namespace LevelManager
                 FillProperty(iView_ID);
 
                 // The chosen layout's stored projects become the selection; the default or system
-                // layout has none.
+                // layout, or a failed read, leaves the selection and the text empty.
                 string sMessage = string.Empty;
                 oDsSelectedProjects = new DataSet();
                 txtProject.Text = string.Empty;
-                if (iView_ID > 0)
-                {
-                    if (oTools.GetData(oTools.Native, new string[] { "*, SELECT O.ORDER_ID, O.ORDER_NO FROM CUST_UI_VIEW_PROJECT P INNER JOIN ORDER_MASTER O ON O.ORDER_ID = P.ORDER_ID WHERE P.CUST_UI_VIEW_ID = @p0 ORDER BY O.ORDER_NO" },
-                        new object[] { iView_ID }, ref oDsSelectedProjects, ref sMessage) != 1)
-                        throw new Exception(sMessage);
-                    foreach (DataRow dr in oDsSelectedProjects.Tables[0].Rows)
-                        txtProject.Text += (txtProject.Text.Length > 0 ? "," : string.Empty) + dr["ORDER_NO"].ToString();
-                }
+                if (iView_ID > 0 && oTools.GetData(oTools.Native, new string[] { "*, SELECT O.ORDER_ID, O.ORDER_NO FROM CUST_UI_VIEW_PROJECT P INNER JOIN ORDER_MASTER O ON O.ORDER_ID = P.ORDER_ID WHERE P.CUST_UI_VIEW_ID = @p0 ORDER BY O.ORDER_NO" },
+                    new object[] { iView_ID }, ref oDsSelectedProjects, ref sMessage) != 1)
+                    throw new Exception(sMessage);
+                ShowSelectedProjects();
             }
             catch (Exception ex)
             {
