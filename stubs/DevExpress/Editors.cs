@@ -105,8 +105,12 @@ namespace DevExpress.XtraEditors
             if (box == null || box.ReadOnly) return;
             var e = new KeyPressEventArgs(c);
             if (Item is RepositoryItemTextEdit t) Raise(() => t.RaiseKeyPress(this, e));
+            if (!e.Handled) FilterKey(e);
             if (!e.Handled) box.SelectedText = c.ToString();
         }
+
+        /// <summary>The editor's own filter of typed characters (a spin box takes numbers only).</summary>
+        internal virtual void FilterKey(KeyPressEventArgs e) { }
 
         static TextBoxBase TextBoxOf(Control c)
         {

@@ -138,7 +138,9 @@ namespace DevExpress.XtraGrid
             Grid.CellFormatting += (s, e) => Current?.OnCellFormatting(e);
             Grid.CellPainting += (s, e) => Current?.OnCellPainting(e);
             Grid.CurrentCellChanged += (s, e) => Current?.OnCurrentCellChanged();
-            Grid.RowValidating += (s, e) => Current?.OnRowValidating(e);
+            Grid.RowValidating += (s, e) => { if (e.RowIndex == Current?.focusedHandle) Current.OnRowValidating(e); };
+            // Mono's DataGridView does not validate its row when it loses the focus; the row is validated then, too.
+            Grid.Validating += (s, e) => Current?.OnRowValidating(e);
             Grid.Scroll += (s, e) => Current?.CloseEditor(true);
             Grid.DataError += (s, e) => e.ThrowException = false;
             // Mono's DataGridView begins its own edit on a click or key even in EditProgrammatically
@@ -818,9 +820,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             Data.Sort = "[" + c.FieldName + "]" + (glyph == SortOrder.Descending ? " DESC" : " ASC");
         }
 
-        internal void OnRowValidating(DataGridViewCellCancelEventArgs e)
+        internal void OnRowValidating(CancelEventArgs e)
         {
-            if (e.RowIndex != focusedHandle || focusedHandle < 0) return;
+            if (focusedHandle < 0) return;
             CloseEditor(true);
             if (rowModified && !ValidateFocusedRow(focusedHandle)) e.Cancel = true;
             else rowModified = false;

@@ -507,7 +507,9 @@ namespace DevExpress.XtraEditors.Repository
 
     internal sealed class SpinEditor : BaseEdit
     {
-        readonly NumericUpDown spin = new NumericUpDown { Dock = DockStyle.Fill };
+        readonly Spin spin = new Spin { Dock = DockStyle.Fill };
+
+        sealed class Spin : NumericUpDown { internal void FilterKey(KeyPressEventArgs e) => OnTextBoxKeyPress(this, e); }
 
         public SpinEditor(RepositoryItemSpinEdit item) : base(item)
         {
@@ -538,6 +540,7 @@ namespace DevExpress.XtraEditors.Repository
             if (decimal.TryParse(spin.Text, out var d)) spin.Value = Math.Max(spin.Minimum, Math.Min(spin.Maximum, d));
         }
         internal override void FocusInner() { spin.Focus(); spin.Select(0, spin.Text.Length); }
+        internal override void FilterKey(KeyPressEventArgs e) => spin.FilterKey(e);
     }
 
     internal sealed class CheckEditor : BaseEdit

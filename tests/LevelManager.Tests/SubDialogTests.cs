@@ -170,6 +170,9 @@ namespace LevelManager.Tests
 			oEditor.Controls.OfType<NumericUpDown>().Single().Text = "9";
 			Assert.True((bool)Ui.Call(oEditor, "ProcessCmdKey", new Message(), Keys.Enter));
 			Application.DoEvents();
+			// A letter typed first on the focused cell is ignored, as in the open editor.
+			Ui.Call(xtlResourcePool, "OnKeyPress", new KeyPressEventArgs('a'));
+			Assert.DoesNotContain("a", xtlResourcePool.Controls.OfType<BaseEdit>().Single().Controls.OfType<NumericUpDown>().Single().Text);
 			Ui.Click(oPool, "btnOk_Click");
 			Assert.Equal(9, Ui.Query("SELECT DURATION FROM DP_LEVEL_DOC_RESOURCE_POOL WHERE GENO_KEY = 11 AND LOGIN_NAME = 'admin'").Rows[0][0]);
 		}
@@ -187,6 +190,21 @@ namespace LevelManager.Tests
 					Assert.Equal("Common check out paths saved.", Save(oPaths, "btnOkSave_Click"));
 				}));
 				DataRow oProject = Ui.Query("SELECT ORDER_ID, ORDER_DESCRIPTION FROM ORDER_MASTER ORDER BY ORDER_NO").Rows[0];
+				// A second path, entered in the grid's new row; OK takes the focus while that row is focused.
+				Link(oPage, "COMMN_CHKOUT_PATH", "rpiCommnChkoutPath_Click", Ui.On<frmCommonChkoutPathConfiguration>(oPaths =>
+				{
+					GridView oView = Ui.Get<GridView>(oPaths, "gvCommonChkoutPathConfiguration");
+					DataGridView oGrid = (DataGridView)typeof(GridControl).GetField("Grid", All).GetValue(Ui.Get<GridControl>(oPaths, "gctrlCommonChkoutPathConfiguration"));
+					oGrid.Focus();
+					oGrid.CurrentCell = oGrid.Rows[1].Cells[0];
+					Application.DoEvents();
+					oView.SetRowCellValue(1, "CHKOUT_PATH", sFolder);
+					oView.SetRowCellValue(1, "PROJECT_ID", oProject[0]);
+					oView.SetRowCellValue(1, "ORDER_DESCRIPTION", oProject[1]);
+					Ui.Get<Button>(oPaths, "btnOkSave").Focus();
+					Assert.Equal("Common check out paths saved.", Save(oPaths, "btnOkSave_Click"));
+				}));
+				Assert.Equal(2, Ui.Query("SELECT * FROM DOC_CHECKOUT_PATH_CONFIG WHERE GENO_KEY = 12").Rows.Count);
 				Link(oPage, "COMMN_COPYOUT_PATH", "rpiCommonCopyOutPath_Click", Ui.On<frmCommonChkoutPathConfiguration>(oPaths =>
 				{
 					AddPath(oPaths, sFolder, (int)oProject[0], oProject[1].ToString());
