@@ -76,8 +76,8 @@ namespace LevelManager
                 if (oRow["FIELD_NAME"].ToString() == "DOC_ACCESS_ON_TRANSMITTAL_RELEASE" && oStored != null && oStored["DOC_ACCESS_ON_TRANSMITTAL_RELEASE"] != DBNull.Value)
                 {
                     oRow["SELECTED_ID"] = oStored["DOC_ACCESS_ON_TRANSMITTAL_RELEASE"].ToString();
-                    oRow["COLUMN_VALUE"] = oStored["RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER"].ToString() == "1"
-                        ? new string[] { "Any", "General", "Release", "Final Release" }[Convert.ToInt32(oStored["DOC_ACCESS_ON_TRANSMITTAL_RELEASE"])] : "Not restricted";
+                    oRow["COLUMN_VALUE"] = TransmittalAccessText(oTools.ConvertToInt(oStored["RESTRICT_DOC_ACCESS_TO_TRANS_REL_VER"].ToString()),
+                        Convert.ToInt32(oStored["DOC_ACCESS_ON_TRANSMITTAL_RELEASE"]));
                 }
             }
         }

@@ -138,8 +138,7 @@ namespace LevelManager
                     if (oAccess.iTransmittalType != iType || oAccess.iRestrictDocAccessUntilTransRelease != iRestrict)
                     {
                         oRow["SELECTED_ID"] = oAccess.iTransmittalType.ToString();
-                        oRow["COLUMN_VALUE"] = oAccess.iRestrictDocAccessUntilTransRelease == 1
-                            ? new string[] { "Any", "General", "Release", "Final Release" }[oAccess.iTransmittalType] : "Not restricted";
+                        oRow["COLUMN_VALUE"] = TransmittalAccessText(oAccess.iRestrictDocAccessUntilTransRelease, oAccess.iTransmittalType);
                     }
                     iDocAccessOnTransmittalRelease = oAccess.iRestrictDocAccessUntilTransRelease;
                     gridControlDefaultProperties.RefreshDataSource();
@@ -151,6 +150,15 @@ namespace LevelManager
                 catch { }
                 MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
+        }
+
+        /// <summary>
+        /// The shown value of the transmittal access: the category (0 Any, 1 General, 2 Release,
+        /// 3 Final Release) when access is restricted (iRestrict 1), else "Not restricted".
+        /// </summary>
+        private static string TransmittalAccessText(int iRestrict, int iType)
+        {
+            return iRestrict == 1 ? new string[] { "Any", "General", "Release", "Final Release" }[iType] : "Not restricted";
         }
 
         /// <summary>
