@@ -256,6 +256,7 @@ namespace LevelManager
             this.gvAdvanced,
             this.gridView2});
             this.grdAdFileNameStruct.Click += new System.EventHandler(this.grdAdFileNameStruct_Click);
+            this.grdAdFileNameStruct.DoubleClick += new System.EventHandler(this.grdAdFileNameStruct_DoubleClick);
             // 
             // gvAdvanced
             // 

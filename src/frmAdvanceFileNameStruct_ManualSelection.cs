@@ -76,9 +76,13 @@ namespace LevelManager
 
         int iRowSelected = -1;
         int iGenoKey = 0;
+        string sDocPropAddText = string.Empty;
+        string sSepratorAddText = string.Empty;
         public frmAdvanceFileNameStruct_ManualSelection(ref Shared.Tools roTools, int iGeno_Key)
         {
             InitializeComponent();
+            sDocPropAddText = btnDocProp_Add.Text;
+            sSepratorAddText = btnSeprator_Add.Text;
             oTools = roTools;
             iGenoKey = iGeno_Key;
             LoadData();
@@ -943,11 +947,19 @@ namespace LevelManager
             }
         }
 
+        private void ResetUpdateMode()
+        {
+            iRowSelected = -1;
+            btnDocProp_Add.Text = sDocPropAddText;
+            btnSeprator_Add.Text = sSepratorAddText;
+        }
+
         private void btnDocProp_Add_Click(object sender, EventArgs e)
         {
             try
             {
-                DataRow dr = oDsFileNameStruct.Tables[2].NewRow();
+                // After a double-click the chosen row is updated in place instead of adding a new one.
+                DataRow dr = (iRowSelected >= 0 && iRowSelected < oDsFileNameStruct.Tables[2].Rows.Count) ? oDsFileNameStruct.Tables[2].Rows[iRowSelected] : oDsFileNameStruct.Tables[2].NewRow();
                 // PROPERTY_TYPE 1 marks a document property row. SaveFileStructure needs at least
                 // one such row.
                 dr["PROPERTY_ID"] = cboDoc_Properties.SelectedValue.ToString(); ;
@@ -955,8 +967,10 @@ namespace LevelManager
                 dr["DISPLAY_FIELD_NAME"] = cboDoc_Properties.Text;              
                 dr["SEPARATOR"]= null;
                 dr["PROPERTY_TYPE"] =1;
-                oDsFileNameStruct.Tables[2].Rows.Add(dr);
+                if (dr.RowState == DataRowState.Detached)
+                    oDsFileNameStruct.Tables[2].Rows.Add(dr);
                 oDsFileNameStruct.Tables[2].AcceptChanges();
+                ResetUpdateMode();
                 grdAdFileNameStruct.RefreshDataSource();
                 sampleFileNameStructure();
                 
@@ -998,7 +1012,7 @@ namespace LevelManager
 
 
 
-                DataRow drSeparator = oDsFileNameStruct.Tables[2].NewRow();
+                DataRow drSeparator = (iRowSelected >= 0 && iRowSelected < oDsFileNameStruct.Tables[2].Rows.Count) ? oDsFileNameStruct.Tables[2].Rows[iRowSelected] : oDsFileNameStruct.Tables[2].NewRow();
                 // Separator rows carry PROPERTY_ID -1 and PROPERTY_TYPE 0. The text is also used
                 // as the display name so the sample shows it.
                 drSeparator["PROPERTY_ID"] = -1;
@@ -1006,8 +1020,10 @@ namespace LevelManager
                 drSeparator["DISPLAY_FIELD_NAME"] = txtSeparator.Text;
                 drSeparator["SEPARATOR"] = txtSeparator.Text;
                 drSeparator["PROPERTY_TYPE"] = 0;
-                oDsFileNameStruct.Tables[2].Rows.Add(drSeparator);
+                if (drSeparator.RowState == DataRowState.Detached)
+                    oDsFileNameStruct.Tables[2].Rows.Add(drSeparator);
                 oDsFileNameStruct.Tables[2].AcceptChanges();
+                ResetUpdateMode();
                 grdAdFileNameStruct.RefreshDataSource();
                 sampleFileNameStructure();
             }

@@ -312,6 +312,12 @@ namespace LevelManager.Tests
 				Link(oPage, "FILE_NAME_STRUCTURE", "rpiFileStructOption_Click", Ui.On<frmAdvanceFileNameStruct_ManualSelection>(oManual =>
 				{
 					Assert.Equal("Sample: Document Number-Revision", Ui.Get<TextBox>(oManual, "txtlbl").Text);
+					// A double-clicked row is updated in place by the add button, now labelled Update.
+					Ui.Get<GridView>(oManual, "gvAdvanced").FocusedRowHandle = 1;
+					Ui.Call(Ui.Get<GridControl>(oManual, "grdAdFileNameStruct"), "OnDoubleClick", EventArgs.Empty);
+					Ui.Get<TextBox>(oManual, "txtSeparator").Text = "_";
+					Ui.Click(oManual, "btnSeprator_Add_Click");
+					Assert.Equal("Sample: Document Number_Revision", Ui.Get<TextBox>(oManual, "txtlbl").Text);
 					oManual.Close();
 				}));
 
