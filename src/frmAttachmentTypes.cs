@@ -398,7 +398,7 @@ namespace LevelManager
             this.richkCheckEdit.AutoHeight = false;
             this.richkCheckEdit.Caption = "Check";
             this.richkCheckEdit.Name = "richkCheckEdit";
-            this.richkCheckEdit.RadioGroupIndex = 0;
+            this.richkCheckEdit.RadioGroupIndex = -1;
             this.richkCheckEdit.ValueChecked = 1;
             this.richkCheckEdit.ValueUnchecked = 0;
             this.richkCheckEdit.CheckedChanged += new System.EventHandler(this.repositoryItemCheckEdit1_CheckedChanged);
