@@ -465,9 +465,9 @@ namespace LevelManager
                     return iRetVal;
                 }
 
-                // Works on a detached copy. The grid is rebound to that copy below, replacing its
-                // earlier source.
-                oDtRights = (grdCtrlSecurity.DataSource as DataView).ToTable().Copy();
+                // Works on the table behind the grid's view, so rows hidden by its filter keep the
+                // same state and the grid stays bound to that table.
+                oDtRights = (grdCtrlSecurity.DataSource as DataView).Table;
 
                 if (oDtRights != null)
                 {
@@ -507,17 +507,20 @@ namespace LevelManager
 					throw new ApplicationException("Please select atleast one Security Right To Remove.");
 
 
-                oDtRights = (grdCtrlSecurity.DataSource as DataView).ToTable().Copy();
+                oDtRights = (grdCtrlSecurity.DataSource as DataView).Table;
 
                 if (oDtRights != null)
                 {
                     int[] arrNewRowHandles = new int[gvSecurity.SelectedRowsCount];
                     arrNewRowHandles = gvSecurity.GetSelectedRows();
+                    DataRow[] arrSelRows = new DataRow[arrNewRowHandles.Length];
                     for (int i = 0; i < arrNewRowHandles.Length; i++)
+                        arrSelRows[i] = gvSecurity.GetDataRow(arrNewRowHandles[i]);
+                    for (int i = 0; i < arrSelRows.Length; i++)
                     {
-                        dr = gvSecurity.GetDataRow(arrNewRowHandles[i]);
-                        // The selected handles belong to the grid view, not to the copy, so rows
-                        // are matched by FIELD_NAME and the first match is removed.
+                        dr = arrSelRows[i];
+                        // The selected rows are gathered before any removal shifts the grid's
+                        // handles; rows are matched by FIELD_NAME and the first match is removed.
                         if (oDtRights.Select("FIELD_NAME = '" + dr["FIELD_NAME"] + "'").Length != 0)
                             oDtRights.Rows.Remove(oDtRights.Select("FIELD_NAME = '" + dr["FIELD_NAME"] + "'")[0]);
                     }
@@ -843,7 +846,7 @@ namespace LevelManager
                                ref sMessage);
 
                     }
-                    else if (eObject.ToString() == "ProductStructrue")
+                    else if (eObject.ToString() == "ProductStructureMaster")
                     {
                         bIsAdmin = oCsecurity.SM_CheckGenealogySecurity((Shared.NucleusEnumerators.Nucleus_Objects)Shared.SecurityConstants.SecurityObject.ProductStructureMaster,
                               iGenealogyID, oTools.LoginName,

@@ -247,6 +247,10 @@ namespace LevelManager.Tests
 			Assert.All(new[] { "View", "Add", "Edit" }, s => Assert.Equal(0, Right(oPage, s)["CHECK_STATE"]));
 			Right(oPage, "Edit", 1);
 			Assert.Equal(1, Right(oPage, "View")["CHECK_STATE"]);
+			// The same after Select all, which ticks the rows the grid shows.
+			Ui.Run(() => Ui.Click(oPage, "btnSelectAll_Click"));
+			Right(oPage, "View", 0);
+			Assert.All(new[] { "View", "Add", "Edit" }, s => Assert.Equal(0, Right(oPage, s)["CHECK_STATE"]));
 			oPage.Close();
 		}
 
