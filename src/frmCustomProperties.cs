@@ -186,7 +186,14 @@ namespace LevelManager
                 // Only the first selected row is read, and its CLASS_ID drives the unlink, so the
                 // whole class is removed from the record type, not just the characteristic shown
                 // in that row.
-                int iClassID = Convert.ToInt32(objGridView.GetDataRow(objGridView.GetSelectedRows()[0])["CLASS_ID"].ToString());
+                int[] iSelectedRows = objGridView.GetSelectedRows();
+                DataRow oSelectedRow = iSelectedRows.Length > 0 ? objGridView.GetDataRow(iSelectedRows[0]) : null;
+                if (oSelectedRow == null)
+                {
+                    MessageBox.Show(WMsg.MsgManager.GetMessage("M_2076"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
+                }
+                int iClassID = Convert.ToInt32(oSelectedRow["CLASS_ID"].ToString());
 
                 if (MessageBox.Show(WMsg.MsgManager.GetMessage("M_285"), oTools.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
                 {
