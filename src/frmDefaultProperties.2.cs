@@ -210,7 +210,7 @@ namespace LevelManager
                         // characters and "...'".
                         if (sCheckBoxText.Length > 74)//Max size upto 74 Chars
                         {
-                            sCheckBoxText = chkApplyDefault.Text + " '" + LevelCode.Substring(0, 36) + "...'";
+                            sCheckBoxText = chkApplyDefault.Text + " '" + LevelCode.Substring(0, Math.Min(36, LevelCode.Length)) + "...'";
                         }
                         chkApplyDefault.Text = sCheckBoxText;
                     }
