@@ -662,7 +662,7 @@ namespace LevelManager
                                 if (odrCanChageNumLogic != null && odrCanChageNumLogic.Length != 0)
                                 {
                                     DataRow[] odrProjectNumTemplate = oDsDefaultProperties.Tables[0].Select("FIELD_NAME='PROJECT_NUM_TMPL_ID'");
-                                    if (odrProjectNumTemplate != null && odrProjectNumTemplate.Length != 0 && odrProjectNumTemplate[0]["FIELD_NAME"].ToString() == "PROJECT_NUM_TMPL_ID")
+                                    if (odrProjectNumTemplate != null && odrProjectNumTemplate.Length != 0 && oFocusedRow["FIELD_NAME"].ToString() == "PROJECT_NUM_TMPL_ID")
                                     {
                                         odrCanChageNumLogic[0]["COLUMN_VALUE"] = "0";
                                         richkChangePNT.ReadOnly = true;

@@ -192,6 +192,15 @@ namespace LevelManager.Tests
 				Ui.Click(oSheet, "btnOk_Click");
 			});
 			Assert.Equal(DBNull.Value, Stored("DP_LEVEL_DOC", 11, "APR_REQ_CODE"));
+
+			// Clearing a field other than the numbering template leaves the numbering option as it was.
+			Sheet("admin", Enumerators.Objects.Project, 41, (oSheet, oPage) =>
+			{
+				Edit(oPage, "PROJECT_TYPE_ID");
+				Ui.Click(oPage, "btnClearSelctedItem_Click");
+				Ui.Click(oSheet, "btnOk_Click");
+			});
+			Assert.Equal(DBNull.Value, Stored("DP_LEVEL_PROJECT", 41, "CAN_CHANGE_NUM_LOGIC"));
 		}
 
 		[Fact]
