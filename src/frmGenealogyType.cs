@@ -117,7 +117,6 @@ namespace LevelManager
                 if (this.iClicked == -1)
                 {
                     this.iGenealogyType = -1;
-                    this.Close();
                 }
             }
             catch (Exception ex)
