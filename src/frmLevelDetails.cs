@@ -238,8 +238,8 @@ namespace LevelManager
 			{
 				// From here on, the picture box Tag holds the stored file ID of an icon and the
 				// label Tag holds the local file path to upload. The two are kept apart.
-				pbLargeIcon.Tag=null;
-				pbSmallIcon.Tag=null;
+				if(pbLargeIcon.Tag!=null && pbLargeIcon.Tag.ToString()=="-1") pbLargeIcon.Tag=null;
+				if(pbSmallIcon.Tag!=null && pbSmallIcon.Tag.ToString()=="-1") pbSmallIcon.Tag=null;
 
 				// Cancel closes before the admin check, so cancelling needs no rights.
 				if(oFormOperation == Shared.Enumerators.Actions.Cancel)
@@ -340,7 +340,6 @@ namespace LevelManager
 
 					oTools.Msg("Create new level...");					
 					CreateNewLevel();
-					oLevelOperation=Shared.Enumerators.Actions.Edit;
 
 				}
 				else if(oLevelOperation==Shared.Enumerators.Actions.Edit)
@@ -366,7 +365,7 @@ namespace LevelManager
 					Close();
 
 				//Reset operation...
-				oFormOperation=Shared.Enumerators.Actions.Edit;
+				oLevelOperation=Shared.Enumerators.Actions.Edit;
 
 			}
 			catch(Exception err)

@@ -124,10 +124,11 @@ namespace LevelManager.Tests
 			Assert.Equal("Step", oRow[0]);
 			Assert.NotEqual(oRow[1], oRow[2]);
 
-			// OK after Apply updates the level that Apply created.
+			// OK after Apply updates the level that Apply created, and overwrites its stored icons.
 			Ui.Get<TextBox>(oDetails, "txtRemarks").Text = "Applied first";
 			Assert.Empty(Ui.Run(() => Ui.Click(oDetails, "btnOk_Click")));
-			Assert.Equal("Applied first", Ui.Query("SELECT REMARKS FROM LEVEL_MASTER WHERE OBJECT = 1 AND LEVEL_NUMBER = 2").Rows[0][0]);
+			Assert.Equal(new[] { "Applied first", oRow[1], oRow[2] },
+				Ui.Query("SELECT REMARKS, LARGE_ICON_FILE_ID, SMALL_ICON_FILE_ID FROM LEVEL_MASTER WHERE OBJECT = 1 AND LEVEL_NUMBER = 2").Rows[0].ItemArray);
 			Assert.True(oDetails.IsDisposed);
 		}
 
