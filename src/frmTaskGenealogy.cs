@@ -101,8 +101,8 @@ namespace LevelManager
 
                 // A row becomes a child of the row whose GENO_KEY equals its PARENT_GENO_KEY. Both
                 // fields are set before DataSource is assigned.
-                xtlGenealogy.KeyFieldName = "GENO_KEy";
-                xtlGenealogy.ParentFieldName = "PARENT_GENO_KEy";
+                xtlGenealogy.KeyFieldName = "GENO_KEY";
+                xtlGenealogy.ParentFieldName = "PARENT_GENO_KEY";
                 xtlGenealogy.DataSource = oDsGenealogy.Tables[0].DefaultView;
                 // Only the focused node is expanded after binding; all other nodes start
                 // collapsed.
