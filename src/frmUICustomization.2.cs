@@ -1027,9 +1027,14 @@ namespace LevelManager
 
                 oSB = new StringBuilder();
 
+                // iViewID is refreshed from the combo. If nothing is selected, the previous value
+                // is used.
+                if (cboViews != null && cboViews.Items.Count > 0 && cboViews.SelectedValue!=null)
+                    int.TryParse(cboViews.SelectedValue.ToString(), out iViewID);
+
                 // The delete runs first, so the inserts below replace this user's layout for the
                 // view instead of adding duplicates.
-                oSB.Append(" DELETE FROM OBJECT_GENO_FIELDS_PERSONALIZE WHERE GENO_KEY=" + iGenoKey + "  AND LOGIN_NAME= N'" + sLoginName + "' AND CUSTOMIZE_OBJECT="+ iCustomizeObj +";");
+                oSB.Append(" DELETE FROM OBJECT_GENO_FIELDS_PERSONALIZE WHERE GENO_KEY=" + iGenoKey + "  AND LOGIN_NAME= N'" + sLoginName + "' AND CUSTOMIZE_OBJECT="+ iCustomizeObj +" AND VIEW_ID=" + iViewID + ";");
                 // Every statement carries the "*," prefix, the same form passed to GetData.
                 ListOfSQLs.Add("*," + oSB.ToString());
                 oSB = new StringBuilder();
@@ -1037,11 +1042,6 @@ namespace LevelManager
                 // marked as the selected view.
                 oSB.Append(" UPDATE OBJECT_GENO_FIELDS_PERSONALIZE SET IS_SELECTED_VIEW=0 WHERE GENO_KEY=" + iGenoKey + "  AND LOGIN_NAME= N'" + sLoginName + "' AND CUSTOMIZE_OBJECT=" + iCustomizeObj + ";");
                 ListOfSQLs.Add("*," + oSB.ToString());
-
-                // iViewID is refreshed from the combo. If nothing is selected, the previous value
-                // is used.
-                if (cboViews != null && cboViews.Items.Count > 0 && cboViews.SelectedValue!=null)
-                    int.TryParse(cboViews.SelectedValue.ToString(), out iViewID);
 
                 foreach (DataRow dr in oDsCommon.Tables[0].Rows)
                 {
