@@ -530,7 +530,7 @@ namespace LevelManager
                         sbSQLs.Append(" SELECT CHILD.GENO_KEY FROM DBO.GET_CHILD_GENO_KEYS(" + iGenoKey + " ) CHILD");
                         sbSQLs.Append(" INNER JOIN DP_LEVEL_DOC DP ON CHILD.GENO_KEY=DP.GENO_KEY ");
                         sbSQLs.Append(" WHERE ISNULL(DP.GENO_CORRES,0)=(SELECT ISNULL(DP1.GENO_CORRES,0) ");
-                        sbSQLs.Append(" FROM DP_LEVEL_DOC DP1 WHERE DP1.GENO_KEY=" + iGenoKey + " )) AND VIEW_ID=" + iBasicVwId + sRbChk + "; ");
+                        sbSQLs.Append(" FROM DP_LEVEL_DOC DP1 WHERE DP1.GENO_KEY=" + iGenoKey + " )) AND VIEW_ID=" + iBasicVwId + sRbChk + sViewId + "; ");
                         sbSQLs.Append("UPDATE OBJECT_VIEWS_CACHE SET VIEW_ID =-2 WHERE GENO_KEY in(");
                         sbSQLs.Append(" SELECT CHILD.GENO_KEY FROM DBO.GET_CHILD_GENO_KEYS(" + iGenoKey + " ) CHILD");
                         sbSQLs.Append(" INNER JOIN DP_LEVEL_DOC DP ON CHILD.GENO_KEY=DP.GENO_KEY ");
