@@ -37,10 +37,10 @@ namespace LevelManager
                 // A new helper is created on each call. It takes oTools by ref.
                 global::Utilities.DocumentTools oDocTools = new global::Utilities.DocumentTools(ref oTools);
 
-                // && binds tighter than ||, so this block runs when the field name is none of the
-                // listed names, or when it is AGEING_DAYS_PRIORITY. Rows that fail the test keep
-                // whatever editor and read-only state the column already has.
-                if (!oDataRow["FIELD_NAME"].ToString().Equals("INT_REV_NO")
+                // This block runs when the field name is one of the listed names, or when it is
+                // AGEING_DAYS_PRIORITY. Rows that fail the test keep whatever editor and read-only
+                // state the column already has.
+                if (!(!oDataRow["FIELD_NAME"].ToString().Equals("INT_REV_NO")
                     && !oDataRow["FIELD_NAME"].ToString().Equals("REV_NO_VALUE")
                     && !oDataRow["FIELD_NAME"].ToString().Equals("MAIL_DIRECTION")
                     && !oDataRow["FIELD_NAME"].ToString().Equals("SHEET_SIZE")
@@ -53,7 +53,7 @@ namespace LevelManager
                     && !oDataRow["FIELD_NAME"].ToString().Equals("IS_CIR_REF_REQD")
                     && !oDataRow["FIELD_NAME"].ToString().Equals("IS_APPROVAL_REQD")
                     && !oDataRow["FIELD_NAME"].ToString().Equals("TRACK_MAIL")
-                    && !oDataRow["FIELD_NAME"].ToString().Equals("CONFIDENTIAL_MAIL")
+                    && !oDataRow["FIELD_NAME"].ToString().Equals("CONFIDENTIAL_MAIL"))
                     || oDataRow["FIELD_NAME"].ToString().Equals("AGEING_DAYS_PRIORITY"))
                 {
                     if (oDataRow["FIELD_NAME"].ToString().Equals("SHEET_SIZE"))

@@ -87,6 +87,7 @@ namespace LevelManager.Tests
 				Edit(oPage, "TARGET_DATE", "Display", Keys.Space);
 				Edit(oPage, "LCS_STATUS_CODE", "Mandatory", Keys.Space);
 				Choose(oPage, "SHEET_NO", "Group", "Document Details");
+				Choose(oPage, "SHEET_SIZE", "Default value", "A3");
 				DataView oRows = (DataView)Ui.Get<GridView>(oPage, "gvProperties").DataSource;
 				sBelow = oRows[Enumerable.Range(0, oRows.Count).First(i => oRows[i]["FIELD_NAME"].ToString() == "DOC_NO") + 1]["FIELD_NAME"].ToString();
 				Edit(oPage, "DOC_NO", "Property");
@@ -100,6 +101,7 @@ namespace LevelManager.Tests
 			Assert.Equal(0, Saved("TARGET_DATE")["DISPLAY"]);
 			Assert.Equal(1, Saved("LCS_STATUS_CODE")["IS_MANDATORY"]);
 			Assert.Equal(1, Saved("SHEET_NO")["GROUP_ID"]);
+			Assert.Equal("A3", Saved("SHEET_SIZE")["DEFAULT_VALUE"]);
 			Assert.True((int)Saved("DOC_NO")["SL_NO"] > (int)Saved(sBelow)["SL_NO"]);
 			Assert.Equal(1, Count("SELECT COUNT(*) FROM OBJECT_GENO_VIEW_LINK WHERE GENO_KEY = 11 AND VIEW_ID = 3 AND CUSTOMIZE_OBJECT = 0 AND IS_SELECTED_VIEW = 1"));
 			Assert.Equal(0, Fields(10, 3, 0).Select("FIELD_NAME = 'TARGET_DATE'")[0]["DISPLAY"]);
