@@ -700,7 +700,7 @@ namespace LevelManager
                         cboViews.DisplayMember = "VIEW_NAME_HI";
                         break;
                     case "ZH":
-                        cboViews.DisplayMember = "VIEW_NAME_ZH";
+                        cboViews.DisplayMember = "VIEW_NAME_ZH_CN";
                         break;
                     default:
                         cboViews.DisplayMember = "VIEW_NAME";
@@ -797,6 +797,8 @@ namespace LevelManager
             }
             finally
             {
+                cboViews.SelectedValueChanged -= new EventHandler(cboViews_SelectedValueChanged);
+                cboViews.SelectedValueChanged += new EventHandler(cboViews_SelectedValueChanged);
             }
         }
         /// <summary>
