@@ -169,6 +169,7 @@ namespace LevelManager
                 }
 
                 //Based on the Active view or system view default selecting the View.
+                object oDefaultViewID = null;
                 if (oDsViews.Tables[0].Rows.Count > 0)
                 {
                     // The user's active layout is preferred, then the system layout; the first
@@ -177,6 +178,7 @@ namespace LevelManager
                     if (drActive.Length > 0)
                     {
                         iView_ID = oTools.ConvertToInt(drActive[0]["CUST_UI_VIEW_ID"].ToString());
+                        oDefaultViewID = drActive[0]["CUST_UI_VIEW_ID"];
                     }
                     else
                     {
@@ -184,6 +186,7 @@ namespace LevelManager
                         if (drActive.Length > 0)
                         {
                             iView_ID = oTools.ConvertToInt(drActive[0]["CUST_UI_VIEW_ID"].ToString());
+                            oDefaultViewID = drActive[0]["CUST_UI_VIEW_ID"];
                         }
                     }
                  }
@@ -194,6 +197,9 @@ namespace LevelManager
                 // SelectedIndexChanged raised by binding sees a plain SelectedValue. That handler
                 // then sets iView_ID from the selected row and loads the grids.
                 cboViews.DataSource = oDsViews.Tables[0];                
+                // Move the selection to the active or system layout found above, if any.
+                if (oDefaultViewID != null)
+                    cboViews.SelectedValue = oDefaultViewID;
             }
             catch (Exception ex)
             {
