@@ -256,10 +256,8 @@ namespace LevelManager
                 // lookups by key see one row per entry; a key repeated across object types would
                 // break this.
                 oDsLOVs.Tables[0].PrimaryKey = new DataColumn[] { oDsLOVs.Tables[0].Columns["GENO_KEY"] };
-				// These field names differ in case from the GENO_KEY columns. They only bind if
-				// the tree matches field names without regard to case.
-				xtlLevelLovs.KeyFieldName = "GENO_KEy";
-				xtlLevelLovs.ParentFieldName = "PARENT_GENO_KEy";
+				xtlLevelLovs.KeyFieldName = "GENO_KEY";
+				xtlLevelLovs.ParentFieldName = "PARENT_GENO_KEY";
 				xtlLevelLovs.DataSource = oDsLOVs.Tables[0].DefaultView;
 				xtlLevelLovs.Columns["LEVEL_CODE"].SortOrder = SortOrder.Ascending;
 				
