@@ -209,13 +209,13 @@ namespace LevelManager
                 // Clearing DataSource first forces the grid to rebind to the freshly loaded table.
                 gctrlCommonChkoutPathConfiguration.DataSource = null;
                 gctrlCommonChkoutPathConfiguration.DataSource = oDs.Tables[0].DefaultView;
-                CWEIManager objWei = null;
-                object calledFrom = null;
-                objWei = new CWEIManager(ref oTools);
-                calledFrom = this;
+                CWEIManager oCWEIManager = null;
+                object oReferer = null;
+                oCWEIManager = new CWEIManager(ref oTools);
+                oReferer = this;
 
-                string sCaption = string.Empty;
-                if (objWei.Initialise(Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref calledFrom, ref sCaption) != 1)
+                string sErrMsg = string.Empty;
+                if (oCWEIManager.Initialise(Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oReferer, ref sErrMsg) != 1)
                 {
                 }
             }

@@ -42,10 +42,10 @@ namespace LevelManager
                 // catch and Initialise is never reached.
                 gridControl1.DataSource = oDsChar.Tables[0];
                 Shared.CWEIManager oCWEIManager = new CWEIManager(ref oTools);
-                object oInitialize = this;
-                string sLandingCWEFriendlyName = string.Empty;
-                int oInitializeRetVal = oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oInitialize, ref sLandingCWEFriendlyName);
-                if (oInitializeRetVal != 1)
+                object oReferer = this;
+                string sErrMsg = string.Empty;
+                int iRetVal = oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oReferer, ref sErrMsg);
+                if (iRetVal != 1)
                     return;
             }
             catch (Exception ex)

@@ -300,13 +300,13 @@ namespace LevelManager
 					oDsDelete=oDsCustGroups.Clone(); // This dataset hold Deleted Custom Group details
 				}
 				//Added To Load Form Title
-				Shared.CWEIManager Webstyle = null;
-				object WebstyleForm = null;
-				Webstyle = new Shared.CWEIManager(ref oTools);
-				WebstyleForm = (object)(this);
+				Shared.CWEIManager oCWEIManager = null;
+				object oReferer = null;
+				oCWEIManager = new Shared.CWEIManager(ref oTools);
+				oReferer = this;
 				string myMessage = string.Empty;
-				if(Webstyle.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name,this.Name,
-					ref WebstyleForm,ref myMessage) != 1)
+				if(oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name,this.Name,
+					ref oReferer,ref myMessage) != 1)
 				{	
 				}
 				//Upto this added to load form title

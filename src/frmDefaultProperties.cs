@@ -446,15 +446,15 @@ namespace LevelManager
                 // the extension initialisation below work on.
                 HandleLoad();
                 AddItemsTorpiComboBox();
-                Shared.CWEIManager oCWEI = null;
-                object oParameters = null;
-                oCWEI = new Shared.CWEIManager(ref oTools);
-                oParameters = this;
-                string strModuleVersion = string.Empty;
+                Shared.CWEIManager oCWEIManager = null;
+                object oReferer = null;
+                oCWEIManager = new Shared.CWEIManager(ref oTools);
+                oReferer = this;
+                string sErrMsg = string.Empty;
                 // The extension manager receives this form as its parameter object; a result other
                 // than 1 is ignored, so the form stays usable even when it fails.
-                if (oCWEI.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name,
-                        this.Name, ref oParameters, ref strModuleVersion) != 1)
+                if (oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name,
+                        this.Name, ref oReferer, ref sErrMsg) != 1)
                 {
 
                 }

@@ -91,12 +91,12 @@ namespace LevelManager
                     chkWorkflowResources.Enabled = false;
                 else
                     chkWorkflowResources.Enabled = true;
-                Shared.CWEIManager oCWEI = null;
-                object oCurDoc = null;
-                oCWEI = new Shared.CWEIManager(ref this.oTools);
-                oCurDoc = ((object)(this));
-                string CstrFormKeyValue = string.Empty;
-                oCWEI.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oCurDoc, ref CstrFormKeyValue);
+                Shared.CWEIManager oCWEIManager = null;
+                object oReferer = null;
+                oCWEIManager = new Shared.CWEIManager(ref this.oTools);
+                oReferer = this;
+                string sErrMsg = string.Empty;
+                oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oReferer, ref sErrMsg);
             }
             catch (Exception ex)
             {

@@ -137,14 +137,14 @@ namespace LevelManager
                 // Index 0 is always the M_8081 caption, so OK starts with a valid choice.
                 this.cboGenealogyType.SelectedIndex = 0;
 
-                CWEIManager poEIManager = null;
-                object poControl = null;
+                CWEIManager oCWEIManager = null;
+                object oReferer = null;
 
 
-                poEIManager = new CWEIManager(ref this.oTools);
-                poControl = this;
+                oCWEIManager = new CWEIManager(ref this.oTools);
+                oReferer = this;
                 string sErrMsg = string.Empty;
-                if (poEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref poControl, ref sErrMsg) != 1)
+                if (oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oReferer, ref sErrMsg) != 1)
                 {
                 }
             }

@@ -526,14 +526,14 @@ namespace LevelManager
                     btnRemovesmall.Enabled = false;
                 }
 
-                Shared.CWEIManager Chain = null;
-                object oParameter = null;
+                Shared.CWEIManager oCWEIManager = null;
+                object oReferer = null;
 
-                Chain = new Shared.CWEIManager(ref oTools);
-                oParameter = this;
+                oCWEIManager = new Shared.CWEIManager(ref oTools);
+                oReferer = this;
                 string sErrDescription = string.Empty;
 
-                if (Chain.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oParameter, ref sErrDescription) != 1)
+                if (oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oReferer, ref sErrDescription) != 1)
                 {
                 }
             }

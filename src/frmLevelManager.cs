@@ -115,14 +115,14 @@ namespace LevelManager
 					this.LoadFirst();
 
 				}
-				Shared.CWEIManager oWEIManager = null;
-				object oParentObject = null;
-				oWEIManager = new Shared.CWEIManager(ref oTools);
-				oParentObject = (object)this;
+				Shared.CWEIManager oCWEIManager = null;
+				object oReferer = null;
+				oCWEIManager = new Shared.CWEIManager(ref oTools);
+				oReferer = this;
 
 				string sErrMsg = string.Empty;
 
-				if (oWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oParentObject, ref sErrMsg) == (int)Shared.Enumerators.ReturnValue.OK)
+				if (oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oReferer, ref sErrMsg) == (int)Shared.Enumerators.ReturnValue.OK)
 				{
 				}
 			}

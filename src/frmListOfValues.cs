@@ -160,16 +160,16 @@ namespace LevelManager
 			xtlLevelLovs.CollapseAll();
 
 			//--------Smart Notifier-->
-			CWEIManager Notifier = new CWEIManager(ref oTools);
-			object Referer = this;
+			CWEIManager oCWEIManager = new CWEIManager(ref oTools);
+			object oReferer = this;
 			// The login server ID is resolved only when it is still 0, before the notifier starts.
 			if (oTools.ServerIDOfLoginURL.Equals(0))
 			{
 				oTools.GetLoginServerIDUsingURL(ref ErrorOnFailure);
 			}
 
-			string StatusDesc = string.Empty;
-			if (Notifier.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, Name, ref Referer, ref StatusDesc) == 1)
+			string sErrMsg = string.Empty;
+			if (oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, Name, ref oReferer, ref sErrMsg) == 1)
 			{
 			}
 			//------------------------<

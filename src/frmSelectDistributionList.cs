@@ -62,16 +62,16 @@ namespace LevelManager
                 FillDistList();
                 #region Security Manager functions
 
-                CWEIManager cwfmDForm3 = null;
-                object current = null;
-                cwfmDForm3 = new CWEIManager(ref oTools);
+                CWEIManager oCWEIManager = null;
+                object oReferer = null;
+                oCWEIManager = new CWEIManager(ref oTools);
 
-                current = this;
+                oReferer = this;
                 string csErrorMessage = string.Empty;
 
                 // The form is identified by the module file name plus this.Name, so renaming the
                 // form's Name changes the key passed here.
-                if ((cwfmDForm3.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref current, ref csErrorMessage)) != 1)
+                if ((oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oReferer, ref csErrorMessage)) != 1)
                 {
                 }
                 #endregion

@@ -41,14 +41,14 @@ namespace LevelManager
 			{
 				#region Security Manager
 
-				CWEIManager	cwfmDForm3 = null;
-				object current = null;
-				cwfmDForm3 = new CWEIManager(ref oTools);
+				CWEIManager	oCWEIManager = null;
+				object oReferer = null;
+				oCWEIManager = new CWEIManager(ref oTools);
 
-				current = this;
+				oReferer = this;
 				string csErrorMessage = string.Empty;
 
-				if ((cwfmDForm3.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref current, ref csErrorMessage)) !=1)
+				if ((oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oReferer, ref csErrorMessage)) !=1)
 				{
 				}
 				#endregion
