@@ -349,7 +349,7 @@ namespace LevelManager
 			string[] aSavequery=new string[1];
 			string sQuery=string.Empty;
 			string[] aExQuery=new string[1];
-			string sExQuery=string.Empty;
+			string sErr=string.Empty;
 			int iMAX_GROUP_ID = 0;
 			int iReturn=-1; 
 			int iRecCount = -1;
@@ -385,11 +385,11 @@ namespace LevelManager
 					aQuery[0]="*,SELECT COUNT(1) AS COUNT FROM OBJECT_GENO_GROUP WHERE GROUP_DESCRIPTION =N'"+
 						oTools.CompileSQL(sGroupName)+"'AND CUSTOMIZE_GROUP ="+4+"";
 				}
-				iReturn=oTools.GetData(oTools.Native,aQuery,ref oDsData,ref sExQuery);
+				iReturn=oTools.GetData(oTools.Native,aQuery,ref oDsData,ref sErr);
 				// A count query that fails stops the save. Creating a duplicate is never the
 				// fallback.
 				if(iReturn != 1)
-					throw new Exception(sExQuery);
+					throw new Exception(sErr);
 
 				if (oDsData != null
 					&& oDsData.Tables.Count > 0
@@ -405,11 +405,11 @@ namespace LevelManager
 				// ISNULL makes an empty table yield 0, so the first group gets id 1. If the
 				// largest id is 41, the new group gets 42.
 				aExQuery[0]="*,SELECT ISNULL(MAX(GROUP_ID),0) AS MAX_GROUP_ID FROM OBJECT_GENO_GROUP";
-				iReturn=oTools.GetData(oTools.Native,aExQuery,ref oDs,ref sExQuery);
+				iReturn=oTools.GetData(oTools.Native,aExQuery,ref oDs,ref sErr);
 
 				if(iReturn ==-1)
 				{
-					throw new Exception(sExQuery);
+					throw new Exception(sErr);
 				}
 				int.TryParse(oDs.Tables[0].Rows[0]["MAX_GROUP_ID"].ToString(), out iMAX_GROUP_ID);
 				iMAX_GROUP_ID = iMAX_GROUP_ID + 1;
@@ -451,9 +451,9 @@ namespace LevelManager
 						+iMAX_GROUP_ID+",N'"+oTools.CompileSQL(sGroupName)+"',1,"+4+")").ToString();
 				}
 				aSavequery[0]=sQuery;
-				iReturn=oTools.ExecuteSQL(oTools.Native,aSavequery,ref aExQuery,ref sExQuery);
+				iReturn=oTools.ExecuteSQL(oTools.Native,aSavequery,ref aExQuery,ref sErr);
 				if(iReturn==-1)
-					throw new Exception(sExQuery);
+					throw new Exception(sErr);
 				// Any failure while copying into Tables[2] is swallowed, so the tree and the
 				// return flag are still updated after a successful insert.
 				try
@@ -509,7 +509,7 @@ namespace LevelManager
 			string strNewName=string.Empty;
 			sGroup_Name=string.Empty; 
 			string[] aRenQuery=new string[1];
-			string sRenQuery=string.Empty;
+			string sErr=string.Empty;
 			DevExpress.XtraTreeList.Nodes.TreeListNode oNode=null;
 			DataRow[] oDrCostam=null;
 			int ikey=-1;
@@ -568,9 +568,9 @@ namespace LevelManager
 						sRenamedGrps+=",";
 					sRenamedGrps+=ikey.ToString();
 					aRenQuery[0]="UPDATE OBJECT_GENO_GROUP SET GROUP_DESCRIPTION = N'"+oTools.CompileSQL(sGroup_Name)+ "' WHERE GROUP_ID = N'"+ikey+"' ";
-					iReturn=oTools.ExecuteSQL(oTools.Native,aRenQuery,ref aQuery,ref sRenQuery);
+					iReturn=oTools.ExecuteSQL(oTools.Native,aRenQuery,ref aQuery,ref sErr);
 					if(iReturn==-1)
-						throw new Exception(sRenQuery);
+						throw new Exception(sErr);
 					// Setting this to 1 tells the caller through iGroupUpdated that the database
 					// changed.
 					iSave=1;
@@ -596,7 +596,7 @@ namespace LevelManager
 			System.Text.StringBuilder sbDeleteOther = null;
 			sGroup_Name=string.Empty; 
 			string[] aDelete=new string[1];
-			string sDelQuery=string.Empty;
+			string sErr=string.Empty;
 			string[] aQuery=new string[1];
 			DataRow[] oDrCostam=null;
 			DevExpress.XtraTreeList.Nodes.TreeListNode oNode=null;
@@ -696,9 +696,9 @@ namespace LevelManager
 				sbDeleteOther.Append(" OFM.FIELD_NAME = OGF.FIELD_NAME WHERE OGF.GROUP_ID="+ikey+" ) ");
 				sbDeleteOther.Append(" WHERE GROUP_ID ="+ikey);
 				aDelete[0]= sbDeleteOther.ToString();
-				iReturn=oTools.ExecuteSQL(oTools.Native, aDelete, ref aQuery, ref sDelQuery);
+				iReturn=oTools.ExecuteSQL(oTools.Native, aDelete, ref aQuery, ref sErr);
 				if(iReturn==-1)
-					throw new Exception(sDelQuery);
+					throw new Exception(sErr);
 				iSave=1;
 				// The in-memory row is removed only after the batch succeeded, and the nested
 				// checks cover a missing table or an empty table.

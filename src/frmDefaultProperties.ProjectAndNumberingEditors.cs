@@ -81,7 +81,7 @@ namespace LevelManager
             {
                 int iReturnGenealogyNo = 0;
                 DataTable oDtGenealogy = new DataTable();
-                string sGenealogyString = string.Empty;
+                string sErr = string.Empty;
                 string sID = String.Empty;
 
                 int iIndex = int.Parse(e.Button.Tag.ToString());
@@ -94,7 +94,7 @@ namespace LevelManager
                 // Rows in the "Task Properties" section open the search in task-default mode. The
                 // section text must match exactly, including case.
                 oSearch.bFromTaskDefault = dr["SECTION"].ToString().Equals("Task Properties") ? true : false;
-                int iReturn = oSearch.Get_Genealogy(Shared.Enumerators.Objects.Document, ref iReturnGenealogyNo, ref oDtGenealogy, ref sGenealogyString, false);
+                int iReturn = oSearch.Get_Genealogy(Shared.Enumerators.Objects.Document, ref iReturnGenealogyNo, ref oDtGenealogy, ref sErr, false);
                 // Only a return of 1 writes back. Any other return leaves the row untouched.
                 if (iReturn == 1) //OK button clicked
                 {
@@ -417,7 +417,7 @@ namespace LevelManager
             {
                 if (eObject != Shared.Enumerators.Objects.Project)
                     return;
-                string sGenealogyString = string.Empty;
+                string sErr = string.Empty;
                 DataSet oDsOrderType = new DataSet();
                 if (e.Button.Index != 0)
                     return;
@@ -429,7 +429,7 @@ namespace LevelManager
                 Search.CommomSearch oSearch = new Search.CommomSearch(ref oTools);
                 // A return below 1 means the search was closed without a choice, and the row keeps
                 // its current value.
-                if (oSearch.Get_OrderType(ref oDsOrderType, ref sGenealogyString) < 1) return;
+                if (oSearch.Get_OrderType(ref oDsOrderType, ref sErr) < 1) return;
 
                 if (oDsOrderType != null && oDsOrderType.Tables.Count > 0 && oDsOrderType.Tables[0].Rows.Count > 0)
                 {
@@ -464,7 +464,7 @@ namespace LevelManager
             {
                 if (eObject != Shared.Enumerators.Objects.Project)
                     return;
-                string sGenealogyString = string.Empty;
+                string sErr = string.Empty;
                 DataSet oDsRevSeries = new DataSet();
                 if (e.Button.Index != 0)
                     return;
@@ -476,7 +476,7 @@ namespace LevelManager
                     return;
 
                 RevisionManagement.RevisionManagement oRMgmt = new RevisionManagement.RevisionManagement(ref oTools, WBizLogics.CEnum.RevisionSeries.Project);
-                if (oRMgmt.Get_RevisionSeries(WBizLogics.CEnum.RevisionSeries.Project, ref oDsRevSeries, ref sGenealogyString) < 1) return;
+                if (oRMgmt.Get_RevisionSeries(WBizLogics.CEnum.RevisionSeries.Project, ref oDsRevSeries, ref sErr) < 1) return;
 
                 if (oDsRevSeries != null && oDsRevSeries.Tables.Count > 0 && oDsRevSeries.Tables[0].Rows.Count > 0)
                 {
@@ -509,7 +509,7 @@ namespace LevelManager
             {
                 if (eObject != Shared.Enumerators.Objects.Project)
                     return;
-                string sGenealogyString = string.Empty;
+                string sErr = string.Empty;
                 DataSet oDsRevSeries = new DataSet();
                 if (e.Button.Index != 0)
                     return;
@@ -519,7 +519,7 @@ namespace LevelManager
                     return;
 
                 RevisionManagement.RevisionManagement oRMgmt = new RevisionManagement.RevisionManagement(ref oTools);
-                if (oRMgmt.Get_RevisionSeries( ref oDsRevSeries, ref sGenealogyString) < 1) return;
+                if (oRMgmt.Get_RevisionSeries( ref oDsRevSeries, ref sErr) < 1) return;
 
                 if (oDsRevSeries != null && oDsRevSeries.Tables.Count > 0 && oDsRevSeries.Tables[0].Rows.Count > 0)
                 {
@@ -550,7 +550,7 @@ namespace LevelManager
             {
                 if (eObject != Shared.Enumerators.Objects.Project)
                     return;
-                string sGenealogyString = string.Empty;
+                string sErr = string.Empty;
                 DataSet oDsProjTemplate = new DataSet();
                 if (e.Button.Index != 0)
                     return;
@@ -795,7 +795,7 @@ namespace LevelManager
             {
                 int iReturnGenealogyNo = 0;
                 DataTable oDtGenealogy = new DataTable();
-                string sGenealogyString = string.Empty;
+                string sErr = string.Empty;
                 string sID = String.Empty;
 
                 int iIndex = int.Parse(e.Button.Tag.ToString());
@@ -805,7 +805,7 @@ namespace LevelManager
                     return;
 
                 Search.CommomSearch oSearch = new Search.CommomSearch(ref oTools);
-                int iReturn = oSearch.Get_Genealogy(Shared.Enumerators.Objects.Document, ref iReturnGenealogyNo, ref oDtGenealogy, ref sGenealogyString, false);
+                int iReturn = oSearch.Get_Genealogy(Shared.Enumerators.Objects.Document, ref iReturnGenealogyNo, ref oDtGenealogy, ref sErr, false);
                 if (iReturn == 1) //OK button clicked
                 {
                     dr["SELECTED_ID"] = iReturnGenealogyNo;

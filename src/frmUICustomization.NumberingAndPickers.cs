@@ -26,7 +26,7 @@ namespace LevelManager
             DataSet oDsObjDet       =new DataSet();
             DataSet oDsObjectCustom =new DataSet();
             DataSet oDsMapField     =new DataSet();
-            string  esSql           = string.Empty;
+            string  sErr           = string.Empty;
 
             DataRow dRow            = null;
             DataRow dMapRow         = null;
@@ -125,7 +125,7 @@ namespace LevelManager
                     // reports it. Only the first returned row supplies LEAF_LEVEL.
                     sOutDet[0] = "*,SELECT GN.LEVEL_CODE ,DL.DOC_NUM_TMPL_ID,DL.CAN_CHANGE_NUM_LOGIC FROM GENEALOGY GN INNER JOIN DP_LEVEL_DOC DL on DL.GENO_KEY=GN.GENO_KEY WHERE GN.GENO_KEY = " + Convert.ToInt32(GetValue("DOC_GENEALOGY_STRING", UICustomizationDSColumns.DEFAULT_VALUE_INTERNAL.ToString(), ref sUICErr));
 
-                    if (oTools.GetData(oTools.Native, sOutDet, ref oDsObjectCustom, ref esSql) == Shared.SharedConstants.SUCCESS)
+                    if (oTools.GetData(oTools.Native, sOutDet, ref oDsObjectCustom, ref sErr) == Shared.SharedConstants.SUCCESS)
                     {
                         if (oDsObjectCustom != null && oDsObjectCustom.Tables.Count > 0 && oDsObjectCustom.Tables[0].Rows.Count > 0)
                         {
@@ -160,7 +160,7 @@ namespace LevelManager
                     // iRetVal from this call is kept. If iCallfrom is not 0, 1 or 2, that value,
                     // or the initial ERROR when this block is skipped, decides whether the check
                     // after the switch throws.
-                    iRetVal = oProp.GetCustomChar(iPrefix, 0, ref oObjectCustom, ref esSql);
+                    iRetVal = oProp.GetCustomChar(iPrefix, 0, ref oObjectCustom, ref sErr);
                     if (iRetVal == Shared.SharedConstants.SUCCESS)
                     {
                         if (oObjectCustom != null && oObjectCustom.Tables.Count > 0 && oObjectCustom.Tables[0].Rows.Count > 0)
@@ -193,7 +193,7 @@ namespace LevelManager
                 
                 // DISPLN_CODE
                 sOutDet[0] = "*,SELECT DISPLN_CODE FROM USER_MSTR WHERE LOGIN_NAME=N'" + oTools.CompileSQL(oTools.LoginName.ToString().Trim()) + "'";
-                if (oTools.GetData(oTools.Native, sOutDet, ref oDsObjDet, ref esSql) == Shared.SharedConstants.SUCCESS)
+                if (oTools.GetData(oTools.Native, sOutDet, ref oDsObjDet, ref sErr) == Shared.SharedConstants.SUCCESS)
                 {
                     if (oDsObjDet != null && oDsObjDet.Tables.Count > 0 && oDsObjDet.Tables[0].Rows.Count > 0)
                     {
@@ -221,7 +221,7 @@ namespace LevelManager
                 // kinds.
                 if (iCallfrom == 0)
                 {
-                    iRetVal = GenerateDocumentNumber(oDsMapField,ref oDsUpdateFlag,ref sDocNo,ref esSql);
+                    iRetVal = GenerateDocumentNumber(oDsMapField,ref oDsUpdateFlag,ref sDocNo,ref sErr);
                     // An empty sDocNo means the user cancelled, nothing was generated, or
                     // generation failed. In these cases the field and the editor are left
                     // unchanged.
@@ -239,7 +239,7 @@ namespace LevelManager
                 }
                 else if(iCallfrom==1)
                 {
-                    iRetVal = GenerateDocumentNumber(oDsMapField,ref oDsClientUpdateFlag,ref sDocNo,ref esSql);
+                    iRetVal = GenerateDocumentNumber(oDsMapField,ref oDsClientUpdateFlag,ref sDocNo,ref sErr);
                     if (sDocNo != string.Empty)
                     {
                         SetValue("CLIENT_DOC_NO", UICustomizationDSColumns.DEFAULT_VALUE.ToString(), sDocNo, ref sUICErr);
@@ -251,7 +251,7 @@ namespace LevelManager
                 }
                 else if (iCallfrom == 2)
                 {
-                    iRetVal = GenerateDocumentNumber(oDsMapField,ref oDsVenderUpdateFlag,ref sDocNo,ref esSql);
+                    iRetVal = GenerateDocumentNumber(oDsMapField,ref oDsVenderUpdateFlag,ref sDocNo,ref sErr);
                     if (sDocNo != string.Empty)
                     {
                         SetValue("VENDOR_DOC_NO", UICustomizationDSColumns.DEFAULT_VALUE.ToString(), sDocNo,ref sUICErr);
@@ -261,11 +261,11 @@ namespace LevelManager
                             this.gvProperties.ActiveEditor.Text = sDocNo;
                     }
                 }
-                // esSql carries the error text back from GenerateDocumentNumber and is shown
+                // sErr carries the error text back from GenerateDocumentNumber and is shown
                 // through the catch block below.
                 if(iRetVal!=Shared.SharedConstants.SUCCESS)
                 {
-                    throw(new Exception(esSql));
+                    throw(new Exception(sErr));
                 }                
 
                 return Shared.SharedConstants.SUCCESS;
