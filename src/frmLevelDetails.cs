@@ -127,7 +127,7 @@ namespace LevelManager
 			string sFileName2=string.Empty;
 			
 			string sErrDescription=string.Empty;
-			string[] sWhCols=new string[1];
+			string[] sSql=new string[1];
 			DataSet oDsTemp= new DataSet();
 
 			try
@@ -137,8 +137,8 @@ namespace LevelManager
 
 				// This asks for the row of this object and level. If no table or row comes back,
 				// the method returns and the fields stay empty.
-				sWhCols[0]="*, SELECT_LEVEL "+ObjectValue.ToString()+","+LevelNumber.ToString();				
-				if(oTools.GetData(oTools.Native, sWhCols, ref oDsTemp, ref sErrDescription)!=1)
+				sSql[0]="*, SELECT_LEVEL "+ObjectValue.ToString()+","+LevelNumber.ToString();				
+				if(oTools.GetData(oTools.Native, sSql, ref oDsTemp, ref sErrDescription)!=1)
 					throw new Exception(sErrDescription);
 				
 				if(oDsTemp.Tables.Count==0 || oDsTemp.Tables[0].Rows.Count==0)
@@ -232,7 +232,7 @@ namespace LevelManager
 			int iValue=-1;
 			string sErrDescription=string.Empty;
 			WSecurity.Tools oSecurity = new WSecurity.Tools(ref this.oTools);
-			LevelTools oDocType = new LevelTools(ref oTools);	
+			LevelTools oLevelTools = new LevelTools(ref oTools);	
 
 			try
 			{
@@ -263,24 +263,24 @@ namespace LevelManager
 				// Icons go in pairs. Either both label paths point to existing files, or neither
 				// does. For example, a large icon with no small icon throws before anything is
 				// uploaded.
-				bool LIconfound=false;
+				bool bLargeIconFound=false;
 				if(lblLargeIcon.Tag!=null && !lblLargeIcon.Tag.ToString().Trim().Equals(String.Empty) &&
 					System.IO.File.Exists(lblLargeIcon.Tag.ToString().Trim()))
 				{
-					LIconfound=true;
+					bLargeIconFound=true;
 				}
 
 				if(lblSmallIcon.Tag!=null && !lblSmallIcon.Tag.ToString().Trim().Equals(String.Empty) &&
 					System.IO.File.Exists(lblSmallIcon.Tag.ToString().Trim()))
 				{
-					if(!LIconfound)
+					if(!bLargeIconFound)
 					{
 						throw new Exception("Specify both large and small icon");
 					}
 				}
 				else
 				{	//LargeIcon found and not small icon
-					if(LIconfound)
+					if(bLargeIconFound)
 					{
 						throw new Exception("Specify both large and small icon");
 					}
@@ -356,7 +356,7 @@ namespace LevelManager
 
 				// This runs after a successful save, so cached levels are reloaded and the
 				// explorer view shows the change.
-				oDocType.MakeCacheDirty();
+				oLevelTools.MakeCacheDirty();
 				Shared.UIOperations.ExplorerViewOperations(Shared.UIOperations.ExpViewOprTypes.RefreshView);
 
 				System.Windows.Forms.Cursor.Current=Cursors.Default;
@@ -390,7 +390,7 @@ namespace LevelManager
 			string sLargeFileId=string.Empty;
 			string sSmallFileId=string.Empty;
 			string sErrDescription=string.Empty;
-			string[] sWhCols=new string[1];	
+			string[] sSql=new string[1];	
 			string[] sParam = new string[1];
 			
 			// The name is required. Name and remarks pass through CompileSQL before being placed
@@ -407,10 +407,10 @@ namespace LevelManager
 
 			// For example, object 5, level 2 and name "Main" with icons 42 and 43 gives:
 			// CREATE_NEW_LEVEL 5,2,N'Main',N'',42,43.
-			sWhCols[0]="CREATE_NEW_LEVEL "+ObjectValue.ToString()+","+LevelNumber.ToString()
+			sSql[0]="CREATE_NEW_LEVEL "+ObjectValue.ToString()+","+LevelNumber.ToString()
 				+",N'" + oTools.CompileSQL(txtLevelName.Text) + "',N'" + oTools.CompileSQL(txtRemarks.Text) + "'," + sLargeFileId + "," + sSmallFileId;
 				
-			if(oTools.ExecuteSQL(oTools.Native, sWhCols, ref sParam, ref sErrDescription)!=1)
+			if(oTools.ExecuteSQL(oTools.Native, sSql, ref sParam, ref sErrDescription)!=1)
 				throw new Exception(sErrDescription);
 		}
 
@@ -419,9 +419,9 @@ namespace LevelManager
 			string sLargeFileId=string.Empty;
 			string sSmallFileId=string.Empty;
 			string sErrDescription=string.Empty;
-			string[] sWhCols=new string[1];	
+			string[] sSql=new string[1];	
 			string[] sParam = new string[1];
-			string sContainer=string.Empty;
+			string sErr=string.Empty;
 			FileManager.FileManager oDelete = new FileManager.FileManager(ref this.oTools);
 			
 			if(oTools.CompileSQL(txtLevelName.Text)==string.Empty)
@@ -432,10 +432,10 @@ namespace LevelManager
 			sSmallFileId = (pbSmallIcon.Tag==null || pbSmallIcon.Tag.ToString().Trim()==String.Empty)
 				?"null":pbSmallIcon.Tag.ToString().Trim();
 
-			sWhCols[0]="UPDATE_LEVEL "+ObjectValue.ToString()+","+LevelNumber.ToString()
+			sSql[0]="UPDATE_LEVEL "+ObjectValue.ToString()+","+LevelNumber.ToString()
 				+",N'" + oTools.CompileSQL(txtLevelName.Text) + "',N'" + oTools.CompileSQL(txtRemarks.Text) + "'," + sLargeFileId + "," + sSmallFileId;
 			
-			if(oTools.ExecuteSQL(oTools.Native, sWhCols, ref sParam, ref sErrDescription)!=1)
+			if(oTools.ExecuteSQL(oTools.Native, sSql, ref sParam, ref sErrDescription)!=1)
 				throw new Exception(sErrDescription);
 
 			// This is the caller's row. AcceptChanges marks the new name and remarks as unchanged
@@ -456,7 +456,7 @@ namespace LevelManager
 			{
 				if(iLIconfileID>0)
 				{
-					oDelete.Delete(iLIconfileID,ref sContainer);
+					oDelete.Delete(iLIconfileID,ref sErr);
 				}
 			}
 
@@ -464,7 +464,7 @@ namespace LevelManager
 			{
 				if(iSIconfileID>0)
 				{
-					oDelete.Delete(iSIconfileID,ref sContainer);
+					oDelete.Delete(iSIconfileID,ref sErr);
 				}
 			}
 		}

@@ -557,28 +557,23 @@ namespace LevelManager
         /// </summary>
         private void SelectPartGenealogy(ref DataRow oDataRow)
         {
-            string  sSQLCmd     = string.Empty;
+            string  sErr     = string.Empty;
             string  sSelText    = string.Empty;
-            DataTable oOutDetGenKey = null;
+            DataTable oDtGenealogy = null;
         
-            LevelTools oLevelTools = null;
-
             try
             {
-                int dGenoKey = 0;
-                if (oLevelTools == null)
-                    oLevelTools = new LevelTools(ref oTools);
-
-                Search.CommomSearch frmLevelList = new Search.CommomSearch(ref oTools);
-                if (frmLevelList.Get_Genealogy(Shared.Enumerators.Objects.PRT, ref dGenoKey, ref oOutDetGenKey, ref sSQLCmd) == Shared.SharedConstants.SUCCESS)
+                int iGenoKey = 0;
+                Search.CommomSearch oSearch = new Search.CommomSearch(ref oTools);
+                if (oSearch.Get_Genealogy(Shared.Enumerators.Objects.PRT, ref iGenoKey, ref oDtGenealogy, ref sErr) == Shared.SharedConstants.SUCCESS)
                 {
-                    if (oOutDetGenKey != null && oOutDetGenKey.Rows.Count > 0)
+                    if (oDtGenealogy != null && oDtGenealogy.Rows.Count > 0)
                     {
-                        sSelText = oOutDetGenKey.Rows[0]["GENEALOGY_STRING"].ToString();
+                        sSelText = oDtGenealogy.Rows[0]["GENEALOGY_STRING"].ToString();
                         if (gvProperties.ActiveEditor != null)
                             gvProperties.ActiveEditor.Text = sSelText;
-                        oDataRow["DEFAULT_VALUE"] = oOutDetGenKey.Rows[0]["GENEALOGY_STRING"].ToString().Trim();
-                        oDataRow["DEFAULT_VALUE_INTERNAL"] = oOutDetGenKey.Rows[0]["GENO_KEY"].ToString().Trim();
+                        oDataRow["DEFAULT_VALUE"] = oDtGenealogy.Rows[0]["GENEALOGY_STRING"].ToString().Trim();
+                        oDataRow["DEFAULT_VALUE_INTERNAL"] = oDtGenealogy.Rows[0]["GENO_KEY"].ToString().Trim();
                     }
                 }
             }
@@ -605,8 +600,8 @@ namespace LevelManager
             string sSelText = string.Empty;
             try
             {
-                Search.CommomSearch frmUOMSearch = new Search.CommomSearch(ref oTools);
-                iRetVal = frmUOMSearch.Get_UOM(ref oDs, ref sErr);
+                Search.CommomSearch oSearch = new Search.CommomSearch(ref oTools);
+                iRetVal = oSearch.Get_UOM(ref oDs, ref sErr);
                 // A failed search is turned into an exception so that its message is shown in the
                 // catch block.
                 if (iRetVal != Shared.SharedConstants.SUCCESS) throw (new Exception(sErr));
@@ -697,8 +692,8 @@ namespace LevelManager
 
             try
             {
-                Search.CommomSearch frmApprReqSearch = new Search.CommomSearch(ref oTools);
-                iRetval = frmApprReqSearch.Get_ApprovalRequest(ref oDs, ref sErr);
+                Search.CommomSearch oSearch = new Search.CommomSearch(ref oTools);
+                iRetval = oSearch.Get_ApprovalRequest(ref oDs, ref sErr);
                 if (iRetval != Shared.SharedConstants.SUCCESS) throw (new Exception(sErr));
 
                 if (oDs == null || oDs.Tables.Count == 0 || oDs.Tables[0].Rows.Count == 0) return;
@@ -729,8 +724,8 @@ namespace LevelManager
 
             try
             {
-                Search.CommomSearch frmOriginTypeSearch = new Search.CommomSearch(ref oTools);
-                iRetval = frmOriginTypeSearch.Get_OriginType(ref oDs, ref sErr);
+                Search.CommomSearch oSearch = new Search.CommomSearch(ref oTools);
+                iRetval = oSearch.Get_OriginType(ref oDs, ref sErr);
                 if (iRetval != Shared.SharedConstants.SUCCESS) throw (new Exception(sErr));
 
                 if (oDs == null || oDs.Tables.Count == 0 || oDs.Tables[0].Rows.Count == 0) return;

@@ -254,7 +254,7 @@ namespace LevelManager
                         if (iObjType == 0)
                         {
                             //Corrss
-                            int iCoors = -1;
+                            int iGenoCorres = -1;
 
                             // GENO_CORRES on the level record decides whether documents here count
                             // as correspondence. Only the value 1 selects the correspondence
@@ -271,8 +271,8 @@ namespace LevelManager
                             {
                                 if (oDsGENO_KEY.Tables[0].Rows[0]["GENO_CORRES"].ToString() != "")
                                 {
-                                    int.TryParse(oDsGENO_KEY.Tables[0].Rows[0]["GENO_CORRES"].ToString(), out iCoors);
-                                    if (iCoors == 1)
+                                    int.TryParse(oDsGENO_KEY.Tables[0].Rows[0]["GENO_CORRES"].ToString(), out iGenoCorres);
+                                    if (iGenoCorres == 1)
                                         iModule = Convert.ToInt32(NucleusEnumerators.Nucleus_Objects.CORRESPONDENCE);
                                     else
                                         iModule = Convert.ToInt32(NucleusEnumerators.Nucleus_Objects.DOCUMENT);

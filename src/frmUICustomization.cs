@@ -56,14 +56,14 @@ namespace LevelManager
 
 				sbSql.Append(" FROM OBJECT_FIELD_MSTR OFM LEFT JOIN OBJECT_GENO_GROUP OGD ON OFM.GROUP_ID=OGD.GROUP_ID WHERE CUSTOMIZE_OBJECT="+ iCustomizeObj +" and CORR_SOURCE="+iSourceValue+" ORDER BY GROUP_ID ;");
                 // IS_PUBLIC is read from table 4 of the previous load, before GetData below
-                // replaces oDsCommon. On the first load oDsCommon is still null, so at stays 0 and
+                // replaces oDsCommon. On the first load oDsCommon is still null, so iIsPublic stays 0 and
                 // the per-key query is used.
-                int at = 0;
+                int iIsPublic = 0;
                 if (oDsCommon != null && oDsCommon.Tables.Count > 0 && oDsCommon.Tables[4].Rows.Count > 0)
                 {
                     if (oDsCommon.Tables[4].Select("VIEW_ID= " + cboViews.SelectedValue + "") != null && oDsCommon.Tables[4].Select("VIEW_ID= " + cboViews.SelectedValue + "").Length > 0)
                     {
-                        int.TryParse(oDsCommon.Tables[4].Select("VIEW_ID= " + cboViews.SelectedValue + "")[0]["IS_PUBLIC"].ToString(), out at);
+                        int.TryParse(oDsCommon.Tables[4].Select("VIEW_ID= " + cboViews.SelectedValue + "")[0]["IS_PUBLIC"].ToString(), out iIsPublic);
                     }
                 }
 				if((iCalledFrom==1 || iCalledFrom==2) && bCalledForPersonalize)
@@ -72,7 +72,7 @@ namespace LevelManager
 				}
 				else
 				{
-					if (at == 0)
+					if (iIsPublic == 0)
 					{
 						sbSql.Append(" SELECT * FROM OBJECT_GENO_FIELDS WHERE GENO_KEY=" + iGENO_KEY + " AND VIEW_ID=" + iViewID + " AND CUSTOMIZE_OBJECT=" + iCustomizeObj + ";");
 					}
