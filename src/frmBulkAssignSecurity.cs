@@ -511,8 +511,7 @@ namespace LevelManager
 
                 if (oDtRights != null)
                 {
-                    int[] arrNewRowHandles = new int[gvSecurity.SelectedRowsCount];
-                    arrNewRowHandles = gvSecurity.GetSelectedRows();
+                    int[] arrNewRowHandles = gvSecurity.GetSelectedRows();
                     DataRow[] arrSelRows = new DataRow[arrNewRowHandles.Length];
                     for (int i = 0; i < arrNewRowHandles.Length; i++)
                         arrSelRows[i] = gvSecurity.GetDataRow(arrNewRowHandles[i]);
@@ -560,8 +559,7 @@ namespace LevelManager
 
                 if (oDtGrpUsers != null)
                 {
-                    int[] arrNewRowHandles = new int[gvGroupsUsers.SelectedRowsCount];
-                    arrNewRowHandles = gvGroupsUsers.GetSelectedRows();
+                    int[] arrNewRowHandles = gvGroupsUsers.GetSelectedRows();
 
                     for (int i = 0; i < arrNewRowHandles.Length; i++)
                     {

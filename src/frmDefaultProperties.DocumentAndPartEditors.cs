@@ -822,7 +822,7 @@ namespace LevelManager
                                 iObjectid = Convert.ToInt32(NucleusEnumerators.Nucleus_Objects.DOCUMENT);
                         }
 
-                        iCounter = ongTmp.Get_Template((int)iObjectid, ref iTemplateId, ref strTemplate, ref sErrMsg);
+                        iCounter = ongTmp.Get_Template(iObjectid, ref iTemplateId, ref strTemplate, ref sErrMsg);
 
                         // The template is taken unless both outputs are empty, meaning a negative
                         // id together with an empty template text, which means nothing was picked.
@@ -892,7 +892,7 @@ namespace LevelManager
                         iObjectid = Convert.ToInt32(NucleusEnumerators.Nucleus_Objects.PART);
 
 
-                        iCounter = ongTmp.Get_Template((int)iObjectid, ref iTemplateId, ref strTemplate, ref sErrMsg);
+                        iCounter = ongTmp.Get_Template(iObjectid, ref iTemplateId, ref strTemplate, ref sErrMsg);
 
                         if (iTemplateId < 0 && strTemplate == "")
                         {

@@ -30,12 +30,11 @@ namespace LevelManager
                     // The first selected row stands in for the focused one. An empty selection
                     // throws here and ends up in the error log.
                     FocusedDataRow = gridView.GetDataRow(gridView.GetSelectedRows()[0]);
-                    var tblForeach = oDsDefaultProperties.Tables[0];
                     // The editor was posted first, so this reads the value the user just typed
                     // rather than the one stored before the edit.
                     if (FocusedDataRow["COLUMN_VALUE"].ToString() == "1")
                     {
-                        foreach (DataRow row in tblForeach.Rows)
+                        foreach (DataRow row in oDsDefaultProperties.Tables[0].Rows)
                         {
                             // Every row whose FIELD_NAME matches is set, so duplicate entries for
                             // the same field all change together. The loop goes through the whole
@@ -78,10 +77,9 @@ namespace LevelManager
                 if ((gridView != null) && gridView.RowCount > 0)
                 {
                     FocusedDataRow = gridView.GetDataRow(gridView.GetSelectedRows()[0]);
-                    var tblSetValue = oDsDefaultProperties.Tables[0];
                     if (FocusedDataRow["COLUMN_VALUE"].ToString() == "1")
                     {
-                        foreach (DataRow row in tblSetValue.Rows)
+                        foreach (DataRow row in oDsDefaultProperties.Tables[0].Rows)
                         {
                             if (row["FIELD_NAME"].ToString() == "ENABLE_FILE_EDIT")
                             {
@@ -117,10 +115,9 @@ namespace LevelManager
                 if ((gridView != null) && gridView.RowCount > 0)
                 {
                     FocusedDataRow = gridView.GetDataRow(gridView.GetSelectedRows()[0]);
-                    var tblUseAutoNum = oDsDefaultProperties.Tables[0];
                     if (FocusedDataRow["COLUMN_VALUE"].ToString() == "1")
                     {
-                        foreach (DataRow row in tblUseAutoNum.Rows)
+                        foreach (DataRow row in oDsDefaultProperties.Tables[0].Rows)
                         {
                             if (row["FIELD_NAME"].ToString() == "USE_AUTO_NUM")
                             {

@@ -145,7 +145,7 @@ namespace LevelManager
 					return;
 
 				// The level number is shown one-based. For example, LevelNumber 0 shows "1".
-				txtLevelNumber.Text=Convert.ToInt32(LevelNumber+1).ToString();
+				txtLevelNumber.Text=(LevelNumber+1).ToString();
 				txtLevelName.Text=oDsTemp.Tables[0].Rows[0]["LEVEL_NAME"].ToString();
 				txtRemarks.Text=oDsTemp.Tables[0].Rows[0]["REMARKS"].ToString();					
 				if(!oDsTemp.Tables[0].Rows[0]["LARGE_ICON_FILE_ID"].ToString().Trim().Equals(String.Empty))
@@ -521,7 +521,7 @@ namespace LevelManager
                 }
                 else if (oLevelOperation == Shared.Enumerators.Actions.AddNew)
                 {
-                    txtLevelNumber.Text = Convert.ToInt32(LevelNumber + 1).ToString();
+                    txtLevelNumber.Text = (LevelNumber + 1).ToString();
                     btnRemovelarge.Enabled = false;
                     btnRemovesmall.Enabled = false;
                 }

@@ -167,7 +167,7 @@ namespace LevelManager
 
 		private void frmLevelManager_FormClosing(object sender, WForms.FormClosingEventArgs e)
 		{
-			Shared.UIOperations.Close((object)this.Text, (WForms.Form)this);
+			Shared.UIOperations.Close(this.Text, this);
 		}
 
 		#endregion 

@@ -508,7 +508,7 @@ namespace LevelManager
 
 		private void frmListOfValues_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			UIOperations.Close((object)this.Text, this);
+			UIOperations.Close(this.Text, this);
 		}
 
 		private void frmListOfValues_Resize(object sender, EventArgs e)

@@ -180,7 +180,7 @@ namespace LevelManager
 			LevelNumber = Convert.ToInt32(cboLevelName.SelectedValue);
 			// The new level number is one more than the chosen value. For example, choosing level
 			// 2 shows 3.
-			txtLevelNumber.Text = (Convert.ToInt32(LevelNumber + 1)).ToString();
+			txtLevelNumber.Text = (LevelNumber + 1).ToString();
 		}
 
 		private void FillInitialDetails()

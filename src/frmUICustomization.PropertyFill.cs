@@ -240,7 +240,7 @@ namespace LevelManager
                                 // the number.
                                 oRows[0]["DEFAULT_VALUE"] = sNumber;
 
-                                gvProperties.ActiveEditor.Text = (string)sNumber;
+                                gvProperties.ActiveEditor.Text = sNumber;
 
                             }
                         }//If End
@@ -292,7 +292,7 @@ namespace LevelManager
                         if (iModule != -1)
                         {
 
-                            if (oNumGen.Generate(Convert.ToInt32(iModule),
+                            if (oNumGen.Generate(iModule,
                             "MODULE", Type.Missing, ref sNumber, ref sErr,
                             oDsAttr, ref oDsAttrValue, ref iNumberMaskId, false) == 1)
                             {
@@ -302,7 +302,7 @@ namespace LevelManager
                                     
                                     oRows[0]["DEFAULT_VALUE"] = sNumber;
 
-                                    gvProperties.ActiveEditor.Text = (string)sNumber;
+                                    gvProperties.ActiveEditor.Text = sNumber;
 
                                 }//If End
 

@@ -444,8 +444,6 @@ namespace LevelManager
 
             try
             {
-                DataTable oDTNodeTreeOrders = new DataTable();
-                DevExpress.XtraGrid.Views.Grid.GridView tlProjects = gvProperties;
                 oDsProjects = this.oDsSelectedProjects;
 
                 if (this.oDsSelectedProjects != null && this.oDsSelectedProjects.Tables.Count > 0 &&
