@@ -89,7 +89,7 @@ namespace LevelManager
 			try
 			{
 				System.Data.DataRow oCommon = oDsServiceData.Tables["COMMON_DATA"].Rows[0];
-				bool bUsers = Convert.ToInt32(oCommon["USERS_OR_GROUPS"]) == 1;
+				bool bUsers = Convert.ToInt32(oCommon["USERS_OR_GROUPS"]) == (int)frmBulkAssignSecurity.Calledfrom.UserSecurity;
 				int iInheritance = Convert.ToInt32(oCommon["EXTEND_OR_INHERIT"]);
 				int iGenoKey = Convert.ToInt32(oCommon["GENO_KEY"]);
 				string sTable = bUsers ? "SEC_GENEALOGY_USER" : "SEC_GENEALOGY_USER_GRP";
@@ -99,7 +99,7 @@ namespace LevelManager
 				// The node with its values below it (extend), or with its parents, root first.
 				System.Data.DataSet oDs = null;
 				if (oTools.GetData(oTools.Native, new string[] { "*, GENEALOGY_LEVELS @p0, @p1, @p2" },
-					new object[] { iInheritance == 2 ? "CHILDREN" : "PARENTS", iGenoKey, Convert.ToInt32(oCommon["OBJECT_TYPE"]) }, ref oDs, ref sErr) != 1)
+					new object[] { iInheritance == (int)frmBulkAssignSecurity.Security_Inheritance.To_Child ? "CHILDREN" : "PARENTS", iGenoKey, Convert.ToInt32(oCommon["OBJECT_TYPE"]) }, ref oDs, ref sErr) != 1)
 					return -1;
 				System.Data.DataTable oDtLevels = oDs.Tables[0];
 				if (oDtLevels.Rows.Count == 0)
@@ -107,7 +107,7 @@ namespace LevelManager
 					sErr = "The selected value no longer exists.";
 					return -1;
 				}
-				if (iInheritance == 1 && oDtLevels.Rows.Count < 2)
+				if (iInheritance == (int)frmBulkAssignSecurity.Security_Inheritance.From_Parent && oDtLevels.Rows.Count < 2)
 				{
 					sErr = "The root of the list of values has no parent to inherit from.";
 					return 0;
@@ -128,7 +128,7 @@ namespace LevelManager
 				{
 					object oKey = bUsers ? (object)oWho["LOGIN_NAME"].ToString() : Convert.ToInt32(oWho["GROUP_CODE"]);
 					object[] oRights = new object[oDtRights.Rows.Count];
-					if (iInheritance == 1)
+					if (iInheritance == (int)frmBulkAssignSecurity.Security_Inheritance.From_Parent)
 					{
 						System.Data.DataSet oDsParent = null;
 						if (oTools.GetData(oTools.Native, new string[] { "SELECT " + sColumns.Substring(2) + " FROM " + sTable + sWhere },
@@ -142,10 +142,10 @@ namespace LevelManager
 						for (int i = 0; i < oRights.Length; i++)
 						{
 							int iState = Convert.ToInt32(oDtRights.Rows[i]["CHECK_STATE"]);
-							oRights[i] = iState == 2 ? (object)DBNull.Value : iState;
+							oRights[i] = iState == (int)frmBulkAssignSecurity.CheckState.Unspecified ? (object)DBNull.Value : iState;
 						}
 					}
-					for (int n = iInheritance == 2 ? 0 : oDtLevels.Rows.Count - 1; n < oDtLevels.Rows.Count; n++)
+					for (int n = iInheritance == (int)frmBulkAssignSecurity.Security_Inheritance.To_Child ? 0 : oDtLevels.Rows.Count - 1; n < oDtLevels.Rows.Count; n++)
 					{
 						object[] oValues = new object[oRights.Length + 2];
 						oValues[0] = oDtLevels.Rows[n]["GENO_KEY"];

@@ -46,13 +46,13 @@ namespace LevelManager
                 ArrayList alSQL = new ArrayList();
                 // An iObject outside 0, 1, 2 and 5 leaves oObject at whatever value it already
                 // held.
-                if (iObject == 5)
+                if (iObject == (int)Shared.Enumerators.Objects.Project)
                     oObject = Shared.Enumerators.Objects.Project;
-                else if (iObject == 0)
+                else if (iObject == (int)Shared.Enumerators.Objects.Document)
                     oObject = Shared.Enumerators.Objects.Document;
-                else if (iObject == 1)
+                else if (iObject == (int)Shared.Enumerators.Objects.Task)
                     oObject = Shared.Enumerators.Objects.Task;
-                else if (iObject == 2)
+                else if (iObject == (int)Shared.Enumerators.Objects.Part)
                     oObject = Shared.Enumerators.Objects.Part;
 
                 // sGenoCodeDesc is escaped with CompileSQL here, so it goes into CREATE_LEVEL_LOV
@@ -81,28 +81,28 @@ namespace LevelManager
 
                 // For top levels the root label depends on the type. Example: code "A1", desc
                 // "Pump" gives "Documents --> A1 (Pump)".
-                if (iLevelNumber == -1 && iGenealogyType == 0)// 0 - Document, 1 - Task, 2 - Part, and 5 - Project/Enquiry
+                if (iLevelNumber == -1 && iGenealogyType == (int)Shared.Enumerators.Objects.Document)
                 {
                     sGenDispCode = "Documents --> " + sLevelCode;
                     sGenDispDesc = "Documents --> " + sLevelDesc;
                     sGenDispCodeDesc = "Documents --> " + sLevelCode + " (" + sLevelDesc + ")";
                     sGenDispDescCode = "Documents --> " + sLevelDesc + " (" + sLevelCode + ")";
                 }
-                else if (iLevelNumber == -1 && iGenealogyType == 1)// 0 - Document, 1 - Task, 2 - Part, and 5 - Project/Enquiry
+                else if (iLevelNumber == -1 && iGenealogyType == (int)Shared.Enumerators.Objects.Task)
                 {
                     sGenDispCode = "Task --> " + sLevelCode;
                     sGenDispDesc = "Task --> " + sLevelDesc;
                     sGenDispCodeDesc = "Task --> " + sLevelCode + " (" + sLevelDesc + ")";
                     sGenDispDescCode = "Task --> " + sLevelDesc + " (" + sLevelCode + ")";
                 }
-                else if (iLevelNumber == -1 && iGenealogyType == 2)// 0 - Document, 1 - Task, 2 - Part, and 5 - Project/Enquiry
+                else if (iLevelNumber == -1 && iGenealogyType == (int)Shared.Enumerators.Objects.Part)
                 {
                     sGenDispCode = "Part --> " + sLevelCode;
                     sGenDispDesc = "Part --> " + sLevelDesc;
                     sGenDispCodeDesc = "Part --> " + sLevelCode + " (" + sLevelDesc + ")";
                     sGenDispDescCode = "Part --> " + sLevelDesc + " (" + sLevelCode + ")";
                 }
-                else if (iLevelNumber == -1 && iGenealogyType == 5)// 0 - Document, 1 - Task, 2 - Part, and 5 - Project/Enquiry
+                else if (iLevelNumber == -1 && iGenealogyType == (int)Shared.Enumerators.Objects.Project)
                 {
                     sGenDispCode = "Enquiry/Project --> " + sLevelCode;
                     sGenDispDesc = "Enquiry/Project --> " + sLevelDesc;
@@ -192,7 +192,7 @@ namespace LevelManager
                 // The branch follows the field iGenealogyType, while oObject comes from the
                 // iObject argument, so the two must agree. A type other than 0, 1, 2 or 5 queues
                 // nothing, and the method ends with no error text.
-                if (iGenealogyType == 0)
+                if (iGenealogyType == (int)Shared.Enumerators.Objects.Document)
                 {
                     // Only a result of 1 blocks creation. A failed check returns -1, and creation
                     // still goes ahead.
@@ -224,7 +224,7 @@ namespace LevelManager
                                         );
                     }
                 }
-                else if (iGenealogyType == 1)
+                else if (iGenealogyType == (int)Shared.Enumerators.Objects.Task)
                 {
                     if (CheckObjectExistsUnderALevel(iDefGenoKey, (int)oObject, ref sInfoMsg) == 1)
                     {
@@ -254,7 +254,7 @@ namespace LevelManager
                                         );
                     }
                 }
-                else if (iGenealogyType == 2)
+                else if (iGenealogyType == (int)Shared.Enumerators.Objects.Part)
                 {
                     if (CheckObjectExistsUnderALevel(iDefGenoKey, (int)oObject, ref sInfoMsg) == 1)
                     {
@@ -282,7 +282,7 @@ namespace LevelManager
                                         );
                     }
                 }
-                else if (iGenealogyType == 5)
+                else if (iGenealogyType == (int)Shared.Enumerators.Objects.Project)
                 {
                     if (CheckObjectExistsUnderALevel(iDefGenoKey, (int)oObject, ref sInfoMsg) == 1)
                     {
@@ -374,13 +374,13 @@ namespace LevelManager
 
             try
             {
-                if (iObject == 0)// 0 - Document, 1 - Task, 2 - Part, and 5 - Project/Enquiry
+                if (iObject == (int)Shared.Enumerators.Objects.Document)
                     sSQL[0] = "*,SELECT COUNT(*) AS ROWCNT FROM DOC_INFO WHERE GENO_KEY=" + iGenoKey;
-                else if (iObject == 1)
+                else if (iObject == (int)Shared.Enumerators.Objects.Task)
                     sSQL[0] = "*,SELECT COUNT(*) AS ROWCNT FROM WBS_DETAILS WHERE GENO_KEY=" + iGenoKey;
-                else if (iObject == 2)
+                else if (iObject == (int)Shared.Enumerators.Objects.Part)
                     sSQL[0] = "*,SELECT COUNT(*) AS ROWCNT FROM PART_MASTER WHERE GENO_KEY=" + iGenoKey;
-                else if (iObject == 5)
+                else if (iObject == (int)Shared.Enumerators.Objects.Project)
                     sSQL[0] = "*,SELECT COUNT(*) AS ROWCNT FROM ORDER_MASTER WHERE GENO_KEY=" + iGenoKey;
 
                 iReturn = oTools.GetData(oTools.Native, sSQL, ref ds, ref rsErr);

@@ -136,7 +136,7 @@ namespace LevelManager
                         // before they are nulled below.
                         if (dr["FIELD_NAME"].ToString() == "ORDER_ID" && dr["DEFAULT_VALUE_INTERNAL_ID"] != DBNull.Value && dr["DEFAULT_VALUE_INTERNAL_ID"].ToString() != "")
                         {
-                            if (iObjType == 0)
+                            if (iObjType == (int)enumObjectType.DOCUMENT)
                             {
                                 string sOutputSeries = string.Empty;
 
@@ -166,7 +166,7 @@ namespace LevelManager
                         // or non-positive order id falls back to -1.
                         if (dr["FIELD_NAME"].ToString() == "LCS_STATUS_CODE" && dr["DEFAULT_VALUE_INTERNAL"] != DBNull.Value && dr["DEFAULT_VALUE_INTERNAL"].ToString() != "")
                         {
-                            if (iObjType == 0)
+                            if (iObjType == (int)enumObjectType.DOCUMENT)
                             {
                                 string sOutputSeries = string.Empty;
 
@@ -302,7 +302,7 @@ namespace LevelManager
                 // For object type 2, plant-related fields that are mandatory in the attribute set,
                 // and custom-detail fields that are mandatory in the custom set, cannot be
                 // unchecked.
-                if (iObjType == 2 && dr["GROUP_DESCRIPTION"].ToString() == "Plant Related Data")
+                if (iObjType == (int)enumObjectType.PART && dr["GROUP_DESCRIPTION"].ToString() == "Plant Related Data")
                 {
                     DataRow[] row = this.oDsAttribute.Tables[0].Select("MANDATORY=1 AND ATTRIBUTE_NAME='" + dr["FIELD_NAME"].ToString() + "'");
                     if (row.Length > 0)
@@ -312,7 +312,7 @@ namespace LevelManager
                     }
                 }
 
-                if (iObjType == 2 && dr["GROUP_DESCRIPTION"].ToString() == "Custom Details")
+                if (iObjType == (int)enumObjectType.PART && dr["GROUP_DESCRIPTION"].ToString() == "Custom Details")
                 {
                     DataRow[] row = this.oDsCustom.Tables[0].Select("IS_MANDATORY=1 AND FIELD_NAME='" + dr["FIELD_NAME"].ToString() + "'");
                     if (row.Length > 0)

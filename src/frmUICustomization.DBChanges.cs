@@ -87,7 +87,7 @@ namespace LevelManager
 
                 if (chkInheritParentDeflt.Checked)
                 {
-                    if (iObjType == 0)
+                    if (iObjType == (int)enumObjectType.DOCUMENT)
                     {
                         // The parent check runs only when iObjType is 0. For other object types
                         // the parent view is made the default without this validation.

@@ -190,21 +190,21 @@ namespace LevelManager
                 // excluding this level itself. Only documents store GENO_CORRES. Tasks and parts
                 // always report 0, so for them all siblings match as long as this level has its
                 // own row.
-                if (iObjType == 0)
+                if (iObjType == (int)enumObjectType.DOCUMENT)
                 {
                     oQueryBuilder.Append("*, SELECT DISTINCT G.GENEALOGY_STRING as [Genealogy String], G.GENO_KEY,ISNULL(GENO_CORRES,0)as GENO_CORRES  FROM GENEALOGY G  ");
                     oQueryBuilder.Append("LEFT JOIN OBJECT_GENO_VIEW_LINK OGF  ON OGF.GENO_KEY = G.GENO_KEY INNER JOIN DP_LEVEL_DOC ON G.GENO_KEY =DP_LEVEL_DOC.GENO_KEY ");
                     oQueryBuilder.Append("WHERE G.LEVEL_CODE =N'" + oTools.CompileSQL(sLevelCode) + "' AND  G.OBJECT = " + iObjType + " AND  G.LEVEL_NUMBER =(SELECT  LEVEL_NUMBER  FROM GENEALOGY WHERE GENO_KEY =" + iGnoKy + ")" + " " + " AND G.GENO_KEY <> " + iGnoKy + "");
                     oQueryBuilder.Append("; SELECT ISNULL(GENO_CORRES,0)AS GENO_CORRES FROM DP_LEVEL_DOC WHERE GENO_KEY =" + iGnoKy + "");
                 }
-                else if (iObjType == 2)
+                else if (iObjType == (int)enumObjectType.PART)
                 {
                     oQueryBuilder.Append("*, SELECT DISTINCT G.GENEALOGY_STRING as [Genealogy String], G.GENO_KEY,0 AS GENO_CORRES FROM GENEALOGY G  ");
                     oQueryBuilder.Append("LEFT JOIN OBJECT_GENO_FIELDS OGF  ON OGF.GENO_KEY = G.GENO_KEY INNER JOIN DP_LEVEL_PART ON G.GENO_KEY =DP_LEVEL_PART.GENO_KEY ");
                     oQueryBuilder.Append("WHERE G.LEVEL_CODE =N'" + oTools.CompileSQL(sLevelCode) + "' AND  G.OBJECT = " + iObjType + " AND  G.LEVEL_NUMBER =(SELECT  LEVEL_NUMBER  FROM GENEALOGY WHERE GENO_KEY =" + iGnoKy + ")" + " " + " AND G.GENO_KEY <> " + iGnoKy + "");
                     oQueryBuilder.Append("; SELECT 0 AS GENO_CORRES FROM DP_LEVEL_PART WHERE GENO_KEY =" + iGnoKy + "");
                 }
-                else if (iObjType == 1)
+                else if (iObjType == (int)enumObjectType.TASK)
                 {
                     oQueryBuilder.Append("*, SELECT DISTINCT G.GENEALOGY_STRING as [Genealogy String], G.GENO_KEY,0 AS GENO_CORRES FROM GENEALOGY G  ");
                     oQueryBuilder.Append("LEFT JOIN OBJECT_GENO_FIELDS OGF  ON OGF.GENO_KEY = G.GENO_KEY INNER JOIN DP_LEVEL_TASK ON G.GENO_KEY =DP_LEVEL_TASK.GENO_KEY ");

@@ -176,11 +176,11 @@ namespace LevelManager
 
                 // Only documents (0) and parts (2) get a generated number. For any other object
                 // type oRows stays null and nothing is filled.
-                if (iObjType == 0)
+                if (iObjType == (int)enumObjectType.DOCUMENT)
                 {
                     oRows = oDsCommon.Tables[0].Select("FIELD_NAME = 'DOC_NO'");
                 }
-                else if (iObjType == 2)
+                else if (iObjType == (int)enumObjectType.PART)
                 {
                     oRows = oDsCommon.Tables[0].Select("FIELD_NAME = 'PART_NO'");
                 }
@@ -199,14 +199,14 @@ namespace LevelManager
                     if (oDsCommon.Tables.Count > 3 && oDsCommon.Tables[3].Rows.Count > 0)
                     {
 
-                        if (iObjType == 0)
+                        if (iObjType == (int)enumObjectType.DOCUMENT)
                         {
                             int.TryParse(oDsCommon.Tables[3].Rows[0]["DOC_NUM_TMPL_ID"].ToString(), out numTmpId);
                             // iProvideMan is read here but has no effect on generation in this
                             // method.
                             int.TryParse(oDsCommon.Tables[3].Rows[0]["CAN_CHANGE_NUM_LOGIC"].ToString(), out iProvideMan);
                         }
-                        else if (iObjType == 2)
+                        else if (iObjType == (int)enumObjectType.PART)
                         {
                             int.TryParse(oDsCommon.Tables[3].Rows[0]["PART_NUM_TMPL_ID"].ToString(), out numTmpId);
                             int.TryParse(oDsCommon.Tables[3].Rows[0]["CAN_CHANGE_NUM_LOGIC"].ToString(), out iProvideMan);
@@ -229,7 +229,7 @@ namespace LevelManager
                             "TEMPLATE", Type.Missing, ref sNumber, ref sErr,
                             oDsAttr, ref oDsAttrValue, ref iNumberMaskId, false) == 1)
                         {
-                            //v8.905 display the generated Number correctly
+                            //display the generated Number correctly
 
                             if (sNumber.Length > 0)
                             {
@@ -251,7 +251,7 @@ namespace LevelManager
                         //We have to identify the Number Genration belongs to Project or File or Document
                         int iModule = -1;
 
-                        if (iObjType == 0)
+                        if (iObjType == (int)enumObjectType.DOCUMENT)
                         {
                             //Corrss
                             int iGenoCorres = -1;
@@ -281,7 +281,7 @@ namespace LevelManager
                                     iModule = Convert.ToInt32(NucleusEnumerators.Nucleus_Objects.DOCUMENT);
                             }
                         }
-                        else if (iObjType == 2)
+                        else if (iObjType == (int)enumObjectType.PART)
                         {
                             //Module ID = Nbr Object ID for Part
                             iModule = Convert.ToInt32(NucleusEnumerators.Nucleus_Objects.PART);
@@ -296,7 +296,7 @@ namespace LevelManager
                             "MODULE", Type.Missing, ref sNumber, ref sErr,
                             oDsAttr, ref oDsAttrValue, ref iNumberMaskId, false) == 1)
                             {
-                                //v8.905 display the generated Number correctly
+                                //display the generated Number correctly
                                 if (sNumber.Length > 0)
                                 {
                                     
@@ -350,15 +350,15 @@ namespace LevelManager
                 // 2 → 2, file 1 → 3. Any other type stays -1 and matches no group.
                 int iCustomizeGroup = -1;
 
-                if (iObjType == 0)
+                if (iObjType == (int)enumObjectType.DOCUMENT)
                 {
                     iCustomizeGroup = 1;
                 }
-                else if (iObjType == 2)
+                else if (iObjType == (int)enumObjectType.PART)
                 {
                     iCustomizeGroup = 2;
                 }
-                else if (iObjType == 1)
+                else if (iObjType == (int)enumObjectType.TASK)
                 {
                     iCustomizeGroup = 3;
                 }
@@ -597,7 +597,7 @@ namespace LevelManager
                 // document-origin handling below.
                 int iGeno_Corres = 0;
 
-                if (iObjType == 2)  // Part
+                if (iObjType == (int)enumObjectType.PART)
                 {
                 
                     foreach (DataRow drDets in oDsCommon.Tables[2].Rows)
@@ -626,7 +626,7 @@ namespace LevelManager
                         }
                     }
                 }
-                else if (iObjType == 1) // File
+                else if (iObjType == (int)enumObjectType.TASK)
                 {
 					foreach (DataRow drDets in oDsCommon.Tables[2].Rows)
                     {						
@@ -647,7 +647,7 @@ namespace LevelManager
                         }
                     }
                 }
-                else if (iObjType == 0)  // Document
+                else if (iObjType == (int)enumObjectType.DOCUMENT)
                 {
                     //Integrated or Standard Document
                     //If the Selected Object is Normal One

@@ -246,7 +246,7 @@ namespace LevelManager
                     // AGEING_DAYS_PRIORITY step, because that step clears the list and puts in its
                     // own items.
                     if (oDsCommon.Tables[3] != null && 
-                        !oDataRow["FIELD_NAME"].ToString().Equals("IS_ASSEMBLY") && iObjType == 2)
+                        !oDataRow["FIELD_NAME"].ToString().Equals("IS_ASSEMBLY") && iObjType == (int)enumObjectType.PART)
                     {
                         rpiCDefaultvalue.Items.Clear();
                         rpiCDefaultvalue.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;

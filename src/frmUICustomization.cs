@@ -553,7 +553,7 @@ namespace LevelManager
                     chkSelectAll.CheckedChanged += new EventHandler(chkSelectAll_CheckedChanged);
                 }
                 
-                if (iObjType == 0)
+                if (iObjType == (int)enumObjectType.DOCUMENT)
                 {
                     // Table 3 must have a row here. Otherwise the exception goes to the outer
                     // catch and nothing below is bound.
@@ -616,7 +616,7 @@ namespace LevelManager
                     }
 
                 }
-                else if (iObjType == 2)
+                else if (iObjType == (int)enumObjectType.PART)
                 {
                     //1 is for Add Part , 2 for Details
 
@@ -649,7 +649,7 @@ namespace LevelManager
 
 
                 }
-                else if (iObjType == 1)
+                else if (iObjType == (int)enumObjectType.TASK)
                 {
 
                     oDsCommon.Tables[0].DefaultView.Sort = "SL_NO";

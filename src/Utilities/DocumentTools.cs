@@ -71,7 +71,7 @@ namespace Utilities
 			int iCustomizeObj, out string sSQL, out DataSet oDsReturn, Operation eOperation, out string sErr)
 		{
 			List<string> oStatements = new List<string>();
-			bool bAddScreen = iCustomizeObj == 2 || iCustomizeObj == (int)Shared.Enumerators.CustomizeType.Task;
+			bool bAddScreen = iCustomizeObj == (int)Shared.Tools.Customize_Object.PART || iCustomizeObj == (int)Shared.Enumerators.CustomizeType.Task;
 			int iReturn = ReplaceView(iGenoKey, iViewID, bAddScreen ? oDsAdd : oDsDetails, iGenoItemEdited, iObjType, iCustomizeObj, oStatements, out oDsReturn, eOperation, out sErr);
 			sSQL = string.Join(";", oStatements.ToArray());
 			return iReturn;
