@@ -556,7 +556,7 @@ namespace LevelManager
 
         private void rpiRestrictDocAccessToTransRelVersion_CheckStateChanged(object sender, EventArgs e)
         {
-            iDocAccessOnTransmittalRelease = PostedValue(iDocAccessOnTransmittalRelease);
+            iRestrictDocAccessToTransRelVer = PostedValue(iRestrictDocAccessToTransRelVer);
         }
 
         private void rpiDefaultExplorerView_SelectedValueChanged(object sender, EventArgs e)

@@ -140,7 +140,7 @@ namespace LevelManager
                         oRow["SELECTED_ID"] = oAccess.iTransmittalType.ToString();
                         oRow["COLUMN_VALUE"] = TransmittalAccessText(oAccess.iRestrictDocAccessUntilTransRelease, oAccess.iTransmittalType);
                     }
-                    iDocAccessOnTransmittalRelease = oAccess.iRestrictDocAccessUntilTransRelease;
+                    iRestrictDocAccessToTransRelVer = oAccess.iRestrictDocAccessUntilTransRelease;
                     gridControlDefaultProperties.RefreshDataSource();
                 }
             }

@@ -235,7 +235,7 @@ namespace LevelManager
 
         bool bChangedCorrSource = false;
 
-        int iDocAccessOnTransmittalRelease = 0;
+        int iRestrictDocAccessToTransRelVer = 0;
 
         int iTransReleaseCategory = 0;
 

@@ -439,8 +439,8 @@ namespace LevelManager
         private void GetProject()
         {
             DataSet oDsProjects = new DataSet();
-            string hidOrderName = string.Empty;
-            string hidOrderNo = string.Empty;
+            string sSelectedNames = string.Empty;
+            string sSelectedIDs = string.Empty;
 
             try
             {
@@ -453,17 +453,17 @@ namespace LevelManager
                     // give "12,40".
                     for (int i = 0; i < this.oDsSelectedProjects.Tables[0].Rows.Count; i++)
                     {
-                        if (hidOrderNo == string.Empty)
+                        if (sSelectedIDs == string.Empty)
                         {
-                            hidOrderNo = this.oDsSelectedProjects.Tables[0].Rows[i]["ORDER_ID"].ToString();
+                            sSelectedIDs = this.oDsSelectedProjects.Tables[0].Rows[i]["ORDER_ID"].ToString();
                         }
                         else
-                            hidOrderNo = hidOrderNo + "," + this.oDsSelectedProjects.Tables[0].Rows[i]["ORDER_ID"].ToString();
+                            sSelectedIDs = sSelectedIDs + "," + this.oDsSelectedProjects.Tables[0].Rows[i]["ORDER_ID"].ToString();
                     }
                 }
 
                 Search.CommomSearch oCommomSearch = new Search.CommomSearch(ref this.oTools);
-                oCommomSearch.Get_Order(ref oDsProjects, ref hidOrderNo, ref hidOrderName, true);
+                oCommomSearch.Get_Order(ref oDsProjects, ref sSelectedIDs, ref sSelectedNames, true);
 
                 // The selection is replaced only when the search returns at least one row. An
                 // empty or cancelled search keeps the previous choice.
