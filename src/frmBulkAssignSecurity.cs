@@ -494,7 +494,6 @@ namespace LevelManager
 		private int RemoveRights(ref string sErr)
 		{
 			int iRetVal = -1;
-			DataRow dr;
 			DataTable oDtRights = new DataTable();
 			
 			try
@@ -515,14 +514,9 @@ namespace LevelManager
                     DataRow[] arrSelRows = new DataRow[arrNewRowHandles.Length];
                     for (int i = 0; i < arrNewRowHandles.Length; i++)
                         arrSelRows[i] = gvSecurity.GetDataRow(arrNewRowHandles[i]);
+                    // The selected rows are gathered before any removal shifts the grid's handles.
                     for (int i = 0; i < arrSelRows.Length; i++)
-                    {
-                        dr = arrSelRows[i];
-                        // The selected rows are gathered before any removal shifts the grid's
-                        // handles; rows are matched by FIELD_NAME and the first match is removed.
-                        if (oDtRights.Select("FIELD_NAME = '" + dr["FIELD_NAME"] + "'").Length != 0)
-                            oDtRights.Rows.Remove(oDtRights.Select("FIELD_NAME = '" + dr["FIELD_NAME"] + "'")[0]);
-                    }
+                        oDtRights.Rows.Remove(arrSelRows[i]);
                     oDtRights.AcceptChanges();
                     grdCtrlSecurity.DataSource = oDtRights.DefaultView;
                 }
