@@ -672,7 +672,7 @@ namespace LevelManager
                     grdProperties.RefreshDataSource();                
                 }
                 // Detached while rebinding so that changing DataSource and SelectedValue does not
-                // fire cboViews_SelectedValueChanged. It is attached again after AssignedProject.
+                // fire cboViews_SelectedValueChanged. It is attached again in finally, also after an error.
                 cboViews.SelectedValueChanged-=new EventHandler(cboViews_SelectedValueChanged);
                 cboViews.DataSource = oDsCommon.Tables[4].DefaultView;
                 //Locale based VIEW.
@@ -748,7 +748,6 @@ namespace LevelManager
                 if (rbdoc_Add.Checked) iIndex = 0;
                 if (rbdoc_details.Checked) iIndex = 1;
                 AssignedProject(iSelectOption,iIndex);
-                cboViews.SelectedValueChanged+=new EventHandler(cboViews_SelectedValueChanged);
 
                 // In the basic views every custom property is forced checked unless personalizing.
                 // The select-all box is then synced again.
