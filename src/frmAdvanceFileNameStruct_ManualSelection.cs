@@ -1066,6 +1066,8 @@ namespace LevelManager
                     // Accepting removes them, so the save loop, the sample and index access by row
                     // handle see only live rows.
                     oDsFileNameStructer.Tables[2].AcceptChanges();
+                    // A row chosen for Update may be gone or have moved, so the buttons add again.
+                    ResetUpdateMode();
                     sampleFileNameStructure();
                 }
             }
