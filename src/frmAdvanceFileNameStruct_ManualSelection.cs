@@ -954,12 +954,20 @@ namespace LevelManager
             btnSeprator_Add.Text = sSepratorAddText;
         }
 
+        /// <summary>
+        /// The row a double-click chose for Update, which is changed in place, or else a new row.
+        /// </summary>
+        private DataRow RowToSet()
+        {
+            DataTable oDtStructure = oDsFileNameStruct.Tables[2];
+            return iRowSelected >= 0 && iRowSelected < oDtStructure.Rows.Count ? oDtStructure.Rows[iRowSelected] : oDtStructure.NewRow();
+        }
+
         private void btnDocProp_Add_Click(object sender, EventArgs e)
         {
             try
             {
-                // After a double-click the chosen row is updated in place instead of adding a new one.
-                DataRow dr = (iRowSelected >= 0 && iRowSelected < oDsFileNameStruct.Tables[2].Rows.Count) ? oDsFileNameStruct.Tables[2].Rows[iRowSelected] : oDsFileNameStruct.Tables[2].NewRow();
+                DataRow dr = RowToSet();
                 // PROPERTY_TYPE 1 marks a document property row. SaveFileStructure needs at least
                 // one such row.
                 dr["PROPERTY_ID"] = cboDoc_Properties.SelectedValue.ToString(); ;
@@ -1012,7 +1020,7 @@ namespace LevelManager
 
 
 
-                DataRow drSeparator = (iRowSelected >= 0 && iRowSelected < oDsFileNameStruct.Tables[2].Rows.Count) ? oDsFileNameStruct.Tables[2].Rows[iRowSelected] : oDsFileNameStruct.Tables[2].NewRow();
+                DataRow drSeparator = RowToSet();
                 // Separator rows carry PROPERTY_ID -1 and PROPERTY_TYPE 0. The text is also used
                 // as the display name so the sample shows it.
                 drSeparator["PROPERTY_ID"] = -1;
