@@ -430,11 +430,11 @@ namespace LevelManager
                         }
                         else
                         {
-                            // The stored list is replaced whole: old rows are deleted and
-                            // FILENAME_STRUCT becomes -2 before the inserts.
+                            // The stored list is replaced whole, in one call: old rows are
+                            // deleted and FILENAME_STRUCT becomes -2 before the inserts.
+                            saSQLArray = new string[iCount + 2];
                             saSQLArray[0] = "DELETE FROM DP_LEVEL_DOC_FILENAME_STRUCTURE WHERE  GENO_KEY= " + iGenoKey;
                             saSQLArray[1] = "UPDATE DP_LEVEL_DOC SET FILENAME_STRUCT=-2 WHERE  GENO_KEY= " + iGenoKey;
-                            iNoOfRec = oTools.ExecuteSQL(oTools.Native, saSQLArray, ref saErrMsg, ref sErrMsg);
 
                             // SL_NO comes from the row index, so the grid order is the stored
                             // order.
@@ -459,8 +459,11 @@ namespace LevelManager
                                     sArray[0] = "INSERT INTO DP_LEVEL_DOC_FILENAME_STRUCTURE (SEPARATOR,GENO_KEY ,PROPERTY_ID ,SL_NO)" + "VALUES ( null," + iGenoKey + "," + oDsFileNameStruct.Tables[3].Rows[i]["PROPERTY_ID"] + "," + i + ")";
                                 else
                                     sArray[0] = "INSERT INTO DP_LEVEL_DOC_FILENAME_STRUCTURE (SEPARATOR,GENO_KEY ,PROPERTY_ID ,SL_NO)" + "VALUES (  N'" + sSeparatorStringValue.Replace("'", "''") + "'," + iGenoKey + "," + oDsFileNameStruct.Tables[3].Rows[i]["PROPERTY_ID"] + "," + i + ")";
-                                iNoOfRec = oTools.ExecuteSQL(oTools.Native, sArray, ref saErrMsg, ref sErrMsg);
+                                saSQLArray[i + 2] = sArray[0];
                             }
+                            iNoOfRec = oTools.ExecuteSQL(oTools.Native, saSQLArray, ref saErrMsg, ref sErrMsg);
+                            if (iNoOfRec != 1)
+                                MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
                        
                     }
@@ -1017,7 +1020,13 @@ namespace LevelManager
                         oDsFileNameStruct.AcceptChanges();
 
                         iCount = oDsFileNameStruct.Tables[3].Rows.Count;
-
+                        // A list that held only the blank row is empty now: nothing is written.
+                        if (iCount == 0)
+                        {
+                            MessageBox.Show("Please select a valid property", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            this.Show();
+                            return;
+                        }
 
                     }
                     // A separator follows its property in the name, so the last row must not carry
@@ -1030,11 +1039,11 @@ namespace LevelManager
                         return;
                     }
                     // The old list is removed and FILENAME_STRUCT is set to -2 before the rows are
-                    // inserted again. Saving therefore replaces the whole structure rather than
-                    // merging with it.
+                    // inserted again, all in one call. Saving therefore replaces the whole
+                    // structure rather than merging with it, and a failed insert keeps the old one.
+                    saSQLArray = new string[iCount + 2];
                     saSQLArray[0] = "DELETE FROM DP_LEVEL_DOC_FILENAME_STRUCTURE WHERE  GENO_KEY= " + iGenoKey;
                     saSQLArray[1] = "UPDATE DP_LEVEL_DOC SET FILENAME_STRUCT=-2 WHERE  GENO_KEY= " + iGenoKey;
-                    iNoOfRec = oTools.ExecuteSQL(oTools.Native, saSQLArray, ref saErrMsg, ref sErrMsg);
 
                     // SL_NO is the row index at save time, so the grid order becomes the stored
                     // order, and LoadData reads the rows back ORDER BY SL_NO. Removed rows leave
@@ -1060,13 +1069,20 @@ namespace LevelManager
                             sArray[0] = "INSERT INTO DP_LEVEL_DOC_FILENAME_STRUCTURE (SEPARATOR,GENO_KEY ,PROPERTY_ID ,SL_NO)" + "VALUES ( null," + iGenoKey + "," + oDsFileNameStruct.Tables[3].Rows[i]["PROPERTY_ID"] + "," + i + ")";
                         else
                             sArray[0] = "INSERT INTO DP_LEVEL_DOC_FILENAME_STRUCTURE (SEPARATOR,GENO_KEY ,PROPERTY_ID ,SL_NO)" + "VALUES (  N'" + sSeparatorStringValue.Replace("'", "''") + "'," + iGenoKey + "," + oDsFileNameStruct.Tables[3].Rows[i]["PROPERTY_ID"] + "," + i + ")";
-                        iNoOfRec = oTools.ExecuteSQL(oTools.Native, sArray, ref saErrMsg, ref sErrMsg);
+                        saSQLArray[i + 2] = sArray[0];
+                    }
+                    iNoOfRec = oTools.ExecuteSQL(oTools.Native, saSQLArray, ref saErrMsg, ref sErrMsg);
+                    if (iNoOfRec != 1)
+                    {
+                        MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        this.Show();
+                        return;
                     }
                 }
                 #endregion
             }
             // Advanced mode with no rows writes nothing and keeps the dialog open with a message.
-            // Every other path closes it.
+            // Every other path that reaches this check closes it.
             if (!rdbBasic.Checked && cboBasicProp.Text.ToString().Length == 0 && oDsFileNameStruct.Tables[3].Rows.Count == 0)
             {
                 MessageBox.Show("Please select a valid property", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1089,15 +1105,16 @@ namespace LevelManager
 
         /// <summary>
         /// Looks up the PROPERTY_ID for the picked name in table 0 and writes it into the first
-        /// selected row. With duplicate display names the first match wins. A name with no match
-        /// throws here.
+        /// selected row. With duplicate display names the first match wins. A cleared value or a
+        /// name with no match is refused, and the row keeps its property.
         /// </summary>
         private void rpiPropertiesCombo_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
         {
             
-               DataRow[] oDr = oDsFileNameStruct.Tables[0].Select("DISPLAY_FIELD_NAME = '" + e.NewValue.ToString() + "'");
+               DataRow[] oDr = oDsFileNameStruct.Tables[0].Select("DISPLAY_FIELD_NAME = '" + Convert.ToString(e.NewValue).Replace("'", "''") + "'");
                int[] rowHandle1=gvAdvanced.GetSelectedRows();
-               gvAdvanced.SetRowCellValue( rowHandle1[0], "PROPERTY_ID", oDr[0]["PROPERTY_ID"].ToString());
+               e.Cancel = oDr.Length == 0;
+               if (!e.Cancel) gvAdvanced.SetRowCellValue( rowHandle1[0], "PROPERTY_ID", oDr[0]["PROPERTY_ID"].ToString());
             
         }
 

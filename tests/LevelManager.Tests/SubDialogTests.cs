@@ -362,6 +362,36 @@ namespace LevelManager.Tests
 			Assert.Equal("Select a basic property.", Save(oManual, "btnOkClose_Click_1"));
 			Assert.Equal(0, Ui.Query("SELECT * FROM DP_LEVEL_DOC_FILENAME_STRUCTURE WHERE GENO_KEY = 13").Rows.Count);
 			oManual.Close();
+
+			// The property-and-separator grid: a blank row alone is refused, a name with a quote is
+			// found, and a row left without a property fails the save as a whole.
+			Ui.Query("INSERT INTO OBJECT_PROPERTIES VALUES (7, 'Owner''s Reference', 'OWNER_REF', 0) RETURNING PROPERTY_ID");
+			Ui.Query("INSERT INTO DP_LEVEL_DOC_FILENAME_STRUCTURE_PROPERTIES VALUES (7) RETURNING PROPERTY_ID");
+			try
+			{
+				frmAdvanceFileNameStruct oStructure = Open(new frmAdvanceFileNameStruct(ref oTools, 13));
+				Ui.Get<RadioButton>(oStructure, "rdbAdvance").Checked = true;
+				Ui.Click(oStructure, "btnAADD_Click_1");
+				Assert.Equal("Please select a valid property", Save(oStructure, "btnOkClose_Click_1"));
+				Ui.Click(oStructure, "btnAADD_Click_1");
+				Ui.Click(oStructure, "btnAADD_Click_1");
+				Ui.Get<GridView>(oStructure, "gvAdvanced").FocusedRowHandle = 1;
+				Ui.Call(oStructure, "rpiPropertiesCombo_EditValueChanging", oStructure, new DevExpress.XtraEditors.Controls.ChangingEventArgs(null, "Owner's Reference"));
+				DataRow oRow = Ui.Get<DataSet>(oStructure, "oDsFileNameStruct").Tables[3].Rows[1];
+				oRow["DISPLAY_FIELD_NAME"] = "Owner's Reference";
+				Assert.Equal("7", oRow["PROPERTY_ID"].ToString());
+				object oKept = Ui.Query("SELECT FILENAME_STRUCT FROM DP_LEVEL_DOC WHERE GENO_KEY = 13").Rows[0][0];
+				Assert.NotEqual(string.Empty, Save(oStructure, "btnOkClose_Click_1"));
+				Assert.True(oStructure.Visible);
+				Assert.Equal(oKept, Ui.Query("SELECT FILENAME_STRUCT FROM DP_LEVEL_DOC WHERE GENO_KEY = 13").Rows[0][0]);
+				Assert.Equal(0, Ui.Query("SELECT * FROM DP_LEVEL_DOC_FILENAME_STRUCTURE WHERE GENO_KEY = 13").Rows.Count);
+				oStructure.Close();
+			}
+			finally
+			{
+				Ui.Query("DELETE FROM DP_LEVEL_DOC_FILENAME_STRUCTURE_PROPERTIES WHERE PROPERTY_ID = 7 RETURNING PROPERTY_ID");
+				Ui.Query("DELETE FROM OBJECT_PROPERTIES WHERE PROPERTY_ID = 7 RETURNING PROPERTY_ID");
+			}
 		}
 
 		[Fact]
