@@ -229,9 +229,9 @@ namespace LevelManager
                     lnkInheritExtendSelectively.Enabled = IsObjectCreator;
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

@@ -69,8 +69,8 @@ namespace LevelManager
                     throw new Exception("Failed to read genealogy");
 
                 // Without level rows, no leaf level can be derived. Every exception in this
-                // handler is discarded by the empty catch, so the form still opens, possibly with
-                // an empty tree.
+                // handler is shown by the catch, and the form still opens, possibly with an empty
+                // tree.
                 if (oDsGenealogy.Tables[1].Rows.Count == 0)
                     throw new Exception("Levels are not yet defined.");
 
@@ -124,8 +124,9 @@ namespace LevelManager
 
             }
 
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
         }

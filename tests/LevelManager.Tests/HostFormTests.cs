@@ -27,6 +27,19 @@ namespace LevelManager.Tests
 			}));
 			Ui.Click(oGenealogy, "tsbClose_Click");
 			Assert.True(oGenealogy.IsDisposed);
+
+			// Before the task levels are defined, the screen says so.
+			Ui.Query("UPDATE LEVEL_MASTER SET OBJECT = 1001 WHERE OBJECT = 1 RETURNING OBJECT");
+			try
+			{
+				frmTaskGenealogy oEmpty = new frmTaskGenealogy(ref oTools);
+				Assert.Equal(new[] { "Levels are not yet defined." }, Ui.Run(() => oEmpty.Show()));
+				oEmpty.Close();
+			}
+			finally
+			{
+				Ui.Query("UPDATE LEVEL_MASTER SET OBJECT = 1 WHERE OBJECT = 1001 RETURNING OBJECT");
+			}
 		}
 
 		[Fact]
