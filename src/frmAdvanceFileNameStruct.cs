@@ -440,7 +440,6 @@ namespace LevelManager
                             // order.
                             for (int i = 0; i < oDsFileNameStruct.Tables[3].Rows.Count; i++)
                             {
-                                string[] sArray = new string[1];
                                 String sSeparatorStringValue = Convert.ToString(oDsFileNameStruct.Tables[3].Rows[i]["SEPARATOR"].ToString());
                                 if (sSeparatorStringValue.Length > 0)
                                 {
@@ -456,10 +455,9 @@ namespace LevelManager
                                     sSeparatorStringValue = null;
                                 }
                                 if (sSeparatorStringValue == null)
-                                    sArray[0] = "INSERT INTO DP_LEVEL_DOC_FILENAME_STRUCTURE (SEPARATOR,GENO_KEY ,PROPERTY_ID ,SL_NO)" + "VALUES ( null," + iGenoKey + "," + oDsFileNameStruct.Tables[3].Rows[i]["PROPERTY_ID"] + "," + i + ")";
+                                    saSQLArray[i + 2] = "INSERT INTO DP_LEVEL_DOC_FILENAME_STRUCTURE (SEPARATOR,GENO_KEY ,PROPERTY_ID ,SL_NO)" + "VALUES ( null," + iGenoKey + "," + oDsFileNameStruct.Tables[3].Rows[i]["PROPERTY_ID"] + "," + i + ")";
                                 else
-                                    sArray[0] = "INSERT INTO DP_LEVEL_DOC_FILENAME_STRUCTURE (SEPARATOR,GENO_KEY ,PROPERTY_ID ,SL_NO)" + "VALUES (  N'" + sSeparatorStringValue.Replace("'", "''") + "'," + iGenoKey + "," + oDsFileNameStruct.Tables[3].Rows[i]["PROPERTY_ID"] + "," + i + ")";
-                                saSQLArray[i + 2] = sArray[0];
+                                    saSQLArray[i + 2] = "INSERT INTO DP_LEVEL_DOC_FILENAME_STRUCTURE (SEPARATOR,GENO_KEY ,PROPERTY_ID ,SL_NO)" + "VALUES (  N'" + sSeparatorStringValue.Replace("'", "''") + "'," + iGenoKey + "," + oDsFileNameStruct.Tables[3].Rows[i]["PROPERTY_ID"] + "," + i + ")";
                             }
                             iNoOfRec = oTools.ExecuteSQL(oTools.Native, saSQLArray, ref saErrMsg, ref sErrMsg);
                             if (iNoOfRec != 1)
@@ -1050,7 +1048,6 @@ namespace LevelManager
                     // no gaps, because the index runs 0, 1, 2 over the rows that are left.
                     for (int i = 0; i < oDsFileNameStruct.Tables[3].Rows.Count; i++)
                     {
-                        string[] sArray = new string[1];
                         String sSeparatorStringValue = Convert.ToString(oDsFileNameStruct.Tables[3].Rows[i]["SEPARATOR"].ToString());
                         if (sSeparatorStringValue.Length > 0)
                         {
@@ -1066,10 +1063,9 @@ namespace LevelManager
                         }
                         // Single quotes are doubled, so a separator of ' goes in as N''''.
                         if (sSeparatorStringValue == null)
-                            sArray[0] = "INSERT INTO DP_LEVEL_DOC_FILENAME_STRUCTURE (SEPARATOR,GENO_KEY ,PROPERTY_ID ,SL_NO)" + "VALUES ( null," + iGenoKey + "," + oDsFileNameStruct.Tables[3].Rows[i]["PROPERTY_ID"] + "," + i + ")";
+                            saSQLArray[i + 2] = "INSERT INTO DP_LEVEL_DOC_FILENAME_STRUCTURE (SEPARATOR,GENO_KEY ,PROPERTY_ID ,SL_NO)" + "VALUES ( null," + iGenoKey + "," + oDsFileNameStruct.Tables[3].Rows[i]["PROPERTY_ID"] + "," + i + ")";
                         else
-                            sArray[0] = "INSERT INTO DP_LEVEL_DOC_FILENAME_STRUCTURE (SEPARATOR,GENO_KEY ,PROPERTY_ID ,SL_NO)" + "VALUES (  N'" + sSeparatorStringValue.Replace("'", "''") + "'," + iGenoKey + "," + oDsFileNameStruct.Tables[3].Rows[i]["PROPERTY_ID"] + "," + i + ")";
-                        saSQLArray[i + 2] = sArray[0];
+                            saSQLArray[i + 2] = "INSERT INTO DP_LEVEL_DOC_FILENAME_STRUCTURE (SEPARATOR,GENO_KEY ,PROPERTY_ID ,SL_NO)" + "VALUES (  N'" + sSeparatorStringValue.Replace("'", "''") + "'," + iGenoKey + "," + oDsFileNameStruct.Tables[3].Rows[i]["PROPERTY_ID"] + "," + i + ")";
                     }
                     iNoOfRec = oTools.ExecuteSQL(oTools.Native, saSQLArray, ref saErrMsg, ref sErrMsg);
                     if (iNoOfRec != 1)
